@@ -1,0 +1,84 @@
+using UnityEngine;
+
+/// <summary>
+/// Click script for the A key: plays the click and types "A" or "a" into the virtual screen,
+/// wrapping to a new line when the first line is full.
+/// </summary>
+[System.Serializable]
+public class a_highlighted_key_scr : MonoBehaviour
+{
+	/// <summary>
+	/// Set on mouse down and consumed in Update; it stays true while typing is blocked, so the
+	/// sound replays every frame until a letter is added.
+	/// </summary>
+	public bool keyPressed;
+	
+	[HideInInspector]
+	public AudioSource keypressSound;
+	
+	/// <summary>
+	/// Main is never called by Unity, so keypressSound stays unset unless something else calls it,
+	/// and Play would throw.
+	/// </summary>
+	public virtual void Start()
+	{
+		keyPressed = false;
+	}
+	
+	public virtual void Update()
+	{
+		if ( keyPressed )
+		{
+			keypressSound.Play();
+			// On the first line, a line break is added once the rendered width reaches
+			// maxTextWidth, and numOfInputLines moves to 2.
+			if ( (GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))  as  virtual_screen_scr).numOfInputLines == 1 )
+			{
+				if ( !((GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))  as  virtual_screen_scr).virtualScreenInputText.guiText.GetScreenRect().width < (GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))  as  virtual_screen_scr).maxTextWidth) )
+				{
+					(GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))  as  virtual_screen_scr).virtualScreenInputText.guiText.text = ((GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))  as  virtual_screen_scr).virtualScreenInputText.guiText.text + "\n" as string);
+					(GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))  as  virtual_screen_scr).numOfInputLines = ((GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))  as  virtual_screen_scr).numOfInputLines + 1);
+				}
+			}
+			// Checked again after the possible wrap: if the break was just added this branch is
+			// skipped and the letter goes through the multi-line branch below.
+			if ( (GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))  as  virtual_screen_scr).numOfInputLines == 1 )
+			{
+				if ( uppercase_default_key_scr.uppercaseEnabled )  (GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))  as  virtual_screen_scr).virtualScreenInputText.guiText.text = ((GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))  as  virtual_screen_scr).virtualScreenInputText.guiText.text + "A" as string); else  (GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))  as  virtual_screen_scr).virtualScreenInputText.guiText.text = ((GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))  as  virtual_screen_scr).virtualScreenInputText.guiText.text + "a" as string);
+				keyPressed = false;
+			}
+			// On later lines the letter is only added while numOfInputLines is within
+			// maxNumOfInputLines.
+			if ( (GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))  as  virtual_screen_scr).numOfInputLines != 1 && (GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))  as  virtual_screen_scr).numOfInputLines <= (GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))  as  virtual_screen_scr).maxNumOfInputLines )
+			{
+				// Later lines allow 5% extra width, rounded; for example maxTextWidth 200 gives a
+				// limit of 210.
+				if ( !((GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))  as  virtual_screen_scr).virtualScreenInputText.guiText.GetScreenRect().width > Mathf.Round((GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))  as  virtual_screen_scr).maxTextWidth * 1.05f)) )
+				{
+					if ( uppercase_default_key_scr.uppercaseEnabled )  (GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))  as  virtual_screen_scr).virtualScreenInputText.guiText.text = ((GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))  as  virtual_screen_scr).virtualScreenInputText.guiText.text + "A" as string); else  (GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))  as  virtual_screen_scr).virtualScreenInputText.guiText.text = ((GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))  as  virtual_screen_scr).virtualScreenInputText.guiText.text + "a" as string);
+					keyPressed = false;
+				}
+			}
+		}
+	}
+	
+	/// <summary>
+	/// Turns off only this key's highlight when the pointer leaves.
+	/// </summary>
+	public virtual void OnMouseExit()
+	{
+		(GameObject.Find("keyboard").GetComponent(typeof(keyboard_scr))  as  keyboard_scr).aHighlightedKey.guiTexture.enabled = false;
+	}
+	
+	public virtual void OnMouseDown()
+	{
+		keyPressed = true;
+	}
+	
+	public virtual void Main()
+	{
+		// This lookup needs a scene object named "keypress_sound" with an AudioSource.
+		keypressSound = (GameObject.Find("keypress_sound").GetComponent(typeof(AudioSource))  as  AudioSource);
+	}
+	
+}

@@ -1,0 +1,98 @@
+using UnityEngine;
+using System;
+
+	/// <summary>
+	/// Put on the collider of the delete key; while the pointer rests there it lights the delete
+	/// highlight and, on the next Update, switches off every other key's highlight.
+	/// </summary>
+	[Serializable]
+	public class delete_default_key_scr : MonoBehaviour
+	{
+		public bool disableOtherHighlightKeys;
+		[HideInInspector]
+		public keyboard_scr keyboardControls;
+
+		/// <summary>
+		/// Looks the keyboard up by the object name "keyboard"; if no such object exists, Find
+		/// returns null and this line throws, so the scene must hold that name.
+		/// </summary>
+		public virtual void  Start()
+		{
+			disableOtherHighlightKeys = false;
+			keyboardControls = (keyboard_scr) GameObject.Find("keyboard").GetComponent(typeof(keyboard_scr));
+		}
+
+		/// <summary>
+		/// The flag is set in OnMouseOver and cleared here, so the other highlights are switched
+		/// off once per frame in which the pointer was over this key, and not at all after it
+		/// leaves.
+		/// </summary>
+		public virtual void  Update()
+		{
+			// The list omits deleteHighlightedKey, this script's own key; adding it would switch
+			// off the highlight OnMouseOver just switched on.
+			if(disableOtherHighlightKeys == true)
+			{
+				keyboardControls.cancelHighlightedKey.guiTexture.enabled = false;
+				keyboardControls.oneHighlightedKey.guiTexture.enabled = false;
+				keyboardControls.twoHighlightedKey.guiTexture.enabled = false;
+				keyboardControls.threeHighlightedKey.guiTexture.enabled = false;
+				keyboardControls.fourHighlightedKey.guiTexture.enabled = false;
+				keyboardControls.fiveHighlightedKey.guiTexture.enabled = false;
+				keyboardControls.sixHighlightedKey.guiTexture.enabled = false;
+				keyboardControls.sevenHighlightedKey.guiTexture.enabled = false;
+				keyboardControls.eightHighlightedKey.guiTexture.enabled = false;
+				keyboardControls.nineHighlightedKey.guiTexture.enabled = false;
+				keyboardControls.zeroHighlightedKey.guiTexture.enabled = false;
+				keyboardControls.underscoreHighlightedKey.guiTexture.enabled = false;
+				keyboardControls.tabHighlightedKey.guiTexture.enabled = false;
+				keyboardControls.qHighlightedKey.guiTexture.enabled = false;
+				keyboardControls.wHighlightedKey.guiTexture.enabled = false;
+				keyboardControls.eHighlightedKey.guiTexture.enabled = false;
+				keyboardControls.rHighlightedKey.guiTexture.enabled = false;
+				keyboardControls.tHighlightedKey.guiTexture.enabled = false;
+				keyboardControls.yHighlightedKey.guiTexture.enabled = false;
+				keyboardControls.uHighlightedKey.guiTexture.enabled = false;
+				keyboardControls.iHighlightedKey.guiTexture.enabled = false;
+				keyboardControls.oHighlightedKey.guiTexture.enabled = false;
+				keyboardControls.pHighlightedKey.guiTexture.enabled = false;
+				keyboardControls.backspaceHighlightedKey.guiTexture.enabled = false;
+				keyboardControls.uppercaseHighlightedKey.guiTexture.enabled = false;
+				keyboardControls.aHighlightedKey.guiTexture.enabled = false;
+				keyboardControls.sHighlightedKey.guiTexture.enabled = false;
+				keyboardControls.dHighlightedKey.guiTexture.enabled = false;
+				keyboardControls.fHighlightedKey.guiTexture.enabled = false;
+				keyboardControls.gHighlightedKey.guiTexture.enabled = false;
+				keyboardControls.hHighlightedKey.guiTexture.enabled = false;
+				keyboardControls.jHighlightedKey.guiTexture.enabled = false;
+				keyboardControls.kHighlightedKey.guiTexture.enabled = false;
+				keyboardControls.lHighlightedKey.guiTexture.enabled = false;
+				keyboardControls.enterHighlightedKey.guiTexture.enabled = false;
+				keyboardControls.zHighlightedKey.guiTexture.enabled = false;
+				keyboardControls.xHighlightedKey.guiTexture.enabled = false;
+				keyboardControls.cHighlightedKey.guiTexture.enabled = false;
+				keyboardControls.vHighlightedKey.guiTexture.enabled = false;
+				keyboardControls.bHighlightedKey.guiTexture.enabled = false;
+				keyboardControls.nHighlightedKey.guiTexture.enabled = false;
+				keyboardControls.mHighlightedKey.guiTexture.enabled = false;
+				keyboardControls.exclamationHighlightedKey.guiTexture.enabled = false;
+				keyboardControls.periodHighlightedKey.guiTexture.enabled = false;
+				keyboardControls.forwardSlashHighlightedKey.guiTexture.enabled = false;
+				keyboardControls.hyphenHighlightedKey.guiTexture.enabled = false;
+				keyboardControls.spacebarHighlightedKey.guiTexture.enabled = false;
+				// Cleared so the sweep runs only while OnMouseOver keeps setting the flag each
+				// frame.
+				disableOtherHighlightKeys = false;
+			}
+		}
+		
+		/// <summary>
+		/// Unity calls this every frame the pointer is over this object's collider, not only on
+		/// entry, so the highlight and flag are renewed each frame.
+		/// </summary>
+		public virtual void  OnMouseOver()
+		{
+			keyboardControls.deleteHighlightedKey.guiTexture.enabled = true;
+			disableOtherHighlightKeys = true;
+		}
+	}

@@ -1,0 +1,73 @@
+using UnityEngine;
+
+/// <summary>
+/// On-screen "1" key. A click sets keyPressed, and the next Update appends "1" with no shift
+/// handling.
+/// </summary>
+public class one_highlighted_key_scr : MonoBehaviour
+{
+    public bool keyPressed;
+    [HideInInspector]
+    public AudioSource keypressSound;
+
+    void Start()
+    {
+        keyPressed = false;
+    }
+
+    void Update()
+    {
+        if (keyPressed == true)
+        {
+            keypressSound.Play();
+
+            // Only the first line wraps. At maxTextWidth a newline goes in before the digit and
+            // numOfInputLines becomes 2.
+            if ((GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr)) as virtual_screen_scr).numOfInputLines == 1)
+            {
+                if ((GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr)) as virtual_screen_scr).virtualScreenInputText.guiText.GetScreenRect().width >= (GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr)) as virtual_screen_scr).maxTextWidth)
+                {
+                    (GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr)) as virtual_screen_scr).virtualScreenInputText.guiText.text += "\n";
+                    (GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr)) as virtual_screen_scr).numOfInputLines++;
+                }
+            }
+
+            if ((GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr)) as virtual_screen_scr).numOfInputLines == 1)
+            {
+                (GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr)) as virtual_screen_scr).virtualScreenInputText.guiText.text += "1";
+                // Cleared only when "1" is appended. While set, each Update replays the sound.
+                keyPressed = false;
+            }
+
+            // Nothing is typed once numOfInputLines exceeds maxNumOfInputLines.
+            if (((GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr)) as virtual_screen_scr).numOfInputLines != 1) && ((GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr)) as virtual_screen_scr).numOfInputLines <= (GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr)) as virtual_screen_scr).maxNumOfInputLines))
+            {
+                // Tolerance is 3% here, not 5% as for the letter keys. With maxTextWidth 200 the
+                // limit is Mathf.Round(206) = 206.
+                if ((GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr)) as virtual_screen_scr).virtualScreenInputText.guiText.GetScreenRect().width <= Mathf.Round((GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr)) as virtual_screen_scr).maxTextWidth * 1.03f))
+                {
+                    (GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr)) as virtual_screen_scr).virtualScreenInputText.guiText.text += "1";
+                    keyPressed = false;
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// Hides this key's highlight on pointer exit.
+    /// </summary>
+    void OnMouseExit()
+    {
+        (GameObject.Find("keyboard").GetComponent(typeof(keyboard_scr)) as keyboard_scr).oneHighlightedKey.guiTexture.enabled = false;
+    }
+
+    void OnMouseDown()
+    {
+        keyPressed = true;
+    }
+
+    void Main()
+    {
+        keypressSound = GameObject.Find("keypress_sound").GetComponent(typeof(AudioSource)) as AudioSource;
+    }
+}

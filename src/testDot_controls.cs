@@ -1,0 +1,26 @@
+using UnityEngine;
+
+[System.Serializable]
+public class testDot_controls : MonoBehaviour
+{
+	public virtual void Start ()
+	{
+	}
+
+	public virtual void Update ()
+	{
+		// Blocks leftward camera panning while this object is drawn by any camera, and allows it
+		// again once it is not.
+		if(((Component)this).renderer.isVisible)
+		{
+			((main_camera_controls)GameObject.Find("MainCamera").GetComponent(typeof(main_camera_controls))).panLeftEnabled = false;
+		}
+		else
+			((main_camera_controls)GameObject.Find("MainCamera").GetComponent(typeof(main_camera_controls))).panLeftEnabled = true;
+	}
+	
+	public virtual void Main ()
+	{
+		
+	}
+}

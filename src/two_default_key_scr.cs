@@ -1,0 +1,100 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Hover handler for the two key. It lights its own highlight and turns off every other key's
+/// highlight, so only one key looks selected.
+/// </summary>
+[Serializable]
+public class two_default_key_scr : MonoBehaviour
+{
+	public bool disableOtherHighlightKeys;
+
+	[HideInInspector]
+	public keyboard_scr keyboardControls;
+
+	public two_default_key_scr()
+	{
+	}
+
+	public virtual void Start()
+	{
+		// Reset here so a value ticked in the Inspector cannot start a clearing pass before any
+		// hover.
+		this.disableOtherHighlightKeys = false;
+		// Needs an active object named "keyboard" that holds keyboard_scr. Otherwise Find returns
+		// null and this line throws.
+		this.keyboardControls = (keyboard_scr)GameObject.Find("keyboard").GetComponent(typeof(keyboard_scr));
+	}
+
+	public virtual void Update()
+	{
+		// OnMouseOver sets this flag. While the pointer stays on the key, the flag is set again
+		// every frame, so this pass repeats each frame.
+		if (this.disableOtherHighlightKeys)
+		{
+			// The two key is left out of this list on purpose. Adding it would switch off the
+			// highlight that OnMouseOver just turned on.
+			this.keyboardControls.cancelHighlightedKey.guiTexture.enabled = false;
+			this.keyboardControls.oneHighlightedKey.guiTexture.enabled = false;
+			this.keyboardControls.threeHighlightedKey.guiTexture.enabled = false;
+			this.keyboardControls.fourHighlightedKey.guiTexture.enabled = false;
+			this.keyboardControls.fiveHighlightedKey.guiTexture.enabled = false;
+			this.keyboardControls.sixHighlightedKey.guiTexture.enabled = false;
+			this.keyboardControls.sevenHighlightedKey.guiTexture.enabled = false;
+			this.keyboardControls.eightHighlightedKey.guiTexture.enabled = false;
+			this.keyboardControls.nineHighlightedKey.guiTexture.enabled = false;
+			this.keyboardControls.zeroHighlightedKey.guiTexture.enabled = false;
+			this.keyboardControls.underscoreHighlightedKey.guiTexture.enabled = false;
+			this.keyboardControls.tabHighlightedKey.guiTexture.enabled = false;
+			this.keyboardControls.qHighlightedKey.guiTexture.enabled = false;
+			this.keyboardControls.wHighlightedKey.guiTexture.enabled = false;
+			this.keyboardControls.eHighlightedKey.guiTexture.enabled = false;
+			this.keyboardControls.rHighlightedKey.guiTexture.enabled = false;
+			this.keyboardControls.tHighlightedKey.guiTexture.enabled = false;
+			this.keyboardControls.yHighlightedKey.guiTexture.enabled = false;
+			this.keyboardControls.uHighlightedKey.guiTexture.enabled = false;
+			this.keyboardControls.iHighlightedKey.guiTexture.enabled = false;
+			this.keyboardControls.oHighlightedKey.guiTexture.enabled = false;
+			this.keyboardControls.pHighlightedKey.guiTexture.enabled = false;
+			this.keyboardControls.backspaceHighlightedKey.guiTexture.enabled = false;
+			this.keyboardControls.uppercaseHighlightedKey.guiTexture.enabled = false;
+			this.keyboardControls.aHighlightedKey.guiTexture.enabled = false;
+			this.keyboardControls.sHighlightedKey.guiTexture.enabled = false;
+			this.keyboardControls.dHighlightedKey.guiTexture.enabled = false;
+			this.keyboardControls.fHighlightedKey.guiTexture.enabled = false;
+			this.keyboardControls.gHighlightedKey.guiTexture.enabled = false;
+			this.keyboardControls.hHighlightedKey.guiTexture.enabled = false;
+			this.keyboardControls.jHighlightedKey.guiTexture.enabled = false;
+			this.keyboardControls.kHighlightedKey.guiTexture.enabled = false;
+			this.keyboardControls.lHighlightedKey.guiTexture.enabled = false;
+			this.keyboardControls.enterHighlightedKey.guiTexture.enabled = false;
+			this.keyboardControls.deleteHighlightedKey.guiTexture.enabled = false;
+			this.keyboardControls.zHighlightedKey.guiTexture.enabled = false;
+			this.keyboardControls.xHighlightedKey.guiTexture.enabled = false;
+			this.keyboardControls.cHighlightedKey.guiTexture.enabled = false;
+			this.keyboardControls.vHighlightedKey.guiTexture.enabled = false;
+			this.keyboardControls.bHighlightedKey.guiTexture.enabled = false;
+			this.keyboardControls.nHighlightedKey.guiTexture.enabled = false;
+			this.keyboardControls.mHighlightedKey.guiTexture.enabled = false;
+			this.keyboardControls.exclamationHighlightedKey.guiTexture.enabled = false;
+			this.keyboardControls.periodHighlightedKey.guiTexture.enabled = false;
+			this.keyboardControls.forwardSlashHighlightedKey.guiTexture.enabled = false;
+			this.keyboardControls.hyphenHighlightedKey.guiTexture.enabled = false;
+			this.keyboardControls.spacebarHighlightedKey.guiTexture.enabled = false;
+			// Cleared so the pass runs only after a hover, not on every frame.
+			this.disableOtherHighlightKeys = false;
+		}
+	}
+
+	/// <summary>
+	/// Unity calls this each frame the pointer is over this object's collider or GUI element.
+	/// Nothing here turns the highlight off when the pointer leaves. It stays lit until another
+	/// key's script clears it.
+	/// </summary>
+	public virtual void OnMouseOver()
+	{
+		this.keyboardControls.twoHighlightedKey.guiTexture.enabled = true;
+		this.disableOtherHighlightKeys = true;
+	}
+}
