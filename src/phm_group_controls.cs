@@ -26,7 +26,7 @@ public class phm_group_controls : MonoBehaviour
 	{
 		// The length becomes numOfEnemies, so the three-slot array from the constructor is
 		// replaced; a negative count makes the resize throw.
-		Array.Resize<GameObject>(ref enemies, numOfEnemies);
+		System.Array.Resize<GameObject>(ref enemies, numOfEnemies);
 		groupIndex = 0;
 		while (groupIndex < numOfEnemies)
 		{

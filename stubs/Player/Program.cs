@@ -1,0 +1,96 @@
+// Stand-in of the engine's player: the start of the game. It loads scenes/SCENE (default: intro),
+// then reads commands, one a line, from standard input and runs the frame loop on them:
+//   frames N | seconds S | hold KEY | release KEY | point OBJECT | click | show OBJECT | prefs
+// It prints each scene it loads and a quit, and stops at the end of input or when the game quits.
+using System;
+using System.Globalization;
+using System.IO;
+using UnityEngine;
+
+public class Player
+{
+    readonly TextWriter output;
+
+    public static int Main(string[] args)
+    {
+        var player = new Player(Console.Out);
+        player.Start(args.Length > 0 ? args[0] : "intro");
+        string line;
+        while (!Engine.QuitRequested && (line = Console.ReadLine()) != null) player.Execute(line);
+        return 0;
+    }
+
+    public Player(TextWriter output)
+    {
+        this.output = output;
+        // The game's scripts, whose classes the scene lists name.
+        System.Reflection.Assembly.Load("Game");
+    }
+
+    public void Start(string scene)
+    {
+        Engine.Reset();
+        Engine.SceneLoaded += Loaded;
+        Engine.Quit += Quitted;
+        Debug.Logged += output.WriteLine;
+        try { Engine.LoadScene(scene); }
+        catch { Stop(); throw; }
+    }
+
+    // Lets go of the engine's messages, so that another player can start in the same process.
+    public void Stop()
+    {
+        Engine.SceneLoaded -= Loaded;
+        Engine.Quit -= Quitted;
+        Debug.Logged -= output.WriteLine;
+    }
+
+    void Loaded(string name) { output.WriteLine("loaded scene " + name); }
+    void Quitted() { output.WriteLine("quit"); }
+
+    public void Execute(string line)
+    {
+        string[] words = line.Trim().Split(new[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
+        if (words.Length == 0 || words[0].StartsWith("#")) return;
+        string arg = words.Length > 1 ? words[1].Trim() : "";
+        switch (words[0])
+        {
+            case "frames": Run(int.Parse(arg, CultureInfo.InvariantCulture)); break;
+            case "seconds": Run((int)Math.Round(float.Parse(arg, CultureInfo.InvariantCulture) * 60f)); break;
+            case "hold": Input.Hold(Key(arg)); break;
+            case "release": Input.Release(Key(arg)); break;
+            case "point":
+                var target = Engine.FindAny(arg);
+                if (target == null) output.WriteLine("no object " + arg);
+                Engine.Point(target);
+                break;
+            case "click": Engine.Click(); Run(1); break;
+            case "show": output.WriteLine(Show(arg)); break;
+            case "prefs": foreach (string p in PlayerPrefs.Lines()) output.WriteLine(p); break;
+            default: output.WriteLine("unknown command " + words[0]); break;
+        }
+    }
+
+    static KeyCode Key(string name) { return (KeyCode)Enum.Parse(typeof(KeyCode), name, true); }
+
+    static void Run(int frames)
+    {
+        for (int i = 0; i < frames && !Engine.QuitRequested; i++)
+        {
+            Engine.Frame();
+            WWW.WaitPending(2000);
+        }
+    }
+
+    // An object's active flag, position, and what it shows.
+    public static string Show(string path)
+    {
+        GameObject go = Engine.FindAny(path);
+        if (go == null) return path + ": not in the scene";
+        string s = path + ": active=" + go.activeInHierarchy.ToString().ToLower() + " position=" + go.transform.position;
+        if (go.guiText != null) s += " text=\"" + go.guiText.text.Replace("\n", "\\n") + "\" guiText.enabled=" + go.guiText.enabled.ToString().ToLower();
+        if (go.guiTexture != null) s += " guiTexture.enabled=" + go.guiTexture.enabled.ToString().ToLower();
+        if (go.renderer != null) s += " renderer.enabled=" + go.renderer.enabled.ToString().ToLower();
+        return s;
+    }
+}
