@@ -164,10 +164,12 @@ namespace UnityEngine
             while (fixedClock >= Time.fixedDeltaTime - 1e-6f)
             {
                 fixedClock -= Time.fixedDeltaTime;
-                Time.inFixedStep = true;
+                // Inside a fixed step deltaTime reads the fixed step, as in the engine.
+                float frameDelta = Time.deltaTime;
+                Time.deltaTime = Time.fixedDeltaTime;
                 Run("FixedUpdate");
                 Physics2D.Step(Time.fixedDeltaTime);
-                Time.inFixedStep = false;
+                Time.deltaTime = frameDelta;
             }
 
             Mouse();
@@ -341,7 +343,6 @@ namespace UnityEngine
         public static float timeSinceLevelLoad;
         public static float realtimeSinceStartup;
         public static int frameCount;
-        internal static bool inFixedStep;
         internal static void Reset() { deltaTime = 1f / 60f; timeScale = 1f; timeSinceLevelLoad = 0f; realtimeSinceStartup = 0f; frameCount = 0; }
     }
 
