@@ -206,7 +206,9 @@ namespace UnityEngine
 
         static void Mouse()
         {
-            GameObject now = pointed != null && !pointed.destroyed && pointed.activeInHierarchy ? pointed : null;
+            // As in the engine, an object is under the pointer by an enabled GUI element or collider.
+            GameObject now = pointed != null && !pointed.destroyed && pointed.activeInHierarchy &&
+                pointed.components.Any(c => !c.destroyed && (c is GUIElement g && g.enabled || c is Collider2D col && col.enabled)) ? pointed : null;
             if (now != pointedLastFrame)
             {
                 if (pointedLastFrame != null && !pointedLastFrame.destroyed) SendMessage(pointedLastFrame, "OnMouseExit", null, false);
