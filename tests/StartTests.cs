@@ -92,7 +92,7 @@ public class StartTests
             run.Do("hold N", "frames 2", "release N");
             Assert.False(run.Get<GUITexture>("load").enabled);
             run.Do("seconds 1", "click", "hold B");
-            Assert.Contains("map", run.Do("seconds 1.5"));
+            Assert.Contains("loaded scene map", run.Do("seconds 1.5"));
             Assert.Equal("b", PlayerPrefs.GetString("active slot"));
         }
     }
