@@ -85,20 +85,60 @@ namespace UnityEngine
         public float x, y, z, w;
         public Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
         public static Quaternion identity { get { return new Quaternion(0f, 0f, 0f, 1f); } }
-        // Rotation about z alone is all the 2D scripts use.
+
+        // Degrees, applied about z, then x, then y, as the engine does.
         public static Quaternion Euler(float x, float y, float z)
         {
-            double h = z * Math.PI / 360.0;
-            return new Quaternion(0f, 0f, (float)Math.Sin(h), (float)Math.Cos(h));
+            double hx = x * Math.PI / 360.0, hy = y * Math.PI / 360.0, hz = z * Math.PI / 360.0;
+            var qx = new Quaternion((float)Math.Sin(hx), 0f, 0f, (float)Math.Cos(hx));
+            var qy = new Quaternion(0f, (float)Math.Sin(hy), 0f, (float)Math.Cos(hy));
+            var qz = new Quaternion(0f, 0f, (float)Math.Sin(hz), (float)Math.Cos(hz));
+            return qy * qx * qz;
         }
+
         public Vector3 eulerAngles
         {
             get
             {
-                float angle = (float)(Math.Atan2(z, w) * 360.0 / Math.PI);
-                if (angle < 0f) angle += 360f;
-                return new Vector3(0f, 0f, angle);
+                Quaternion q = normalized;
+                double m12 = 2.0 * (q.y * q.z - q.w * q.x), m02 = 2.0 * (q.x * q.z + q.w * q.y), m22 = 1.0 - 2.0 * (q.x * q.x + q.y * q.y);
+                double m10 = 2.0 * (q.x * q.y + q.w * q.z), m11 = 1.0 - 2.0 * (q.x * q.x + q.z * q.z);
+                double ax = Math.Asin(Math.Max(-1.0, Math.Min(1.0, -m12)));
+                return new Vector3(Degrees(ax), Degrees(Math.Atan2(m02, m22)), Degrees(Math.Atan2(m10, m11)));
             }
+        }
+
+        static float Degrees(double radians)
+        {
+            double d = radians * 180.0 / Math.PI;
+            if (d < 0.0) d += 360.0;
+            return d >= 359.9999 ? 0f : (float)Math.Round(d, 4);
+        }
+
+        internal Quaternion normalized
+        {
+            get
+            {
+                float n = (float)Math.Sqrt(x * x + y * y + z * z + w * w);
+                return n == 0f ? identity : new Quaternion(x / n, y / n, z / n, w / n);
+            }
+        }
+
+        internal Quaternion inverse { get { Quaternion q = normalized; return new Quaternion(-q.x, -q.y, -q.z, q.w); } }
+
+        public static Quaternion operator *(Quaternion a, Quaternion b)
+        {
+            return new Quaternion(
+                a.w * b.x + a.x * b.w + a.y * b.z - a.z * b.y,
+                a.w * b.y + a.y * b.w + a.z * b.x - a.x * b.z,
+                a.w * b.z + a.z * b.w + a.x * b.y - a.y * b.x,
+                a.w * b.w - a.x * b.x - a.y * b.y - a.z * b.z);
+        }
+
+        public static Vector3 operator *(Quaternion q, Vector3 v)
+        {
+            Quaternion r = q * new Quaternion(v.x, v.y, v.z, 0f) * q.inverse;
+            return new Vector3(r.x, r.y, r.z);
         }
     }
 

@@ -227,35 +227,27 @@ namespace UnityEngine
 
         Vector3 Scale { get { return parentTransform == null ? localScale : Mul(parentTransform.Scale, localScale); } }
         static Vector3 Mul(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
+        static Vector3 Div(Vector3 a, Vector3 s) { return new Vector3(s.x == 0f ? 0f : a.x / s.x, s.y == 0f ? 0f : a.y / s.y, s.z == 0f ? 0f : a.z / s.z); }
 
-        // No rotation of children about their parent: the scripts' hierarchies hold only offsets and scale.
+        // A point given in this transform's space (offset, scale and rotation), in world space.
+        internal Vector3 TransformPoint(Vector3 local) { return position + rotation * Mul(Scale, local); }
+
         public Vector3 position
         {
-            get { return parentTransform == null ? localPosition : parentTransform.position + Mul(parentTransform.Scale, localPosition); }
-            set
-            {
-                if (parentTransform == null) { localPosition = value; return; }
-                Vector3 s = parentTransform.Scale, d = value - parentTransform.position;
-                localPosition = new Vector3(s.x == 0f ? 0f : d.x / s.x, s.y == 0f ? 0f : d.y / s.y, s.z == 0f ? 0f : d.z / s.z);
-            }
+            get { return parentTransform == null ? localPosition : parentTransform.TransformPoint(localPosition); }
+            set { localPosition = parentTransform == null ? value : parentTransform.InverseTransformPoint(value); }
         }
         public Vector3 lossyScale { get { return Scale; } }
 
         public Quaternion rotation
         {
-            get { return parentTransform == null ? localRotation : Quaternion.Euler(0f, 0f, parentTransform.rotation.eulerAngles.z + localRotation.eulerAngles.z); }
-            set { localRotation = parentTransform == null ? value : Quaternion.Euler(0f, 0f, value.eulerAngles.z - parentTransform.rotation.eulerAngles.z); }
+            get { return parentTransform == null ? localRotation : parentTransform.rotation * localRotation; }
+            set { localRotation = parentTransform == null ? value.normalized : parentTransform.rotation.inverse * value.normalized; }
         }
         public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value.x, value.y, value.z); } }
         public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value.x, value.y, value.z); } }
 
-        public Vector3 InverseTransformPoint(Vector3 p)
-        {
-            Vector3 d = p - position, s = lossyScale;
-            double r = -rotation.eulerAngles.z * Math.PI / 180.0;
-            var v = new Vector3((float)(d.x * Math.Cos(r) - d.y * Math.Sin(r)), (float)(d.x * Math.Sin(r) + d.y * Math.Cos(r)), d.z);
-            return new Vector3(s.x == 0f ? 0f : v.x / s.x, s.y == 0f ? 0f : v.y / s.y, s.z == 0f ? 0f : v.z / s.z);
-        }
+        public Vector3 InverseTransformPoint(Vector3 p) { return Div(rotation.inverse * (p - position), Scale); }
 
         public void DetachChildren() { foreach (var c in children.ToList()) c.SetParent(null); }
 
@@ -275,18 +267,17 @@ namespace UnityEngine
         }
 
         public void Translate(Vector3 v) { Translate(v, Space.Self); }
-        public void Translate(Vector3 v, Space space) { position = position + (space == Space.Self ? Rotate(Mul(v, Scale) , rotation.eulerAngles.z) : v); }
+        public void Translate(Vector3 v, Space space) { position = position + (space == Space.Self ? rotation * v : v); }
         public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
         public void Translate(float x, float y, float z, Space space) { Translate(new Vector3(x, y, z), space); }
 
-        static Vector3 Rotate(Vector3 v, float degrees)
-        {
-            double r = degrees * Math.PI / 180.0;
-            return new Vector3((float)(v.x * Math.Cos(r) - v.y * Math.Sin(r)), (float)(v.x * Math.Sin(r) + v.y * Math.Cos(r)), v.z);
-        }
-
         public void Rotate(Vector3 euler) { Rotate(euler, Space.Self); }
-        public void Rotate(Vector3 euler, Space space) { localRotation = Quaternion.Euler(0f, 0f, localRotation.eulerAngles.z + euler.z); }
+        public void Rotate(Vector3 euler, Space space)
+        {
+            Quaternion turn = Quaternion.Euler(euler.x, euler.y, euler.z);
+            if (space == Space.Self) localRotation = localRotation * turn;
+            else rotation = turn * rotation;
+        }
         public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
         public void Rotate(float x, float y, float z, Space space) { Rotate(new Vector3(x, y, z), space); }
 

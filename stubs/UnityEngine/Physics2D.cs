@@ -58,7 +58,7 @@ namespace UnityEngine
             {
                 Vector3 s = transform.lossyScale;
                 Vector2 size = LocalSize, c = LocalCenter;
-                Vector3 center = transform.position + new Vector3(c.x * s.x, c.y * s.y, 0f);
+                Vector3 center = transform.TransformPoint(new Vector3(c.x, c.y, 0f));
                 return new Bounds(new Vector3(center.x, center.y, transform.position.z), new Vector3(Math.Abs(size.x * s.x), Math.Abs(size.y * s.y), 0f));
             }
         }
