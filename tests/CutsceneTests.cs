@@ -1,0 +1,93 @@
+using UnityEngine;
+using Xunit;
+
+// The scenes that run by themselves: the opening cutscene, the outro, the credits and the stats screen.
+// Their next scenes are other parts' scene lists: the player prints "no scene list X" while X is
+// missing and "loaded scene X" once it is there, so the tests look for the name.
+public class CutsceneTests
+{
+    [Fact]
+    public void OpeningCutsceneStepsThroughItsTimelineThenShowsTheLoadingGraphicAndLoadsTheMap()
+    {
+        using (var run = new Run("opening-cutscene"))
+        {
+            run.Do("seconds 2");
+            var anim = run.Get<Animator>("opening_cutscene");
+            Assert.True(anim.enabled);
+            run.Do("seconds 8.5");
+            Assert.True(anim.GetBool("momScream"));
+            Assert.True(anim.GetBool("emptyWindow"));
+            Assert.False(anim.GetBool("birthingStage1"));
+            run.Do("seconds 217");
+            Assert.True(anim.GetBool("lucasGrabsThings"));
+            Assert.False(run.Get<GUITexture>("loading_pls_wait").enabled);
+            Assert.DoesNotContain(" map", run.Printed);
+            run.Do("seconds 3");
+            Assert.Contains(" map", run.Printed);
+            Assert.True(run.Get<GUITexture>("loading_pls_wait").enabled);
+        }
+    }
+
+    [Fact]
+    public void OpeningCutsceneSkipKeyFadesAndLoadsTheMapAtOnce()
+    {
+        using (var run = new Run("opening-cutscene"))
+        {
+            run.Do("seconds 2", "hold M", "seconds 0.2", "release M", "seconds 1");
+            Assert.True(run.Get<fade_out_scr>("fade_out").enableFade);
+            Assert.DoesNotContain(" map", run.Printed);
+            run.Do("seconds 2.5");
+            Assert.Contains(" map", run.Printed);
+            Assert.True(run.Get<GUITexture>("loading_pls_wait").enabled);
+        }
+    }
+
+    [Fact]
+    public void OutroPlaysItsTitleAnimationThenReturnsToTheMainMenu()
+    {
+        using (var run = new Run("scene_game_outro"))
+        {
+            run.Do("seconds 3.5");
+            Assert.True(run.Get<Animator>("outro_title").GetBool("lucasSpinOnTitle"));
+            Assert.DoesNotContain("opening_scene_main_menu", run.Printed);
+            run.Do("seconds 3");
+            Assert.True(run.Get<scene_music_controls>("scene_music").fadeOutMusic);
+            Assert.Contains("opening_scene_main_menu", run.Printed);
+        }
+    }
+
+    [Fact]
+    public void CreditsShowTheirSpritesInTurnThenLoadTheirNextScene()
+    {
+        using (var run = new Run("credits_scene"))
+        {
+            var credits = run.Get<SpriteRenderer>("character_credits");
+            run.Do("seconds 3");
+            Assert.Equal("credit_0", credits.sprite.name);
+            Assert.Equal(1f, credits.color.a);
+            run.Do("seconds 5");
+            Assert.Equal("credit_1", credits.sprite.name);
+            run.Do("seconds 258");
+            Assert.Equal("credit_34", credits.sprite.name);
+            Assert.DoesNotContain("opening_scene_main_menu", run.Printed);
+            run.Do("seconds 2");
+            Assert.Contains("opening_scene_main_menu", run.Printed);
+        }
+    }
+
+    [Fact]
+    public void StatsScreenShowsTheActiveSlotsScoreThenLoadsItsNextScene()
+    {
+        using (var run = new Run("stats", "string active slot=b", "int b - current score=4321", "int a - current score=99"))
+        {
+            run.Do("seconds 3");
+            Assert.False(run.Get<GUIText>("stats_graphic/score").enabled);
+            run.Do("seconds 2");
+            Assert.Contains("text=\"4321\" guiText.enabled=true", run.Do("show stats_graphic/score"));
+            Assert.True(run.Get<AudioSource>("stats_appear").isPlaying);
+            Assert.DoesNotContain("opening_scene_main_menu", run.Printed);
+            run.Do("seconds 10");
+            Assert.Contains("opening_scene_main_menu", run.Printed);
+        }
+    }
+}
