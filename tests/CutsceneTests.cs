@@ -1,7 +1,8 @@
 using UnityEngine;
 using Xunit;
 
-// The scenes that run by themselves: the opening cutscene, the outro, the credits and the stats screen.
+// The scenes that run by themselves: the opening cutscene, the outro, the credits, the end text and
+// the stats screen.
 // Their next scenes are other parts' scene lists: the player prints "no scene list X" while X is
 // missing and "loaded scene X" once it is there, so the tests look for the name.
 public class CutsceneTests
@@ -69,6 +70,29 @@ public class CutsceneTests
             Assert.Equal("credit_1", credits.sprite.name);
             run.Do("seconds 258");
             Assert.Equal("credit_34", credits.sprite.name);
+            Assert.DoesNotContain("opening_scene_main_menu", run.Printed);
+            run.Do("seconds 2");
+            Assert.Contains("opening_scene_main_menu", run.Printed);
+        }
+    }
+
+    [Fact]
+    public void EndTextShowsItsLinesInTurnOnTheCoverThenLoadsItsNextScene()
+    {
+        using (var run = new Run("the_end"))
+        {
+            var text = run.Get<SpriteRenderer>("end_text");
+            run.Do("seconds 7");
+            Assert.True(run.Get<SpriteRenderer>("screen_cover").color.a >= 1f);
+            Assert.Equal(0f, text.color.a);
+            run.Do("seconds 2");
+            Assert.Equal(1f, text.color.a);
+            Assert.Equal("end_line_0", text.sprite.name);
+            run.Do("seconds 5");
+            Assert.Equal("end_line_1", text.sprite.name);
+            run.Do("seconds 54.5");
+            Assert.Equal("end_line_11", text.sprite.name);
+            Assert.True(run.Get<final_credits_transition_scr>("main_camera_realm_intro").startExit);
             Assert.DoesNotContain("opening_scene_main_menu", run.Printed);
             run.Do("seconds 2");
             Assert.Contains("opening_scene_main_menu", run.Printed);
