@@ -12,8 +12,9 @@ public class CutsceneTests
     {
         using (var run = new Run("opening-cutscene"))
         {
-            run.Do("seconds 2");
             var anim = run.Get<Animator>("opening_cutscene");
+            var loading = run.Get<GUITexture>("loading_pls_wait");
+            run.Do("seconds 2");
             Assert.True(anim.enabled);
             run.Do("seconds 8.5");
             Assert.True(anim.GetBool("momScream"));
@@ -21,11 +22,11 @@ public class CutsceneTests
             Assert.False(anim.GetBool("birthingStage1"));
             run.Do("seconds 217");
             Assert.True(anim.GetBool("lucasGrabsThings"));
-            Assert.False(run.Get<GUITexture>("loading_pls_wait").enabled);
+            Assert.False(loading.enabled);
             Assert.DoesNotContain(" map", run.Printed);
             run.Do("seconds 3");
             Assert.Contains(" map", run.Printed);
-            Assert.True(run.Get<GUITexture>("loading_pls_wait").enabled);
+            Assert.True(loading.enabled);
         }
     }
 
@@ -34,12 +35,13 @@ public class CutsceneTests
     {
         using (var run = new Run("opening-cutscene"))
         {
+            var loading = run.Get<GUITexture>("loading_pls_wait");
             run.Do("seconds 2", "hold M", "seconds 0.2", "release M", "seconds 1");
             Assert.True(run.Get<fade_out_scr>("fade_out").enableFade);
             Assert.DoesNotContain(" map", run.Printed);
             run.Do("seconds 2.5");
             Assert.Contains(" map", run.Printed);
-            Assert.True(run.Get<GUITexture>("loading_pls_wait").enabled);
+            Assert.True(loading.enabled);
         }
     }
 
@@ -48,11 +50,12 @@ public class CutsceneTests
     {
         using (var run = new Run("scene_game_outro"))
         {
+            var music = run.Get<scene_music_controls>("scene_music");
             run.Do("seconds 3.5");
             Assert.True(run.Get<Animator>("outro_title").GetBool("lucasSpinOnTitle"));
             Assert.DoesNotContain("opening_scene_main_menu", run.Printed);
             run.Do("seconds 3");
-            Assert.True(run.Get<scene_music_controls>("scene_music").fadeOutMusic);
+            Assert.True(music.fadeOutMusic);
             Assert.Contains("opening_scene_main_menu", run.Printed);
         }
     }
