@@ -25,7 +25,7 @@ public class CutsceneTests
             Assert.False(loading.enabled);
             Assert.DoesNotContain(" map", run.Printed);
             run.Do("seconds 3");
-            Assert.Contains(" map", run.Printed);
+            Assert.Contains("loaded scene map", run.Printed);
             Assert.True(loading.enabled);
         }
     }
@@ -40,7 +40,7 @@ public class CutsceneTests
             Assert.True(run.Get<fade_out_scr>("fade_out").enableFade);
             Assert.DoesNotContain(" map", run.Printed);
             run.Do("seconds 2.5");
-            Assert.Contains(" map", run.Printed);
+            Assert.Contains("loaded scene map", run.Printed);
             Assert.True(loading.enabled);
         }
     }
@@ -56,7 +56,7 @@ public class CutsceneTests
             Assert.DoesNotContain("opening_scene_main_menu", run.Printed);
             run.Do("seconds 3");
             Assert.True(music.fadeOutMusic);
-            Assert.Contains("opening_scene_main_menu", run.Printed);
+            Assert.Contains("loaded scene opening_scene_main_menu", run.Printed);
         }
     }
 
@@ -75,7 +75,7 @@ public class CutsceneTests
             Assert.Equal("credit_34", credits.sprite.name);
             Assert.DoesNotContain("opening_scene_main_menu", run.Printed);
             run.Do("seconds 2");
-            Assert.Contains("opening_scene_main_menu", run.Printed);
+            Assert.Contains("loaded scene opening_scene_main_menu", run.Printed);
         }
     }
 
@@ -98,7 +98,7 @@ public class CutsceneTests
             Assert.True(run.Get<final_credits_transition_scr>("main_camera_realm_intro").startExit);
             Assert.DoesNotContain("opening_scene_main_menu", run.Printed);
             run.Do("seconds 2");
-            Assert.Contains("opening_scene_main_menu", run.Printed);
+            Assert.Contains("loaded scene opening_scene_main_menu", run.Printed);
         }
     }
 
@@ -114,7 +114,7 @@ public class CutsceneTests
             Assert.True(run.Get<AudioSource>("stats_appear").isPlaying);
             Assert.DoesNotContain("opening_scene_main_menu", run.Printed);
             run.Do("seconds 10");
-            Assert.Contains("opening_scene_main_menu", run.Printed);
+            Assert.Contains("loaded scene opening_scene_main_menu", run.Printed);
         }
     }
 }

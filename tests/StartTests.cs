@@ -77,7 +77,7 @@ public class StartTests
             Assert.Equal(0, PlayerPrefs.GetInt("temp - current score"));
             Assert.Equal(3, PlayerPrefs.GetInt("temp - current lives"));
             Assert.Equal(0, PlayerPrefs.GetInt("temp-realm-3-unlocked"));
-            Assert.Contains("opening-cutscene", run.Do("seconds 1"));
+            Assert.Contains("loaded scene opening-cutscene", run.Do("seconds 1"));
         }
     }
 
