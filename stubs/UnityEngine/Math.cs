@@ -84,20 +84,41 @@ namespace UnityEngine
         public float x, y, z, w;
         public Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
         public static Quaternion identity { get { return new Quaternion(0f, 0f, 0f, 1f); } }
-        // Rotation about z alone is all the 2D scripts use.
+        // As the engine does: z first, then x, then y (a sprite turns round by y = 180).
         public static Quaternion Euler(float x, float y, float z)
         {
-            double h = z * Math.PI / 360.0;
-            return new Quaternion(0f, 0f, (float)Math.Sin(h), (float)Math.Cos(h));
+            double hx = x * Math.PI / 360.0, hy = y * Math.PI / 360.0, hz = z * Math.PI / 360.0;
+            var qx = new Quaternion((float)Math.Sin(hx), 0f, 0f, (float)Math.Cos(hx));
+            var qy = new Quaternion(0f, (float)Math.Sin(hy), 0f, (float)Math.Cos(hy));
+            var qz = new Quaternion(0f, 0f, (float)Math.Sin(hz), (float)Math.Cos(hz));
+            return Mul(Mul(qy, qx), qz);
+        }
+        static Quaternion Mul(Quaternion a, Quaternion b)
+        {
+            return new Quaternion(a.w * b.x + a.x * b.w + a.y * b.z - a.z * b.y, a.w * b.y - a.x * b.z + a.y * b.w + a.z * b.x,
+                a.w * b.z + a.x * b.y - a.y * b.x + a.z * b.w, a.w * b.w - a.x * b.x - a.y * b.y - a.z * b.z);
+        }
+        // The vector turned by this rotation.
+        internal Vector3 Rotate(Vector3 v)
+        {
+            Quaternion r = Mul(Mul(this, new Quaternion(v.x, v.y, v.z, 0f)), new Quaternion(-x, -y, -z, w));
+            return new Vector3(r.x, r.y, r.z);
         }
         public Vector3 eulerAngles
         {
             get
             {
-                float angle = (float)(Math.Atan2(z, w) * 360.0 / Math.PI);
-                if (angle < 0f) angle += 360f;
-                return new Vector3(0f, 0f, angle);
+                // From the rotation matrix of the z-x-y order, in degrees 0..360.
+                double m02 = 2 * (x * z + w * y), m12 = 2 * (y * z - w * x), m22 = 1 - 2 * (x * x + y * y);
+                double m10 = 2 * (x * y + w * z), m11 = 1 - 2 * (x * x + z * z);
+                double ax = Math.Asin(Math.Max(-1.0, Math.Min(1.0, -m12))), ay = Math.Atan2(m02, m22), az = Math.Atan2(m10, m11);
+                return new Vector3(Degrees(ax), Degrees(ay), Degrees(az));
             }
+        }
+        static float Degrees(double radians)
+        {
+            float d = (float)Math.Round(radians * 180.0 / Math.PI, 4);
+            return d < 0f ? d + 360f : d >= 360f ? d - 360f : d;
         }
     }
 

@@ -275,15 +275,9 @@ namespace UnityEngine
         }
 
         public void Translate(Vector3 v) { Translate(v, Space.Self); }
-        public void Translate(Vector3 v, Space space) { position = position + (space == Space.Self ? Rotate(Mul(v, Scale) , rotation.eulerAngles.z) : v); }
+        public void Translate(Vector3 v, Space space) { position = position + (space == Space.Self ? rotation.Rotate(v) : v); }
         public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
         public void Translate(float x, float y, float z, Space space) { Translate(new Vector3(x, y, z), space); }
-
-        static Vector3 Rotate(Vector3 v, float degrees)
-        {
-            double r = degrees * Math.PI / 180.0;
-            return new Vector3((float)(v.x * Math.Cos(r) - v.y * Math.Sin(r)), (float)(v.x * Math.Sin(r) + v.y * Math.Cos(r)), v.z);
-        }
 
         public void Rotate(Vector3 euler) { Rotate(euler, Space.Self); }
         public void Rotate(Vector3 euler, Space space) { localRotation = Quaternion.Euler(0f, 0f, localRotation.eulerAngles.z + euler.z); }

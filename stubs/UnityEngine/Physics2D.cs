@@ -161,7 +161,7 @@ namespace UnityEngine
                 Vector2 normal;
                 if (!RayBox(origin, dir, col.bounds, out t, out normal) || t > distance || t >= bestT) continue;
                 bestT = t;
-                best = new RaycastHit2D { collider = col, point = origin + dir * t, normal = normal, distance = t, fraction = float.IsInfinity(distance) ? t : t / distance };
+                best = new RaycastHit2D { collider = col, point = origin + dir * t, normal = normal, distance = t, fraction = distance > 0f && !float.IsInfinity(distance) ? t / distance : t };
             }
             return best;
         }
@@ -224,7 +224,7 @@ namespace UnityEngine
                 if (rb.drag > 0f) rb.velocity = rb.velocity * (1f / (1f + dt * rb.drag));
                 rb.force = Vector2.zero;
                 go.transform.position = go.transform.position + (Vector3)(rb.velocity * dt);
-                Resolve(rb, all);
+                Resolve(rb, all, dt);
             }
 
             var now = new HashSet<(Collider2D, Collider2D)>();
@@ -249,8 +249,12 @@ namespace UnityEngine
             return a.min.x < b.max.x + slop && a.max.x > b.min.x - slop && a.min.y < b.max.y + slop && a.max.y > b.min.y - slop;
         }
 
-        // Pushes the body out of each solid collider it overlaps, along the smaller overlap.
-        static void Resolve(Rigidbody2D rb, List<Collider2D> all)
+        // The engine's default friction of two surfaces (0.4 each, combined as their geometric mean).
+        const float Friction = 0.4f;
+
+        // Pushes the body out of each solid collider it overlaps, along the smaller overlap; a body
+        // resting on one loses speed along it by friction.
+        static void Resolve(Rigidbody2D rb, List<Collider2D> all, float dt)
         {
             var own = all.Where(c => !c.isTrigger && c.attachedRigidbody == rb).ToList();
             foreach (var mine in own)
@@ -273,6 +277,11 @@ namespace UnityEngine
                         float push = a.center.y < b.center.y ? -oy : oy;
                         rb.transform.position = new Vector3(p.x, p.y + push, p.z);
                         if (rb.velocity.y * push < 0f) rb.velocity = new Vector2(rb.velocity.x, 0f);
+                        if (push > 0f)
+                        {
+                            float slow = Friction * Math.Abs(gravity.y * rb.gravityScale) * dt;
+                            rb.velocity = new Vector2(Math.Abs(rb.velocity.x) <= slow ? 0f : rb.velocity.x - Math.Sign(rb.velocity.x) * slow, rb.velocity.y);
+                        }
                     }
                 }
         }
