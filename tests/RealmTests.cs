@@ -47,7 +47,7 @@ public class RealmTests
             float walked = t.position.x + 6f;
             Assert.InRange(walked, 2f, 3.5f);
             run.Do("hold LeftShift", "seconds 0.5", "release LeftShift");
-            Assert.True(t.position.x + 6f - walked > 3f);
+            Assert.True(t.position.x + 6f - walked > 3.3f);
             run.Do("seconds 1");
             Assert.Equal(2.6f, t.position.x, 1);
             run.Do("hold Space", "seconds 0.1", "release Space", "seconds 0.3", "release RightArrow", "seconds 1");
