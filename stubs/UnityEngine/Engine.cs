@@ -55,11 +55,7 @@ namespace UnityEngine
             Application.Register(name);
             CurrentScene = name;
             SceneLoaded?.Invoke(name);
-            // As in the engine, the whole scene is there before the first Awake, so a script finds
-            // any object of it by name; the objects then wake in list order.
-            var roots = SceneList.Load(name);
-            foreach (var root in roots) Register(root);
-            foreach (var root in roots) Activated(root);
+            foreach (var root in SceneList.Load(name)) Enter(root);
         }
 
         internal static void RequestQuit() { QuitRequested = true; Quit?.Invoke(); }
@@ -210,7 +206,9 @@ namespace UnityEngine
 
         static void Mouse()
         {
-            GameObject now = pointed != null && !pointed.destroyed && pointed.activeInHierarchy ? pointed : null;
+            // As in the engine, an object is under the pointer by an enabled GUI element or collider.
+            GameObject now = pointed != null && !pointed.destroyed && pointed.activeInHierarchy &&
+                pointed.components.Any(c => !c.destroyed && (c is GUIElement g && g.enabled || c is Collider2D col && col.enabled)) ? pointed : null;
             if (now != pointedLastFrame)
             {
                 if (pointedLastFrame != null && !pointedLastFrame.destroyed) SendMessage(pointedLastFrame, "OnMouseExit", null, false);
