@@ -60,7 +60,7 @@ public class MapTests
             Assert.Equal("intro-to-realm-1", run.Scene);
             Assert.DoesNotContain("Level-1_Red-Brick-Rd", run.Printed);
             run.Do("seconds 4");
-            Assert.Contains("Level-1_Red-Brick-Rd", run.Printed);
+            Assert.Contains("loaded scene Level-1_Red-Brick-Rd", run.Printed);
         }
     }
 

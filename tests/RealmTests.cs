@@ -32,7 +32,7 @@ public class RealmTests
             run.Do("seconds 110");
             Assert.Equal(0, hero.health);
             Assert.Equal(2, GameSetup.livesLeft);
-            Assert.Contains("map", run.Do("seconds 9"));
+            Assert.Contains("loaded scene map", run.Do("seconds 9"));
         }
     }
 
@@ -107,14 +107,14 @@ public class RealmTests
             run.Do("hold LeftArrow", "seconds 1", "release LeftArrow", "hold F", "seconds 0.7", "release F", "seconds 0.1");
             Assert.Equal(0, hero.health);
             Assert.Contains("int a - current lives=2", run.Do("prefs"));
-            Assert.Contains("map", run.Do("seconds 9"));
+            Assert.Contains("loaded scene map", run.Do("seconds 9"));
         }
     }
 
     [Fact]
     public void TheLastLifeEndsInGameOverWhoseMenuPlaysAgainOrQuits()
     {
-        foreach (var (button, scene) in new[] { ("play_again_highlighted_btn", "map"), ("quit_highlighted_btn", "scene_game_outro") })
+        foreach (var (button, highlighted, scene) in new[] { ("play_again_button", "play_again_highlighted_btn", "map"), ("quit_default_btn", "quit_highlighted_btn", "scene_game_outro") })
             using (var run = Start("int a - current lives=1", "int a-realm-1-unlocked=1"))
             {
                 var hero = run.Get<hero_lucas_scr>("hero_lucas");
@@ -123,8 +123,8 @@ public class RealmTests
                 run.Do("seconds 6");
                 Assert.Contains("int a-realm-1-unlocked=0", run.Do("prefs"));
                 Assert.True(run.Get<GUITexture>("_GM/play_again_button").enabled);
-                string printed = run.Do("point _GM/" + button, "click", "seconds 1.5");
-                Assert.Contains(scene, printed);
+                string printed = run.Do("point _GM/" + button, "frames 1", "point _GM/" + highlighted, "click", "seconds 1.5");
+                Assert.Contains("loaded scene " + scene, printed);
             }
     }
 
@@ -142,7 +142,7 @@ public class RealmTests
             run.Do("hold RightArrow", "seconds 1.3", "release RightArrow", "seconds 0.5", "hold UpArrow", "frames 3", "release UpArrow");
             Assert.False(hero.gameObject.activeSelf);
             string printed = run.Do("seconds 4", "prefs");
-            Assert.Contains("map", printed);
+            Assert.Contains("loaded scene map", printed);
             Assert.Contains("int a-realm-1-unlocked=1", printed);
             Assert.Contains("int a - current score=" + GameSetup.GM_HeroScore, printed);
             Assert.Contains("int a - current lives=3", printed);

@@ -55,7 +55,10 @@ namespace UnityEngine
             Application.Register(name);
             CurrentScene = name;
             SceneLoaded?.Invoke(name);
-            foreach (var root in SceneList.Load(name)) Enter(root);
+            // Every object of the scene is there before the first Main and Awake, as in the engine.
+            var roots = SceneList.Load(name);
+            foreach (var root in roots) Register(root);
+            foreach (var root in roots) Activated(root);
         }
 
         internal static void RequestQuit() { QuitRequested = true; Quit?.Invoke(); }
