@@ -114,7 +114,7 @@ public class RealmTests
     [Fact]
     public void TheLastLifeEndsInGameOverWhoseMenuPlaysAgainOrQuits()
     {
-        foreach (var (button, scene) in new[] { ("play_again_highlighted_btn", "map"), ("quit_highlighted_btn", "scene_game_outro") })
+        foreach (var (button, scene) in new[] { ("play_again", "map"), ("quit", "scene_game_outro") })
             using (var run = Start("int a - current lives=1", "int a-realm-1-unlocked=1"))
             {
                 var hero = run.Get<hero_lucas_scr>("hero_lucas");
@@ -123,7 +123,9 @@ public class RealmTests
                 run.Do("seconds 6");
                 Assert.Contains("int a-realm-1-unlocked=0", run.Do("prefs"));
                 Assert.True(run.Get<GUITexture>("_GM/play_again_button").enabled);
-                string printed = run.Do("point _GM/" + button, "click", "seconds 1.5");
+                // Over the button its highlight shows, and the click lands on the highlight.
+                run.Do("point _GM/" + button + (button == "quit" ? "_default_btn" : "_button"), "frames 1");
+                string printed = run.Do("point _GM/" + button + "_highlighted_btn", "click", "seconds 1.5");
                 Assert.Contains(scene, printed);
             }
     }

@@ -55,7 +55,11 @@ namespace UnityEngine
             Application.Register(name);
             CurrentScene = name;
             SceneLoaded?.Invoke(name);
-            foreach (var root in SceneList.Load(name)) Enter(root);
+            // As in the engine, the whole scene is there before the first Awake, so a script finds
+            // any object of it by name; the objects then wake in list order.
+            var roots = SceneList.Load(name);
+            foreach (var root in roots) Register(root);
+            foreach (var root in roots) Activated(root);
         }
 
         internal static void RequestQuit() { QuitRequested = true; Quit?.Invoke(); }
