@@ -55,7 +55,8 @@ namespace UnityEngine
             Application.Register(name);
             CurrentScene = name;
             SceneLoaded?.Invoke(name);
-            // Every object of the scene is there before the first Main and Awake, as in the engine.
+            // As in the engine, the whole scene is there before the first Awake, so a script finds
+            // any object of it by name; the objects then wake in list order.
             var roots = SceneList.Load(name);
             foreach (var root in roots) Register(root);
             foreach (var root in roots) Activated(root);
