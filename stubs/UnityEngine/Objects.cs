@@ -83,6 +83,9 @@ namespace UnityEngine
             bool before = activeInHierarchy;
             active = value;
             if (!before && activeInHierarchy) Engine.Activated(this);
+            // As in the engine, a body taken out of the scene comes back at rest (pooled projectiles).
+            if (before && !activeInHierarchy)
+                foreach (var rb in transform.CollectInChildren<Rigidbody2D>()) { rb.velocity = Vector2.zero; rb.angularVelocity = 0f; }
         }
 
         public bool CompareTag(string t) { return tag == t; }
