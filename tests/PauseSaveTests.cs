@@ -97,7 +97,28 @@ public class PauseSaveTests
             Assert.True(run.Get<GUITexture>("fade_texture").gameObject.activeSelf);
             Assert.DoesNotContain("scene_game_outro", run.Printed);
             run.Do("seconds 1.2");
-            Assert.Contains("scene_game_outro", run.Printed);
+            Assert.Contains("loaded scene scene_game_outro", run.Printed);
+        }
+    }
+
+    [Fact]
+    public void ASlotSavedOnTheMapIsContinuedByTheMainMenuOnTheNextRun()
+    {
+        string[] saved;
+        using (var run = Map())
+        {
+            run.Do("seconds 2");
+            Pause(run);
+            Press(run, "save_game");
+            run.Do("hold B", "frames 2", "release B", "frames 2");
+            saved = System.IO.File.ReadAllLines(PlayerPrefs.FilePath);
+        }
+        string menu = "point _GM_opening_scene_main_menu/continue_game_btn_";
+        using (var run = new Run("main_menu_only_scene", saved))
+        {
+            run.Do("frames 1", menu + "normal", "frames 1", menu + "highlighted", "click", "hold B");
+            Assert.Contains("loaded scene map", run.Do("seconds 1.5", "release B", "frames 2"));
+            Assert.Equal(11, run.Get<map_controls>("map").mapPointsIndex);
         }
     }
 }
