@@ -20,7 +20,7 @@ public class HighScoresTests
     static Run Open(params string[] prefs)
     {
         var run = new Run("scene_high_scores", prefs);
-        run.Do("seconds 1", "point leaderboards/submit_score_highlighted_btn", "click");
+        run.Do("seconds 1", "point leaderboards/submit_score_default_btn", "frames 1", "point leaderboards/submit_score_highlighted_btn", "click");
         return run;
     }
 
@@ -30,7 +30,8 @@ public class HighScoresTests
         foreach (char c in keys) Press(run, c.ToString());
     }
 
-    static void Press(Run run, string key) { run.Do("point keyboard/" + key + "_highlighted_key", "click"); }
+    // The pointer lights the key over its default object, then clicks its highlight.
+    static void Press(Run run, string key) { run.Do("point keyboard/" + key + "_default_key", "frames 1", "point keyboard/" + key + "_highlighted_key", "click"); }
 
     static string Instruction(Run run) { return run.Get<GUIText>("virtual_screen/virtual_screen_instruction_text").text; }
     static string Input(Run run) { return run.Get<GUIText>("virtual_screen/virtual_screen_input_text").text; }
@@ -62,7 +63,7 @@ public class HighScoresTests
             run.Do("point leaderboards/main_menu_default_btn", "frames 1");
             Assert.True(Shown(run, "leaderboards/main_menu_highlighted_btn"));
             run.Do("point leaderboards/main_menu_highlighted_btn", "click", "seconds 1");
-            Assert.Contains("main_menu_only_scene", run.Printed);
+            Assert.Contains("loaded scene main_menu_only_scene", run.Printed);
         }
     }
 
