@@ -275,7 +275,7 @@ namespace UnityEngine
         }
 
         public void Translate(Vector3 v) { Translate(v, Space.Self); }
-        public void Translate(Vector3 v, Space space) { position = position + (space == Space.Self ? Rotate(Mul(v, Scale) , rotation.eulerAngles.z) : v); }
+        public void Translate(Vector3 v, Space space) { position = position + (space == Space.Self ? Rotate(v, rotation.eulerAngles.z) : v); }
         public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
         public void Translate(float x, float y, float z, Space space) { Translate(new Vector3(x, y, z), space); }
 

@@ -161,7 +161,7 @@ namespace UnityEngine
                 Vector2 normal;
                 if (!RayBox(origin, dir, col.bounds, out t, out normal) || t > distance || t >= bestT) continue;
                 bestT = t;
-                best = new RaycastHit2D { collider = col, point = origin + dir * t, normal = normal, distance = t, fraction = float.IsInfinity(distance) ? t : t / distance };
+                best = new RaycastHit2D { collider = col, point = origin + dir * t, normal = normal, distance = t, fraction = distance > 0f && !float.IsInfinity(distance) ? t / distance : t };
             }
             return best;
         }
