@@ -1,0 +1,109 @@
+using UnityEngine;
+using Xunit;
+using Xunit.Abstractions;
+
+// The enemies of the realm realm_enemies_b, family by family: each moves or attacks as its script
+// says and its contact or projectile takes the hero's health; the hero's danger sphere (or the
+// thrown key) defeats it and the score grows by its value.
+public class EnemyTestsB
+{
+    readonly ITestOutputHelper log;
+    public EnemyTestsB(ITestOutputHelper log) { this.log = log; }
+
+    static Run Realm()
+    {
+        GameSetup.GM_HeroScore = 0;
+        GameSetup.livesLeft = 3;
+        var run = new Run("realm_enemies_b");
+        run.Do("seconds 2");
+        return run;
+    }
+
+    // Puts the hero on the road at x, the camera following.
+    static void PlaceHero(Run run, float x)
+    {
+        run.Get<Transform>("hero_lucas").position = new Vector3(x, -2.25f, 0f);
+        run.Get<Transform>("MainCamera").position = new Vector3(x + 6f, 0f, -10f);
+    }
+
+    static int HeroHealth(Run run) { return run.Get<hero_lucas_scr>("hero_lucas").health; }
+
+    // The hero waits at x until the enemy's contact (or shot) takes its health, within the seconds.
+    static bool Hurts(float x, float seconds, params string[] before)
+    {
+        using (var run = Realm())
+        {
+            PlaceHero(run, x);
+            run.Do(before);
+            for (int i = 0; i < seconds * 4 && HeroHealth(run) == 30; i++) run.Do("seconds 0.25");
+            return HeroHealth(run) < 30;
+        }
+    }
+
+    // The hero at x fires its danger sphere the given times, a second apart; gives the score after.
+    static int Shoots(float x, int shots, params string[] before)
+    {
+        using (var run = Realm())
+        {
+            PlaceHero(run, x);
+            run.Do(before);
+            for (int i = 0; i < shots; i++) run.Do("hold F", "frames 2", "release F", "seconds 1");
+            run.Do("seconds 1");
+            return GameSetup.GM_HeroScore;
+        }
+    }
+
+    // The hero at x picks up the key before it, and puts it down (lethal for a while) on the enemy
+    // once that comes within reach; gives the score after.
+    static int ThrowsKey(float x, string enemy)
+    {
+        using (var run = Realm())
+        {
+            PlaceHero(run, x);
+            run.Do("hold E", "frames 3", "release E");
+            var e = run.Get<Transform>(enemy);
+            for (int i = 0; i < 600 && e.position.x > x + 1.9f; i++) run.Do("frames 1");
+            run.Do("hold E", "frames 3", "release E", "seconds 1");
+            return GameSetup.GM_HeroScore;
+        }
+    }
+
+    [Fact]
+    public void WalkersRamTheHeroAndFallToItsDangerSphere()
+    {
+        Assert.True(Hurts(113f, 5f), "rattler");
+        Assert.Equal(120, Shoots(106f, 2));
+        Assert.True(Hurts(146f, 8f), "scarf_man");
+        Assert.Equal(90, Shoots(140f, 1));
+        Assert.True(Hurts(173f, 8f), "tck");
+        Assert.Equal(195, Shoots(168f, 2));
+        Assert.True(Hurts(206f, 8f), "tortuga");
+        Assert.Equal(135, ThrowsKey(203f, "tortuga"));
+    }
+
+    [Fact]
+    public void Probe()
+    {
+        string name = System.Environment.GetEnvironmentVariable("ENEMY"), comp = System.Environment.GetEnvironmentVariable("COMP");
+        if (name == null) return;
+        float x = float.Parse(System.Environment.GetEnvironmentVariable("HX"));
+        string[] fields = System.Environment.GetEnvironmentVariable("FIELDS").Split(',');
+        string[] cmds = (System.Environment.GetEnvironmentVariable("CMDS") ?? "").Split(';');
+        using (var run = Realm())
+        {
+            var hero = run.Get<hero_lucas_scr>("hero_lucas");
+            PlaceHero(run, x);
+            foreach (var c in cmds) if (c.Length > 0) run.Do(c);
+            var go = Engine.FindAny(name);
+            var sc = go.GetComponent(comp);
+            for (int i = 0; i < 16; i++)
+            {
+                run.Do("seconds 0.25");
+                string f = "";
+                foreach (var fn in fields) { var fi = sc.GetType().GetField(fn); f += " " + fn + "=" + (fi == null ? "?" : fi.GetValue(sc)); }
+                log.WriteLine(i + " " + go.transform.position + " act=" + go.activeSelf + " hero=" + run.Get<Transform>("hero_lucas").position + " h=" + hero.health + " score=" + GameSetup.GM_HeroScore + f + " " + run.Do("show " + (System.Environment.GetEnvironmentVariable("SHOW") ?? "key")).Trim());
+            }
+            foreach (var e in Debug.Errors) log.WriteLine(e.ToString());
+        }
+    }
+}
