@@ -82,6 +82,34 @@ public class EnemyTestsB
     }
 
     [Fact]
+    public void WoollyBulliesChargeDropMammothShitAndFall()
+    {
+        Assert.True(Hurts(230f, 16f), "woolly_bully");
+        Assert.Equal(175, Shoots(230f, 3));
+        using (var run = Realm())
+        {
+            PlaceHero(run, 230f);
+            run.Do("seconds 5");
+            var shit = run.Get<Transform>("mammoth_shit_pool/mammoth_shit(Clone)");
+            Assert.True(shit.gameObject.activeSelf, "a woolly bully drops mammoth shit");
+            float x = shit.position.x;
+            run.Do("seconds 1");
+            Assert.NotEqual(x, shit.position.x);
+        }
+    }
+
+    [Fact]
+    public void FliersSwoopOnTheHeroAndFallToItsDangerSphere()
+    {
+        string[] intoActivator = { "hold RightArrow", "seconds 0.4", "release RightArrow" };
+        Assert.False(Hurts(52f, 4f), "mosey sleeps until its activator");
+        Assert.True(Hurts(53f, 6f, intoActivator), "mosey");
+        Assert.Equal(80, Shoots(53f, 2, intoActivator));
+        Assert.True(Hurts(84f, 6f), "mythic_bat");
+        Assert.Equal(115, Shoots(82f, 1));
+    }
+
+    [Fact]
     public void Probe()
     {
         string name = System.Environment.GetEnvironmentVariable("ENEMY"), comp = System.Environment.GetEnvironmentVariable("COMP");
