@@ -1,15 +1,11 @@
 using UnityEngine;
 using Xunit;
-using Xunit.Abstractions;
 
 // The enemies of the realm realm_enemies_b, family by family: each moves or attacks as its script
 // says and its contact or projectile takes the hero's health; the hero's danger sphere (or the
 // thrown key) defeats it and the score grows by its value.
 public class EnemyTestsB
 {
-    readonly ITestOutputHelper log;
-    public EnemyTestsB(ITestOutputHelper log) { this.log = log; }
-
     static Run Realm()
     {
         GameSetup.GM_HeroScore = 0;
@@ -110,28 +106,24 @@ public class EnemyTestsB
     }
 
     [Fact]
-    public void Probe()
+    public void SpiderDescendsItsSilkBirthsMiniSpideysAndFalls()
     {
-        string name = System.Environment.GetEnvironmentVariable("ENEMY"), comp = System.Environment.GetEnvironmentVariable("COMP");
-        if (name == null) return;
-        float x = float.Parse(System.Environment.GetEnvironmentVariable("HX"));
-        string[] fields = System.Environment.GetEnvironmentVariable("FIELDS").Split(',');
-        string[] cmds = (System.Environment.GetEnvironmentVariable("CMDS") ?? "").Split(';');
+        Assert.True(Hurts(269.2f, 6f), "spider");
         using (var run = Realm())
         {
-            var hero = run.Get<hero_lucas_scr>("hero_lucas");
-            PlaceHero(run, x);
-            foreach (var c in cmds) if (c.Length > 0) run.Do(c);
-            var go = Engine.FindAny(name);
-            var sc = go.GetComponent(comp);
-            for (int i = 0; i < 16; i++)
-            {
-                run.Do("seconds 0.25");
-                string f = "";
-                foreach (var fn in fields) { var fi = sc.GetType().GetField(fn); f += " " + fn + "=" + (fi == null ? "?" : fi.GetValue(sc)); }
-                log.WriteLine(i + " " + go.transform.position + " act=" + go.activeSelf + " hero=" + run.Get<Transform>("hero_lucas").position + " h=" + hero.health + " score=" + GameSetup.GM_HeroScore + f + " " + run.Do("show " + (System.Environment.GetEnvironmentVariable("SHOW") ?? "key")).Trim());
-            }
-            foreach (var e in Debug.Errors) log.WriteLine(e.ToString());
+            PlaceHero(run, 265f);
+            run.Do("seconds 4");
+            Assert.True(run.Get<Transform>("minispidey_pool/mini_spidey(Clone)").gameObject.activeSelf, "a mini spidey is born");
+        }
+        using (var run = Realm())
+        {
+            PlaceHero(run, 265f);
+            run.Do("seconds 3", "hold F", "frames 2", "release F", "seconds 1", "hold F", "frames 2", "release F", "seconds 0.25");
+            var spider = run.Get<spider_controls>("spider_web/spider");
+            Assert.Equal(5, spider.health);
+            float y = spider.transform.position.y;
+            run.Do("seconds 0.5");
+            Assert.True(spider.transform.position.y > y, "a shot spider retreats up its silk");
         }
     }
 }
