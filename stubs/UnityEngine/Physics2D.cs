@@ -58,7 +58,7 @@ namespace UnityEngine
             {
                 Vector3 s = transform.lossyScale;
                 Vector2 size = LocalSize, c = LocalCenter;
-                Vector3 center = transform.position + new Vector3(c.x * s.x, c.y * s.y, 0f);
+                Vector3 center = transform.TransformPoint(new Vector3(c.x, c.y, 0f));
                 return new Bounds(new Vector3(center.x, center.y, transform.position.z), new Vector3(Math.Abs(size.x * s.x), Math.Abs(size.y * s.y), 0f));
             }
         }
@@ -147,7 +147,8 @@ namespace UnityEngine
         public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance, int layerMask) { return Raycast(origin, direction, distance, layerMask, Mathf.NegativeInfinity, Mathf.Infinity); }
         public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance, int layerMask, float minDepth) { return Raycast(origin, direction, distance, layerMask, minDepth, Mathf.Infinity); }
 
-        // The nearest collider whose bounds the ray meets; a ray that starts inside a collider hits it at 0.
+        // The nearest collider whose bounds the ray meets; a ray that starts inside a collider hits it at 0
+        // (fraction 0, also for a ray of length 0).
         public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance, int layerMask, float minDepth, float maxDepth)
         {
             float len = direction.magnitude;
@@ -161,7 +162,7 @@ namespace UnityEngine
                 Vector2 normal;
                 if (!RayBox(origin, dir, col.bounds, out t, out normal) || t > distance || t >= bestT) continue;
                 bestT = t;
-                best = new RaycastHit2D { collider = col, point = origin + dir * t, normal = normal, distance = t, fraction = distance > 0f && !float.IsInfinity(distance) ? t / distance : t };
+                best = new RaycastHit2D { collider = col, point = origin + dir * t, normal = normal, distance = t, fraction = float.IsInfinity(distance) ? t : distance > 0f ? t / distance : 0f };
             }
             return best;
         }
@@ -224,7 +225,7 @@ namespace UnityEngine
                 if (rb.drag > 0f) rb.velocity = rb.velocity * (1f / (1f + dt * rb.drag));
                 rb.force = Vector2.zero;
                 go.transform.position = go.transform.position + (Vector3)(rb.velocity * dt);
-                Resolve(rb, all);
+                Resolve(rb, all, dt);
             }
 
             var now = new HashSet<(Collider2D, Collider2D)>();
@@ -249,8 +250,12 @@ namespace UnityEngine
             return a.min.x < b.max.x + slop && a.max.x > b.min.x - slop && a.min.y < b.max.y + slop && a.max.y > b.min.y - slop;
         }
 
-        // Pushes the body out of each solid collider it overlaps, along the smaller overlap.
-        static void Resolve(Rigidbody2D rb, List<Collider2D> all)
+        // The engine's default friction of two surfaces (0.4 each, combined as their geometric mean).
+        const float Friction = 0.4f;
+
+        // Pushes the body out of each solid collider it overlaps, along the smaller overlap; a body
+        // resting on one loses speed along it by friction.
+        static void Resolve(Rigidbody2D rb, List<Collider2D> all, float dt)
         {
             var own = all.Where(c => !c.isTrigger && c.attachedRigidbody == rb).ToList();
             foreach (var mine in own)
@@ -273,6 +278,11 @@ namespace UnityEngine
                         float push = a.center.y < b.center.y ? -oy : oy;
                         rb.transform.position = new Vector3(p.x, p.y + push, p.z);
                         if (rb.velocity.y * push < 0f) rb.velocity = new Vector2(rb.velocity.x, 0f);
+                        if (push > 0f)
+                        {
+                            float slow = Friction * Math.Abs(gravity.y * rb.gravityScale) * dt;
+                            rb.velocity = new Vector2(Math.Abs(rb.velocity.x) <= slow ? 0f : rb.velocity.x - Math.Sign(rb.velocity.x) * slow, rb.velocity.y);
+                        }
                     }
                 }
         }
