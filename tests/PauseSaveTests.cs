@@ -9,6 +9,16 @@ public class PauseSaveTests
             "int a - current lives=2", "int a-realm-1-unlocked=1", "int a-hc1-available=1");
     }
 
+    // Realm 1 with slot a's score and lives; the statics they load into are reset first.
+    static Run Realm(string slot, int lives)
+    {
+        GameSetup.GM_HeroScore = 0;
+        GameSetup.livesLeft = 3;
+        GameSetup.starCoinCount = 0;
+        return new Run("Level-1_Red-Brick-Rd", "string active slot=" + slot, "int " + slot + " - current score=500",
+            "int " + slot + " - current lives=" + lives, "int " + slot + "-realm-1-unlocked=1", "int " + slot + "-hc2-available=1");
+    }
+
     static bool Shown(Run run, string path) { return run.Get<GUITexture>(path).enabled; }
 
     // Points at a pause button's default half (which lights its highlighted half), then clicks that.
@@ -22,17 +32,21 @@ public class PauseSaveTests
     [Fact]
     public void PauseKeyStopsTimeAndShowsTheMenuTheKeyOrUnpauseButtonResumes()
     {
-        using (var run = Map())
+        using (var run = Realm("a", 3))
         {
             run.Do("seconds 2");
             Pause(run);
             Assert.Equal(0f, Time.timeScale);
             Assert.True(Shown(run, "pause_menu/pause_menu_bg") && Shown(run, "pause_menu/quit_game_default_btn"));
+            run.Do("hold P", "frames 2", "release P");
+            Assert.Equal(0f, Time.timeScale);
             run.Do("seconds 1", "hold P", "frames 2", "release P", "frames 2");
             Assert.Equal(1f, Time.timeScale);
             Assert.False(Shown(run, "pause_menu/pause_menu_bg"));
-
-            run.Do("seconds 1.5");
+        }
+        using (var run = Map())
+        {
+            run.Do("seconds 2");
             Pause(run);
             Assert.Equal(0f, Time.timeScale);
             Press(run, "unpause");
@@ -59,7 +73,7 @@ public class PauseSaveTests
     [Fact]
     public void SaveGameWritesTheChosenSlotShowsSavingAndResumesASecondSaveIsRefused()
     {
-        using (var run = Map())
+        using (var run = Realm("a", 2))
         {
             run.Do("seconds 2");
             Pause(run);
@@ -67,11 +81,12 @@ public class PauseSaveTests
             Assert.True(Shown(run, "save"));
             run.Do("hold B", "frames 2", "release B");
             Assert.Equal("b", PlayerPrefs.GetString("active slot"));
-            Assert.Equal("intro-to-realm-2", PlayerPrefs.GetString("b - current realm"));
-            Assert.Equal(700, PlayerPrefs.GetInt("b - current score"));
+            Assert.Equal("b", run.Get<GameSetup>("_GM").activeSlot);
+            Assert.Equal("intro-to-realm-1", PlayerPrefs.GetString("b - current realm"));
+            Assert.Equal(500, PlayerPrefs.GetInt("b - current score"));
             Assert.Equal(2, PlayerPrefs.GetInt("b - current lives"));
             Assert.Equal(1, PlayerPrefs.GetInt("b-realm-1-unlocked"));
-            Assert.Equal(1, PlayerPrefs.GetInt("b-hc1-available"));
+            Assert.Equal(1, PlayerPrefs.GetInt("b-hc2-available"));
             Assert.True(Shown(run, "saving_graphic"));
             Assert.False(Shown(run, "save"));
             run.Do("frames 2");
@@ -85,20 +100,50 @@ public class PauseSaveTests
         }
     }
 
+    // The last life lost, the end menu shows; its save and quit writes the active slot and quits,
+    // or with the temp slot asks for one first.
+    [Fact]
+    public void SaveAndQuitSavesIntoTheActiveSlotOrAsksForOneWithTheTempSlot()
+    {
+        foreach (string active in new[] { "a", "temp" })
+            using (var run = Realm(active, 1))
+            {
+                run.Do("seconds 1.2");
+                run.Get<hero_lucas_scr>("hero_lucas").gameObject.SendMessage("ApplyDamage", 30);
+                run.Do("seconds 6", "point _GM/save_and_quit_default_btn", "frames 1", "point _GM/save_and_quit_highlighted_btn", "click", "point none", "frames 1");
+                string slot = active;
+                if (slot == "temp")
+                {
+                    Assert.True(Shown(run, "save"));
+                    Assert.DoesNotContain("scene_game_outro", run.Do("seconds 2"));
+                    run.Do("hold C", "frames 2", "release C");
+                    Assert.True(Shown(run, "saving_graphic"));
+                    slot = "c";
+                }
+                else Assert.True(Shown(run, "save_and_quit_graphic"));
+                Assert.Equal("intro-to-realm-1", PlayerPrefs.GetString(slot + " - current realm"));
+                Assert.Equal(slot, PlayerPrefs.GetString("active slot"));
+                Assert.Contains("loaded scene scene_game_outro", run.Do("seconds 4.5"));
+            }
+    }
+
+    // The end menu's quit is in RealmTests; in a realm the pause menu's quit also clears the score.
     [Fact]
     public void QuitFromThePauseMenuFadesAndLoadsTheOutro()
     {
-        using (var run = Map())
-        {
-            run.Do("seconds 2");
-            Pause(run);
-            Press(run, "quit_game");
-            run.Do("frames 2");
-            Assert.True(run.Get<GUITexture>("fade_texture").gameObject.activeSelf);
-            Assert.DoesNotContain("scene_game_outro", run.Printed);
-            run.Do("seconds 1.2");
-            Assert.Contains("loaded scene scene_game_outro", run.Printed);
-        }
+        foreach (bool map in new[] { false, true })
+            using (var run = map ? Map() : Realm("a", 3))
+            {
+                if (map) GameSetup.GM_HeroScore = 500;
+                run.Do("seconds 2");
+                Pause(run);
+                Press(run, "quit_game");
+                run.Do("frames 2");
+                Assert.True(run.Get<GUITexture>("fade_texture").gameObject.activeSelf);
+                Assert.Equal(map ? 500 : 0, GameSetup.GM_HeroScore);
+                Assert.DoesNotContain("scene_game_outro", run.Printed);
+                Assert.Contains("loaded scene scene_game_outro", run.Do("seconds 1.2"));
+            }
     }
 
     [Fact]
