@@ -207,8 +207,8 @@ namespace UnityEngine
             }).ToArray();
         }
 
-        // Pairs touching after the last step: (a, b) with a's id below b's.
-        static readonly HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
+        // Pairs touching after the last step, in collider order.
+        static readonly List<(Collider2D, Collider2D)> touching = new List<(Collider2D, Collider2D)>();
         const float ContactSlop = 0.005f;
 
         internal static void Reset() { touching.Clear(); }
@@ -228,7 +228,8 @@ namespace UnityEngine
                 Resolve(rb, all, dt);
             }
 
-            var now = new HashSet<(Collider2D, Collider2D)>();
+            // Pairs in collider order, so that the messages go out in the same order every run.
+            var now = new List<(Collider2D, Collider2D)>();
             for (int i = 0; i < all.Count; i++)
                 for (int j = i + 1; j < all.Count; j++)
                 {
@@ -237,12 +238,14 @@ namespace UnityEngine
                     if ((ra == null && rbb == null) || ra == rbb) continue;
                     if (Overlap(a.bounds, b.bounds, a.isTrigger || b.isTrigger ? 0f : ContactSlop)) now.Add((a, b));
                 }
+            var before = new HashSet<(Collider2D, Collider2D)>(touching);
+            var after = new HashSet<(Collider2D, Collider2D)>(now);
             foreach (var pair in now)
-                Send(pair, touching.Contains(pair) ? "Stay" : "Enter");
+                Send(pair, before.Contains(pair) ? "Stay" : "Enter");
             foreach (var pair in touching.ToList())
-                if (!now.Contains(pair) && !pair.Item1.destroyed && !pair.Item2.destroyed) Send(pair, "Exit");
+                if (!after.Contains(pair) && !pair.Item1.destroyed && !pair.Item2.destroyed) Send(pair, "Exit");
             touching.Clear();
-            touching.UnionWith(now);
+            touching.AddRange(now);
         }
 
         static bool Overlap(Bounds a, Bounds b, float slop)
