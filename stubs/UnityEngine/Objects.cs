@@ -275,7 +275,8 @@ namespace UnityEngine
         }
 
         public void Translate(Vector3 v) { Translate(v, Space.Self); }
-        public void Translate(Vector3 v, Space space) { position = position + (space == Space.Self ? Rotate(Mul(v, Scale) , rotation.eulerAngles.z) : v); }
+        // In its own space a move turns with the object; its scale does not stretch it, as the engine does.
+        public void Translate(Vector3 v, Space space) { position = position + (space == Space.Self ? Rotate(v, rotation.eulerAngles.z) : v); }
         public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
         public void Translate(float x, float y, float z, Space space) { Translate(new Vector3(x, y, z), space); }
 

@@ -147,7 +147,8 @@ namespace UnityEngine
         public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance, int layerMask) { return Raycast(origin, direction, distance, layerMask, Mathf.NegativeInfinity, Mathf.Infinity); }
         public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance, int layerMask, float minDepth) { return Raycast(origin, direction, distance, layerMask, minDepth, Mathf.Infinity); }
 
-        // The nearest collider whose bounds the ray meets; a ray that starts inside a collider hits it at 0.
+        // The nearest collider whose bounds the ray meets; a ray that starts inside a collider hits it at 0
+        // (so a ray of length 0 finds what its origin lies in, at fraction 0).
         public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance, int layerMask, float minDepth, float maxDepth)
         {
             float len = direction.magnitude;
@@ -161,7 +162,7 @@ namespace UnityEngine
                 Vector2 normal;
                 if (!RayBox(origin, dir, col.bounds, out t, out normal) || t > distance || t >= bestT) continue;
                 bestT = t;
-                best = new RaycastHit2D { collider = col, point = origin + dir * t, normal = normal, distance = t, fraction = float.IsInfinity(distance) ? t : t / distance };
+                best = new RaycastHit2D { collider = col, point = origin + dir * t, normal = normal, distance = t, fraction = float.IsInfinity(distance) ? t : distance > 0f ? t / distance : 0f };
             }
             return best;
         }

@@ -1,0 +1,53 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+// The enemies of the realm realm_enemies_a, one station of them every 60 units: each moves or
+// attacks as its script says, hurts the hero through ApplyDamage, and falls to the hero's danger
+// sphere (or the thrown key), adding its value to the score.
+public class EnemyTestsA
+{
+    // The realm after its title, with the hero moved to x and the camera to cameraX (on him unless
+    // given).
+    static Run RealmAt(float x, float cameraX = float.NaN)
+    {
+        GameSetup.GM_HeroScore = 0;
+        var run = new Run("realm_enemies_a", "string active slot=temp", "int temp - current score=0", "int temp - current lives=3");
+        run.Do("seconds 4");
+        var hero = run.Get<Transform>("hero_lucas");
+        hero.position = new Vector3(x, hero.position.y, hero.position.z);
+        var cam = run.Get<Transform>("MainCamera");
+        cam.position = new Vector3(float.IsNaN(cameraX) ? x : cameraX, cam.position.y, cam.position.z);
+        return run;
+    }
+
+    static int Health(Run run) { return run.Get<hero_lucas_scr>("hero_lucas").health; }
+    static float X(Run run, string path) { return run.Get<Transform>(path).position.x; }
+
+    // One shot of the danger sphere: the fire key pressed, and the shot's time to load and fly.
+    static void Fire(Run run, int shots)
+    {
+        for (int i = 0; i < shots; i++) run.Do("hold F", "frames 2", "release F", "seconds 1.25");
+    }
+
+    [Fact]
+    public void AntsWalkIntoTheHeroAndFallToHisSpheres()
+    {
+        foreach (var (ant, x) in new[] { ("ant", 60f), ("fireant", 120f) })
+        {
+            using (var run = RealmAt(x - 9))
+            {
+                run.Do("seconds 1");
+                Assert.True(X(run, ant) < x - 2);
+                run.Do("seconds 2");
+                Assert.Equal(0, Health(run));
+            }
+            using (var run = RealmAt(x - 14, x - 6))
+            {
+                Fire(run, 3);
+                Assert.Equal(160, GameSetup.GM_HeroScore);
+                Assert.Equal(30, Health(run));
+            }
+        }
+    }
+}
