@@ -50,4 +50,54 @@ public class EnemyTestsA
             }
         }
     }
+
+    [Fact]
+    public void GumbaWalksFiresItsBulletsAtTheHeroAndFallsToHisSpheres()
+    {
+        using (var run = RealmAt(166, 174))
+        {
+            run.Do("seconds 2");
+            Assert.True(X(run, "gumba") < 179);
+            Assert.Equal(15, Health(run));
+        }
+        using (var run = RealmAt(166, 174))
+        {
+            Fire(run, 3);
+            Assert.Equal(140, GameSetup.GM_HeroScore);
+        }
+    }
+
+    [Fact]
+    public void InmateWalksUpAndStabsTheHeroAndFallsToHisSpheres()
+    {
+        using (var run = RealmAt(232))
+        {
+            run.Do("seconds 3.5");
+            Assert.True(run.Get<inmate_controls>("inmate").shankingHero);
+            Assert.Equal(0, Health(run));
+        }
+        using (var run = RealmAt(230, 236))
+        {
+            Fire(run, 2);
+            Assert.Equal(175, GameSetup.GM_HeroScore);
+        }
+    }
+
+    [Fact]
+    public void CannonLaunchesHarryWhoWalksIntoTheHeroAndFallsToHisSpheres()
+    {
+        using (var run = RealmAt(288, 294))
+        {
+            // The cannon fired its first harry from the pool while the title showed.
+            Transform harry = run.Get<Transform>("harry_pool").GetChild(0);
+            Assert.True(harry.gameObject.activeSelf && harry.position.x < 298.5f);
+            run.Do("seconds 2");
+            Assert.Equal(0, Health(run));
+        }
+        using (var run = RealmAt(284, 292))
+        {
+            Fire(run, 2);
+            Assert.Equal(105, GameSetup.GM_HeroScore);
+        }
+    }
 }

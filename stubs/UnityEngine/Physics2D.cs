@@ -121,8 +121,9 @@ namespace UnityEngine
         public Collider2D collider;
         public Rigidbody2D rigidbody;
         public ContactPoint2D[] contacts;
-        public GameObject gameObject { get { return collider.gameObject; } }
-        public Transform transform { get { return collider.transform; } }
+        // The other body's object, as the engine gives it (the collider's own where it has no body).
+        public GameObject gameObject { get { return rigidbody != null ? rigidbody.gameObject : collider.gameObject; } }
+        public Transform transform { get { return gameObject.transform; } }
     }
 
     public static class Physics2D
