@@ -164,10 +164,12 @@ namespace UnityEngine
             while (fixedClock >= Time.fixedDeltaTime - 1e-6f)
             {
                 fixedClock -= Time.fixedDeltaTime;
-                Time.inFixedStep = true;
+                // Inside a fixed step deltaTime reads the fixed step, as in the engine.
+                float frameDelta = Time.deltaTime;
+                Time.deltaTime = Time.fixedDeltaTime;
                 Run("FixedUpdate");
                 Physics2D.Step(Time.fixedDeltaTime);
-                Time.inFixedStep = false;
+                Time.deltaTime = frameDelta;
             }
 
             Mouse();
@@ -204,7 +206,9 @@ namespace UnityEngine
 
         static void Mouse()
         {
-            GameObject now = pointed != null && !pointed.destroyed && pointed.activeInHierarchy ? pointed : null;
+            // As in the engine, an object is under the pointer by an enabled GUI element or collider.
+            GameObject now = pointed != null && !pointed.destroyed && pointed.activeInHierarchy &&
+                pointed.components.Any(c => !c.destroyed && (c is GUIElement g && g.enabled || c is Collider2D col && col.enabled)) ? pointed : null;
             if (now != pointedLastFrame)
             {
                 if (pointedLastFrame != null && !pointedLastFrame.destroyed) SendMessage(pointedLastFrame, "OnMouseExit", null, false);
@@ -341,7 +345,6 @@ namespace UnityEngine
         public static float timeSinceLevelLoad;
         public static float realtimeSinceStartup;
         public static int frameCount;
-        internal static bool inFixedStep;
         internal static void Reset() { deltaTime = 1f / 60f; timeScale = 1f; timeSinceLevelLoad = 0f; realtimeSinceStartup = 0f; frameCount = 0; }
     }
 

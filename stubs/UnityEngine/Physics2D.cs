@@ -58,7 +58,7 @@ namespace UnityEngine
             {
                 Vector3 s = transform.lossyScale;
                 Vector2 size = LocalSize, c = LocalCenter;
-                Vector3 center = transform.position + new Vector3(c.x * s.x, c.y * s.y, 0f);
+                Vector3 center = transform.TransformPoint(new Vector3(c.x, c.y, 0f));
                 return new Bounds(new Vector3(center.x, center.y, transform.position.z), new Vector3(Math.Abs(size.x * s.x), Math.Abs(size.y * s.y), 0f));
             }
         }
@@ -149,7 +149,7 @@ namespace UnityEngine
         public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance, int layerMask, float minDepth) { return Raycast(origin, direction, distance, layerMask, minDepth, Mathf.Infinity); }
 
         // The nearest collider whose bounds the ray meets; a ray that starts inside a collider hits it at 0
-        // (so a ray of length 0 finds what its origin lies in, at fraction 0).
+        // (fraction 0, also for a ray of length 0).
         public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance, int layerMask, float minDepth, float maxDepth)
         {
             float len = direction.magnitude;
