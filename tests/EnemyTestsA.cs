@@ -94,10 +94,33 @@ public class EnemyTestsA
             run.Do("seconds 2");
             Assert.Equal(0, Health(run));
         }
-        using (var run = RealmAt(284, 292))
+        // The hero picks up the key lying before him and throws it in the harry's way.
+        using (var run = RealmAt(286.2f, 292))
         {
-            Fire(run, 2);
+            run.Do("hold D", "frames 3", "release D", "seconds 0.75", "hold D", "frames 3", "release D", "seconds 0.75");
+            Assert.True(run.Get<key_controls>("key").released);
+            run.Do("seconds 0.5");
             Assert.Equal(105, GameSetup.GM_HeroScore);
+            Assert.Equal(30, Health(run));
+        }
+    }
+
+    [Fact]
+    public void AquarelGlobBearsMiniGlobsThatRunIntoTheHeroAndBothTakeHisSpheres()
+    {
+        using (var run = RealmAt(350, 356))
+        {
+            run.Do("seconds 2.5");
+            Assert.True(run.Get<Transform>("miniglob_pool").GetChild(0).gameObject.activeSelf);
+            Assert.Equal(15, Health(run));
+        }
+        // The first sphere hits the glob before it bears; the second fells a mini glob.
+        using (var run = RealmAt(355, 358))
+        {
+            Fire(run, 1);
+            Assert.Equal(5, run.Get<aquarel_glob_controls>("aquarel_glob").health);
+            Fire(run, 1);
+            Assert.Equal(50, GameSetup.GM_HeroScore);
         }
     }
 }
