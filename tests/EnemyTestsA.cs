@@ -123,4 +123,40 @@ public class EnemyTestsA
             Assert.Equal(50, GameSetup.GM_HeroScore);
         }
     }
+
+    [Fact]
+    public void BuzzyBeesWakeAsAGroupShootPollenStingAndFallToTheHerosSpheres()
+    {
+        using (var run = RealmAt(404, 412))
+        {
+            run.Do("seconds 2.1");
+            Assert.True(run.Get<buzzy_bee_controls>("bees_group/buzzy_bee_2").activated);
+            Assert.True(run.Get<Transform>("pollen_projectile_pool").GetChild(0).gameObject.activeSelf);
+            Assert.Equal(15, Health(run));
+            run.Do("seconds 0.75");
+            Assert.Equal(0, Health(run));
+        }
+        using (var run = RealmAt(404, 412))
+        {
+            Fire(run, 3);
+            Assert.Equal(2 * 95, GameSetup.GM_HeroScore);
+        }
+    }
+
+    [Fact]
+    public void FirefliesWakeAsAGroupFlyIntoTheHeroAndFallToHisSpheres()
+    {
+        using (var run = RealmAt(464, 472))
+        {
+            run.Do("seconds 2");
+            Assert.True(X(run, "firefly_group/firefly_2") < 480);
+            run.Do("seconds 1.8");
+            Assert.Equal(15, Health(run));
+        }
+        using (var run = RealmAt(464, 472))
+        {
+            Fire(run, 2);
+            Assert.Equal(2 * 80, GameSetup.GM_HeroScore);
+        }
+    }
 }
