@@ -7,15 +7,15 @@ using Xunit;
 // sphere (or the thrown key), adding its value to the score.
 public class EnemyTestsA
 {
-    // The realm after its title, with the hero moved to x and the camera to cameraX (on him unless
-    // given).
-    static Run RealmAt(float x, float cameraX = float.NaN)
+    // The realm after its title, with the hero moved to x (and up to y, onto a ledge) and the camera
+    // to cameraX (on him unless given).
+    static Run RealmAt(float x, float cameraX = float.NaN, float y = 0.8f)
     {
         GameSetup.GM_HeroScore = 0;
         var run = new Run("realm_enemies_a", "string active slot=temp", "int temp - current score=0", "int temp - current lives=3");
         run.Do("seconds 4");
         var hero = run.Get<Transform>("hero_lucas");
-        hero.position = new Vector3(x, hero.position.y, hero.position.z);
+        hero.position = new Vector3(x, y, hero.position.z);
         var cam = run.Get<Transform>("MainCamera");
         cam.position = new Vector3(float.IsNaN(cameraX) ? x : cameraX, cam.position.y, cam.position.z);
         return run;
@@ -157,6 +157,25 @@ public class EnemyTestsA
         {
             Fire(run, 2);
             Assert.Equal(2 * 80, GameSetup.GM_HeroScore);
+        }
+    }
+
+    [Fact]
+    public void DruryDroneHoversOverTheHeroDropsItsProjectileAndFallsToHisSpheres()
+    {
+        using (var run = RealmAt(530, 536))
+        {
+            run.Do("seconds 4.6");
+            Assert.True(Math.Abs(X(run, "drury_drone") - 530) < 2);
+            Assert.True(run.Get<drury_proj_controls>("drury_projectile").gameObject.activeSelf);
+            run.Do("seconds 0.7");
+            Assert.Equal(0, Health(run));
+        }
+        // From the ledge the hero's sphere flies at the drone's height.
+        using (var run = RealmAt(520, 526, 3.8f))
+        {
+            Fire(run, 1);
+            Assert.Equal(90, GameSetup.GM_HeroScore);
         }
     }
 }
