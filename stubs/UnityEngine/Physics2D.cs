@@ -208,8 +208,8 @@ namespace UnityEngine
             }).ToArray();
         }
 
-        // Pairs touching after the last step: (a, b) with a's id below b's.
-        static readonly HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
+        // Pairs touching after the last step, in collider order.
+        static readonly List<(Collider2D, Collider2D)> touching = new List<(Collider2D, Collider2D)>();
         const float ContactSlop = 0.005f;
 
         internal static void Reset() { touching.Clear(); }
@@ -226,10 +226,11 @@ namespace UnityEngine
                 if (rb.drag > 0f) rb.velocity = rb.velocity * (1f / (1f + dt * rb.drag));
                 rb.force = Vector2.zero;
                 go.transform.position = go.transform.position + (Vector3)(rb.velocity * dt);
-                Resolve(rb, all);
+                Resolve(rb, all, dt);
             }
 
-            var now = new HashSet<(Collider2D, Collider2D)>();
+            // Pairs in collider order, so that the messages go out in the same order every run.
+            var now = new List<(Collider2D, Collider2D)>();
             for (int i = 0; i < all.Count; i++)
                 for (int j = i + 1; j < all.Count; j++)
                 {
@@ -238,12 +239,14 @@ namespace UnityEngine
                     if ((ra == null && rbb == null) || ra == rbb) continue;
                     if (Overlap(a.bounds, b.bounds, a.isTrigger || b.isTrigger ? 0f : ContactSlop)) now.Add((a, b));
                 }
+            var before = new HashSet<(Collider2D, Collider2D)>(touching);
+            var after = new HashSet<(Collider2D, Collider2D)>(now);
             foreach (var pair in now)
-                Send(pair, touching.Contains(pair) ? "Stay" : "Enter");
+                Send(pair, before.Contains(pair) ? "Stay" : "Enter");
             foreach (var pair in touching.ToList())
-                if (!now.Contains(pair) && !pair.Item1.destroyed && !pair.Item2.destroyed) Send(pair, "Exit");
+                if (!after.Contains(pair) && !pair.Item1.destroyed && !pair.Item2.destroyed) Send(pair, "Exit");
             touching.Clear();
-            touching.UnionWith(now);
+            touching.AddRange(now);
         }
 
         static bool Overlap(Bounds a, Bounds b, float slop)
@@ -251,8 +254,12 @@ namespace UnityEngine
             return a.min.x < b.max.x + slop && a.max.x > b.min.x - slop && a.min.y < b.max.y + slop && a.max.y > b.min.y - slop;
         }
 
-        // Pushes the body out of each solid collider it overlaps, along the smaller overlap.
-        static void Resolve(Rigidbody2D rb, List<Collider2D> all)
+        // The engine's default friction of two surfaces (0.4 each, combined as their geometric mean).
+        const float Friction = 0.4f;
+
+        // Pushes the body out of each solid collider it overlaps, along the smaller overlap; a body
+        // resting on one loses speed along it by friction.
+        static void Resolve(Rigidbody2D rb, List<Collider2D> all, float dt)
         {
             var own = all.Where(c => !c.isTrigger && c.attachedRigidbody == rb).ToList();
             foreach (var mine in own)
@@ -275,6 +282,11 @@ namespace UnityEngine
                         float push = a.center.y < b.center.y ? -oy : oy;
                         rb.transform.position = new Vector3(p.x, p.y + push, p.z);
                         if (rb.velocity.y * push < 0f) rb.velocity = new Vector2(rb.velocity.x, 0f);
+                        if (push > 0f)
+                        {
+                            float slow = Friction * Math.Abs(gravity.y * rb.gravityScale) * dt;
+                            rb.velocity = new Vector2(Math.Abs(rb.velocity.x) <= slow ? 0f : rb.velocity.x - Math.Sign(rb.velocity.x) * slow, rb.velocity.y);
+                        }
                     }
                 }
         }
