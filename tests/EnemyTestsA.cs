@@ -9,7 +9,7 @@ public class EnemyTestsA
 {
     // The realm after its title, with the hero moved to x (and up to y, onto a ledge) and the camera
     // to cameraX (on him unless given).
-    static Run RealmAt(float x, float cameraX = float.NaN, float y = 0.8f)
+    static Run RealmAt(float x, float cameraX = float.NaN, float y = 0.75f)
     {
         GameSetup.GM_HeroScore = 0;
         var run = new Run("realm_enemies_a", "string active slot=temp", "int temp - current score=0", "int temp - current lives=3");
@@ -91,15 +91,15 @@ public class EnemyTestsA
             // The cannon fired its first harry from the pool while the title showed.
             Transform harry = run.Get<Transform>("harry_pool").GetChild(0);
             Assert.True(harry.gameObject.activeSelf && harry.position.x < 298.5f);
-            run.Do("seconds 2");
+            run.Do("seconds 2.5");
             Assert.Equal(0, Health(run));
         }
         // The hero picks up the key lying before him and throws it in the harry's way.
         using (var run = RealmAt(286.2f, 292))
         {
-            run.Do("hold D", "frames 3", "release D", "seconds 0.75", "hold D", "frames 3", "release D", "seconds 0.75");
+            run.Do("hold E", "frames 3", "release E", "seconds 0.75", "hold E", "frames 3", "release E", "seconds 0.75");
             Assert.True(run.Get<key_controls>("key").released);
-            run.Do("seconds 0.5");
+            run.Do("seconds 1");
             Assert.Equal(105, GameSetup.GM_HeroScore);
             Assert.Equal(30, Health(run));
         }
@@ -172,7 +172,7 @@ public class EnemyTestsA
             Assert.Equal(0, Health(run));
         }
         // From the ledge the hero's sphere flies at the drone's height.
-        using (var run = RealmAt(520, 526, 3.8f))
+        using (var run = RealmAt(520, 526, 3.75f))
         {
             Fire(run, 1);
             Assert.Equal(90, GameSetup.GM_HeroScore);
