@@ -178,4 +178,22 @@ public class EnemyTestsA
             Assert.Equal(90, GameSetup.GM_HeroScore);
         }
     }
+
+    [Fact]
+    public void KoiFishLeapsFromThePondIntoTheHeroAndFallsToHisSphere()
+    {
+        using (var run = RealmAt(594, 598))
+        {
+            run.Do("seconds 1");
+            Assert.True(run.Get<Transform>("koi_fish").position.y > 1);
+            run.Do("seconds 3.25");
+            Assert.Equal(0, Health(run));
+        }
+        using (var run = RealmAt(594, 598))
+        {
+            run.Do("seconds 0.75");
+            Fire(run, 1);
+            Assert.Equal(95, GameSetup.GM_HeroScore);
+        }
+    }
 }
