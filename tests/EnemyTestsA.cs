@@ -196,4 +196,37 @@ public class EnemyTestsA
             Assert.Equal(95, GameSetup.GM_HeroScore);
         }
     }
+
+    [Fact]
+    public void FloatingSkullsAppearAtTheirActivatorCarryTheHeroAndSink()
+    {
+        using (var run = RealmAt(652, 656))
+        {
+            var skull = run.Get<floating_skull_controls>("floating_skulls_activator/floating_skull_2");
+            Assert.False(skull.gameObject.activeSelf);
+            run.Do("hold RightArrow", "seconds 1.75", "hold Space", "frames 10", "release Space", "seconds 0.5", "release RightArrow", "seconds 0.5");
+            Assert.True(skull.heroOnPlatform);
+            float heroX = X(run, "hero_lucas"), skullX = skull.transform.position.x;
+            run.Do("seconds 1");
+            Assert.Equal(2f, X(run, "hero_lucas") - heroX, 1);
+            Assert.Equal(2f, skull.transform.position.x - skullX, 1);
+            run.Do("seconds 5");
+            Assert.False(skull.gameObject.activeSelf);
+        }
+    }
+
+    [Fact]
+    public void FlyingGargoyleFlashesThroughItsThreeColours()
+    {
+        using (var run = RealmAt(716))
+        {
+            var sprite = run.Get<SpriteRenderer>("gargoyle_flying");
+            var seen = new Color[4];
+            for (int i = 0; i < 4; i++) { run.Do("frames 1"); seen[i] = sprite.color; }
+            Assert.NotEqual(seen[0], seen[1]);
+            Assert.NotEqual(seen[1], seen[2]);
+            Assert.NotEqual(seen[0], seen[2]);
+            Assert.Equal(seen[0], seen[3]);
+        }
+    }
 }
