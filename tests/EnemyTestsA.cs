@@ -49,6 +49,13 @@ public class EnemyTestsA
                 Assert.Equal(30, Health(run));
             }
         }
+        // Out of the camera's sight an ant sleeps, and the spheres that reach it do it no harm.
+        using (var run = RealmAt(46))
+        {
+            Fire(run, 3);
+            Assert.Equal(40, run.Get<ant_controls>("ant").health);
+            Assert.Equal(0, GameSetup.GM_HeroScore);
+        }
     }
 
     [Fact]
