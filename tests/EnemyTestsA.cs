@@ -91,7 +91,7 @@ public class EnemyTestsA
     }
 
     [Fact]
-    public void CannonLaunchesHarryWhoWalksIntoTheHeroAndFallsToHisSpheres()
+    public void CannonLaunchesHarryWhoWalksIntoTheHeroAndFallsToTheThrownKey()
     {
         using (var run = RealmAt(288, 294))
         {
