@@ -15,11 +15,17 @@ public class EnemyTestsB
         return run;
     }
 
-    // Puts the hero on the road at x, the camera following.
-    static void PlaceHero(Run run, float x)
+    // Puts the hero on the road at x, the camera following (6 ahead of it unless given).
+    static void PlaceHero(Run run, float x, float camera = 6f)
     {
         run.Get<Transform>("hero_lucas").position = new Vector3(x, -2.25f, 0f);
-        run.Get<Transform>("MainCamera").position = new Vector3(x + 6f, 0f, -10f);
+        run.Get<Transform>("MainCamera").position = new Vector3(x + camera, 0f, -10f);
+    }
+
+    // The hero fires its danger sphere the given times, a second apart.
+    static void Fire(Run run, int shots)
+    {
+        for (int i = 0; i < shots; i++) run.Do("hold F", "frames 2", "release F", "seconds 1");
     }
 
     static int HeroHealth(Run run) { return run.Get<hero_lucas_scr>("hero_lucas").health; }
@@ -43,7 +49,7 @@ public class EnemyTestsB
         {
             PlaceHero(run, x);
             run.Do(before);
-            for (int i = 0; i < shots; i++) run.Do("hold F", "frames 2", "release F", "seconds 1");
+            Fire(run, shots);
             run.Do("seconds 1");
             return GameSetup.GM_HeroScore;
         }
@@ -92,6 +98,40 @@ public class EnemyTestsB
             run.Do("seconds 1");
             Assert.NotEqual(x, shit.position.x);
         }
+        using (var run = Realm())
+        {
+            // Behind the herd the rear bully's mammoth shit walks into the hero.
+            PlaceHero(run, 251f, 0f);
+            run.Do("seconds 5.5");
+            Assert.Equal(0, HeroHealth(run));
+        }
+        using (var run = Realm())
+        {
+            // Facing it from far enough that the sphere has sunk to its height, the hero shoots it.
+            run.Do("hold LeftArrow", "frames 1", "release LeftArrow", "seconds 0.5");
+            PlaceHero(run, 264f, -8f);
+            var shit = run.Get<Transform>("mammoth_shit_pool/mammoth_shit(Clone)");
+            for (int i = 0; i < 600 && !shit.gameObject.activeSelf; i++) run.Do("frames 1");
+            Fire(run, 1);
+            run.Do("seconds 0.5");
+            Assert.Equal(95, GameSetup.GM_HeroScore);
+        }
+    }
+
+    [Fact]
+    public void LaserShooterFiresAtTheHeroAndTakesItsShots()
+    {
+        using (var run = Realm())
+        {
+            // The hero jumps the first beam and fires back; the next beam takes its health. The
+            // shooter's script gives it no end, so its health only falls.
+            PlaceHero(run, 22f);
+            run.Do("hold Space", "frames 10", "release Space", "seconds 1.2");
+            Fire(run, 1);
+            run.Do("seconds 0.5");
+            Assert.Equal(485, run.Get<laser_shooter_controls>("laser_shooter").health);
+            Assert.Equal(0, HeroHealth(run));
+        }
     }
 
     [Fact]
@@ -111,19 +151,29 @@ public class EnemyTestsB
         Assert.True(Hurts(269.2f, 6f), "spider");
         using (var run = Realm())
         {
-            PlaceHero(run, 265f);
-            run.Do("seconds 4");
-            Assert.True(run.Get<Transform>("minispidey_pool/mini_spidey(Clone)").gameObject.activeSelf, "a mini spidey is born");
+            PlaceHero(run, 260f);
+            var spider = run.Get<spider_controls>("spider_web/spider");
+            run.Do("seconds 2.5");
+            Fire(run, 2);
+            Assert.Equal(5, spider.health);
+            Assert.True(spider.retreat, "a shot spider retreats up its silk");
+            Fire(run, 1);
+            Assert.Equal(125, GameSetup.GM_HeroScore);
+            // Its mini spideys walk at the hero, bite (15) and fall to its sphere.
+            for (int i = 0; i < 300 && HeroHealth(run) == 30; i++) run.Do("frames 1");
+            Assert.Equal(15, HeroHealth(run));
+            Fire(run, 1);
+            Assert.Equal(125 + 85, GameSetup.GM_HeroScore);
         }
         using (var run = Realm())
         {
+            // With the spider low, the hero drops beside its silk, above it: the silk hurts.
             PlaceHero(run, 265f);
-            run.Do("seconds 3", "hold F", "frames 2", "release F", "seconds 1", "hold F", "frames 2", "release F", "seconds 0.25");
-            var spider = run.Get<spider_controls>("spider_web/spider");
-            Assert.Equal(5, spider.health);
-            float y = spider.transform.position.y;
-            run.Do("seconds 0.5");
-            Assert.True(spider.transform.position.y > y, "a shot spider retreats up its silk");
+            run.Do("seconds 3");
+            run.Get<Transform>("hero_lucas").position = new Vector3(270f, 0f, 0f);
+            run.Do("frames 2");
+            Assert.True(run.Get<spider_silk_controls>("spider_web/spider_silk").collisionDetected);
+            Assert.Equal(0, HeroHealth(run));
         }
     }
 }
