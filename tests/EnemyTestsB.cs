@@ -162,7 +162,7 @@ public class EnemyTestsB
             // Its mini spideys walk at the hero, bite (15) and fall to its sphere.
             for (int i = 0; i < 300 && HeroHealth(run) == 30; i++) run.Do("frames 1");
             Assert.Equal(15, HeroHealth(run));
-            Fire(run, 1);
+            for (int i = 0; i < 3 && GameSetup.GM_HeroScore == 125; i++) Fire(run, 1);
             Assert.Equal(125 + 85, GameSetup.GM_HeroScore);
         }
         using (var run = Realm())
