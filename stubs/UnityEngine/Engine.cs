@@ -13,7 +13,6 @@ namespace UnityEngine
         static readonly List<Object> toDestroy = new List<Object>();
         static readonly List<(MonoBehaviour target, string method, float due)> invokes = new List<(MonoBehaviour, string, float)>();
         static readonly Dictionary<(Type, string), MethodInfo[]> methods = new Dictionary<(Type, string), MethodInfo[]>();
-        static readonly HashSet<Renderer> visible = new HashSet<Renderer>();
         static float fixedClock;
         static GameObject pointed, pointedLastFrame;
         static bool clickPending;
@@ -30,7 +29,7 @@ namespace UnityEngine
         // Clears the scene, the clocks and the input: a fresh start of the player.
         public static void Reset()
         {
-            objects.Clear(); toDestroy.Clear(); invokes.Clear(); visible.Clear();
+            objects.Clear(); toDestroy.Clear(); destroyLater.Clear(); invokes.Clear();
             Physics2D.Reset(); Input.Reset(); Random.Reset();
             Time.Reset();
             fixedClock = 0f; pointed = pointedLastFrame = null; clickPending = false;
@@ -49,7 +48,7 @@ namespace UnityEngine
                 return;
             }
             foreach (var go in objects) { go.destroyed = true; foreach (var c in go.components) c.destroyed = true; }
-            objects.Clear(); toDestroy.Clear(); destroyLater.Clear(); invokes.Clear(); visible.Clear(); Physics2D.Reset();
+            objects.Clear(); toDestroy.Clear(); destroyLater.Clear(); invokes.Clear(); Physics2D.Reset();
             pointed = pointedLastFrame = null;
             Time.timeSinceLevelLoad = 0f;
             Application.Register(name);
@@ -197,7 +196,6 @@ namespace UnityEngine
 
             Time.timeSinceLevelLoad += Time.deltaTime;
             Time.realtimeSinceStartup += 1f / 60f;
-            Time.frameCount++;
 
             if (QuitRequested) return;
             if (levelToLoad != null)
@@ -234,7 +232,7 @@ namespace UnityEngine
             foreach (var go in objects.ToList())
                 if (go.activeInHierarchy)
                     foreach (var a in go.components.OfType<Animator>())
-                        if (a.enabled) a.stateTime += Time.deltaTime * a.speed;
+                        if (a.enabled) a.stateTime += Time.deltaTime;
         }
 
         // Renderers inside a camera's view become visible; the change is sent to their object.
@@ -348,8 +346,7 @@ namespace UnityEngine
         public static float timeScale = 1f;
         public static float timeSinceLevelLoad;
         public static float realtimeSinceStartup;
-        public static int frameCount;
-        internal static void Reset() { deltaTime = 1f / 60f; timeScale = 1f; timeSinceLevelLoad = 0f; realtimeSinceStartup = 0f; frameCount = 0; }
+        internal static void Reset() { deltaTime = 1f / 60f; timeScale = 1f; timeSinceLevelLoad = 0f; realtimeSinceStartup = 0f; }
     }
 
     public static class QualitySettings
@@ -372,7 +369,6 @@ namespace UnityEngine
 
         // Index of the loaded scene among the scenes loaded so far.
         public static int loadedLevel { get { return levels.IndexOf(Engine.CurrentScene); } }
-        public static string loadedLevelName { get { return Engine.CurrentScene; } }
 
         // The scene loads at the end of the frame.
         public static void LoadLevel(string name) { Engine.levelToLoad = name; }

@@ -48,7 +48,6 @@ namespace UnityEngine
             if (original is Component) return copy.GetComponent(original.GetType());
             return copy;
         }
-        public static Object Instantiate(Object original) { return Instantiate(original, ((original as Component)?.gameObject ?? (GameObject)original).transform.position, Quaternion.identity); }
     }
 
     public sealed class GameObject : Object
@@ -271,8 +270,6 @@ namespace UnityEngine
 
         public void Translate(Vector3 v) { Translate(v, Space.Self); }
         public void Translate(Vector3 v, Space space) { position = position + (space == Space.Self ? rotation * v : v); }
-        public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
-        public void Translate(float x, float y, float z, Space space) { Translate(new Vector3(x, y, z), space); }
 
         public void Rotate(Vector3 euler) { Rotate(euler, Space.Self); }
         public void Rotate(Vector3 euler, Space space)
@@ -281,8 +278,6 @@ namespace UnityEngine
             if (space == Space.Self) localRotation = localRotation * turn;
             else rotation = turn * rotation;
         }
-        public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
-        public void Rotate(float x, float y, float z, Space space) { Rotate(new Vector3(x, y, z), space); }
 
         internal T[] CollectInChildren<T>() where T : Component
         {

@@ -8,7 +8,6 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public enum ForceMode2D { Force, Impulse }
     public enum CollisionDetectionMode2D { None, Continuous, Discrete = 0 }
 
     public class Rigidbody2D : Component
@@ -23,12 +22,7 @@ namespace UnityEngine
         public CollisionDetectionMode2D collisionDetectionMode;
         internal Vector2 force;
 
-        public void AddForce(Vector2 f) { AddForce(f, ForceMode2D.Force); }
-        public void AddForce(Vector2 f, ForceMode2D mode)
-        {
-            if (mode == ForceMode2D.Impulse) velocity = velocity + f / Math.Max(mass, 0.0001f);
-            else force = force + f;
-        }
+        public void AddForce(Vector2 f) { force = force + f; }
     }
 
     public abstract class Collider2D : Behaviour
@@ -100,20 +94,13 @@ namespace UnityEngine
     {
         public Collider2D collider;
         public Vector2 point;
-        public Vector2 normal;
         public float fraction;
-        public float distance;
-        public Transform transform { get { return collider == null ? null : collider.transform; } }
-        public Rigidbody2D rigidbody { get { return collider == null ? null : collider.attachedRigidbody; } }
         public static implicit operator bool(RaycastHit2D hit) { return hit.collider != null; }
     }
 
     public struct ContactPoint2D
     {
         public Vector2 point;
-        public Vector2 normal;
-        public Collider2D collider;
-        public Collider2D otherCollider;
     }
 
     public class Collision2D
@@ -160,35 +147,30 @@ namespace UnityEngine
             foreach (var col in Colliders(layerMask, minDepth, maxDepth))
             {
                 float t;
-                Vector2 normal;
-                if (!RayBox(origin, dir, col.bounds, out t, out normal) || t > distance || t >= bestT) continue;
+                if (!RayBox(origin, dir, col.bounds, out t) || t > distance || t >= bestT) continue;
                 bestT = t;
-                best = new RaycastHit2D { collider = col, point = origin + dir * t, normal = normal, distance = t, fraction = float.IsInfinity(distance) ? t : distance > 0f ? t / distance : 0f };
+                best = new RaycastHit2D { collider = col, point = origin + dir * t, fraction = float.IsInfinity(distance) ? t : distance > 0f ? t / distance : 0f };
             }
             return best;
         }
 
-        static bool RayBox(Vector2 o, Vector2 d, Bounds b, out float t, out Vector2 normal)
+        // Slab test of the ray against the box: t is where it enters (0 when it starts inside).
+        static bool RayBox(Vector2 o, Vector2 d, Bounds b, out float t)
         {
             float tMin = 0f, tMax = float.PositiveInfinity;
-            normal = Vector2.zero;
             float[] os = { o.x, o.y }, ds = { d.x, d.y }, mins = { b.min.x, b.min.y }, maxs = { b.max.x, b.max.y };
+            t = 0f;
             for (int i = 0; i < 2; i++)
             {
                 if (Math.Abs(ds[i]) < 1e-9f)
                 {
-                    if (os[i] < mins[i] || os[i] > maxs[i]) { t = 0f; return false; }
+                    if (os[i] < mins[i] || os[i] > maxs[i]) return false;
                     continue;
                 }
                 float t1 = (mins[i] - os[i]) / ds[i], t2 = (maxs[i] - os[i]) / ds[i];
-                float near = Math.Min(t1, t2), far = Math.Max(t1, t2);
-                if (near > tMin)
-                {
-                    tMin = near;
-                    normal = i == 0 ? new Vector2(-Math.Sign(ds[i]), 0f) : new Vector2(0f, -Math.Sign(ds[i]));
-                }
-                tMax = Math.Min(tMax, far);
-                if (tMin > tMax) { t = 0f; return false; }
+                tMin = Math.Max(tMin, Math.Min(t1, t2));
+                tMax = Math.Min(tMax, Math.Max(t1, t2));
+                if (tMin > tMax) return false;
             }
             t = tMin;
             return true;
@@ -312,7 +294,7 @@ namespace UnityEngine
             {
                 collider = other,
                 rigidbody = other.attachedRigidbody,
-                contacts = new[] { new ContactPoint2D { point = point, collider = self, otherCollider = other, normal = (Vector2)(a.center - b.center) } }
+                contacts = new[] { new ContactPoint2D { point = point } }
             };
         }
 

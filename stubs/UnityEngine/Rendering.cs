@@ -21,9 +21,9 @@ namespace UnityEngine
     {
         public bool enabled = true;
         public int sortingOrder;
-        public string sortingLayerName = "Default";
-        public Material material = new Material();
         internal bool visible;
+        public string sortingLayerName = "Default";
+
         // Size in world units at scale 1 of what is drawn.
         public Vector2 size = new Vector2(1f, 1f);
 
@@ -47,10 +47,7 @@ namespace UnityEngine
         internal override Vector2 DrawnSize { get { return sprite != null ? sprite.size : size; } }
     }
 
-    public class TrailRenderer : Renderer
-    {
-        public float time;
-    }
+    public class TrailRenderer : Renderer { }
 
     public class GUIElement : Behaviour
     {
@@ -89,7 +86,6 @@ namespace UnityEngine
     public class Camera : Behaviour
     {
         public float orthographicSize = 5f;
-        public bool orthographic = true;
 
         public static Camera main
         {
@@ -140,7 +136,6 @@ namespace UnityEngine
         public string state = "";
         public float stateLength = 1f;
         internal float stateTime;
-        public float speed = 1f;
 
         // FNV-1a, so a name hashes the same in every run.
         public static int StringToHash(string name)
@@ -152,10 +147,6 @@ namespace UnityEngine
 
         public void SetBool(string name, bool value) { parameters[name] = value; }
         public bool GetBool(string name) { return parameters.TryGetValue(name, out object v) && v is bool b && b; }
-        public void SetInteger(string name, int value) { parameters[name] = value; }
-        public void SetFloat(string name, float value) { parameters[name] = value; }
-        public void SetTrigger(string name) { parameters[name] = true; }
-        public void Play(string stateName) { state = stateName; stateTime = 0f; }
 
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layer)
         {
@@ -163,14 +154,11 @@ namespace UnityEngine
         }
     }
 
-    public class AudioClip : Object { }
-
     public class AudioSource : Behaviour
     {
         public float volume = 1f;
         public bool isPlaying;
         public bool loop;
-        public AudioClip clip;
         public void Play() { isPlaying = true; }
         public void Stop() { isPlaying = false; }
     }

@@ -198,7 +198,6 @@ namespace UnityEngine
                 return arr;
             }
             if (type == typeof(Sprite)) return new Sprite { name = v };
-            if (type == typeof(AudioClip)) return new AudioClip { name = v };
             if (typeof(Object).IsAssignableFrom(type))
             {
                 if (v == "null") return null;

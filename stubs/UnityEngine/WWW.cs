@@ -21,13 +21,10 @@ namespace UnityEngine
         static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
         readonly Task<(string text, string error)> request;
 
-        public string url { get; private set; }
-
         static readonly List<WWW> pending = new List<WWW>();
 
         public WWW(string url, WWWForm form)
         {
-            this.url = url;
             request = Post(url, form);
             lock (pending) pending.Add(this);
         }
