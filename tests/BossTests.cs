@@ -211,6 +211,25 @@ public class BossTests
     }
 
     [Fact]
+    public void BoomBettysEvilProjectileFliesAcrossTheFloorAndTakesTheHerosHealth()
+    {
+        using (var run = Start("realm_boss_boom_betty"))
+        {
+            var betty = run.Get<boom_betty_controls>("boom_betty");
+            var hero = run.Get<hero_lucas_scr>("hero_lucas");
+            // Hurt, she stands and summons evil; the hero jumps over her to the far floor.
+            run.Do("seconds 1.2");
+            Fire(run);
+            Until(run, () => betty.summonEvil, 5);
+            run.Do("hold RightArrow", "hold Space", "seconds 0.6", "release Space", "seconds 0.9", "release RightArrow");
+            Assert.True(hero.transform.position.x - betty.transform.position.x > 6f);
+            Until(run, () => hero.health == 0, 2);
+            Assert.True(betty.evilImpactedHero);
+            Assert.Equal(0, hero.health);
+        }
+    }
+
+    [Fact]
     public void BoomBettyDestroyedScoresHerValueAndHerBlackHolePullsTheHeroOut()
     {
         using (var run = Start("realm_boss_boom_betty"))
