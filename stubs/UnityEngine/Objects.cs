@@ -69,7 +69,6 @@ namespace UnityEngine
 
         internal void Attach(Component c) { c.gameObject = this; components.Add(c); }
 
-        public GameObject gameObject { get { return this; } }
         public bool activeSelf { get { return active; } }
         public bool activeInHierarchy
         {
@@ -181,8 +180,6 @@ namespace UnityEngine
         public Component GetComponent(string type) { return gameObject.GetComponent(type); }
         public T[] GetComponentsInChildren<T>() where T : Component { return transform.CollectInChildren<T>(); }
         public bool CompareTag(string t) { return gameObject.CompareTag(t); }
-        public void SendMessage(string methodName, object value) { gameObject.SendMessage(methodName, value); }
-        public void SendMessage(string methodName) { gameObject.SendMessage(methodName); }
 
         public GUITexture guiTexture { get { return gameObject.guiTexture; } }
         public GUIText guiText { get { return gameObject.guiText; } }

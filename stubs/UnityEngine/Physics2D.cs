@@ -110,7 +110,6 @@ namespace UnityEngine
         public ContactPoint2D[] contacts;
         // The other body's object, as the engine gives it (the collider's own where it has no body).
         public GameObject gameObject { get { return rigidbody != null ? rigidbody.gameObject : collider.gameObject; } }
-        public Transform transform { get { return gameObject.transform; } }
     }
 
     public static class Physics2D
@@ -130,10 +129,8 @@ namespace UnityEngine
             }
         }
 
-        public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction) { return Raycast(origin, direction, Mathf.Infinity); }
         public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance) { return Raycast(origin, direction, distance, DefaultRaycastLayers); }
         public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance, int layerMask) { return Raycast(origin, direction, distance, layerMask, Mathf.NegativeInfinity, Mathf.Infinity); }
-        public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance, int layerMask, float minDepth) { return Raycast(origin, direction, distance, layerMask, minDepth, Mathf.Infinity); }
 
         // The nearest collider whose bounds the ray meets; a ray that starts inside a collider hits it at 0
         // (fraction 0, also for a ray of length 0).
@@ -176,9 +173,7 @@ namespace UnityEngine
             return true;
         }
 
-        public static Collider2D[] OverlapCircleAll(Vector2 point, float radius) { return OverlapCircleAll(point, radius, DefaultRaycastLayers); }
         public static Collider2D[] OverlapCircleAll(Vector2 point, float radius, int layerMask) { return OverlapCircleAll(point, radius, layerMask, Mathf.NegativeInfinity, Mathf.Infinity); }
-        public static Collider2D[] OverlapCircleAll(Vector2 point, float radius, int layerMask, float minDepth) { return OverlapCircleAll(point, radius, layerMask, minDepth, Mathf.Infinity); }
         public static Collider2D[] OverlapCircleAll(Vector2 point, float radius, int layerMask, float minDepth, float maxDepth)
         {
             return Colliders(layerMask, minDepth, maxDepth).Where(c =>

@@ -125,7 +125,6 @@ namespace UnityEngine
         public int nameHash;
         public float normalizedTime;
         public float length;
-        public bool IsName(string name) { return Animator.StringToHash(name) == nameHash; }
     }
 
     // Holds its parameters; with no controller assets its state is the one a scene list names,
