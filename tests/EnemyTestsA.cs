@@ -129,6 +129,16 @@ public class EnemyTestsA
             Fire(run, 1);
             Assert.Equal(50, GameSetup.GM_HeroScore);
         }
+        // Met from its right, with the hero turned to it, the glob bears its mini globs away from
+        // him (from its left they push him and the camera off it, and off screen it takes no
+        // harm): his second sphere fells it.
+        using (var run = RealmAt(368, 364))
+        {
+            run.Do("hold LeftArrow", "frames 2", "release LeftArrow");
+            Fire(run, 2);
+            Assert.True(run.Get<aquarel_glob_controls>("aquarel_glob").enemyDied);
+            Assert.Equal(125, GameSetup.GM_HeroScore);
+        }
     }
 
     [Fact]
