@@ -23,8 +23,9 @@ namespace UnityEngine
         public static event Action<string> SceneLoaded;
         public static event Action Quit;
 
-        // Objects of the scene, in load order, parents before their children.
-        public static IEnumerable<GameObject> Objects() { return objects.ToList(); }
+        // Objects of the scene, in load order, parents before their children; read without a copy by
+        // the engine's own look-ups (raycasts, Camera.main, the physics step), which change no list.
+        internal static IReadOnlyList<GameObject> Objects() { return objects; }
 
         // Clears the scene, the clocks and the input: a fresh start of the player.
         public static void Reset()
