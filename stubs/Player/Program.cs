@@ -1,6 +1,7 @@
 // Stand-in of the engine's player: the start of the game. It loads scenes/SCENE (default: intro),
 // then reads commands, one a line, from standard input and runs the frame loop on them:
 //   frames N | seconds S | hold KEY | release KEY | point OBJECT | click | show OBJECT | prefs
+//   get OBJECT Component.member (a field or property, or a method of one word: Animator.GetBool(happy))
 // It prints each scene it loads and a quit, and stops at the end of input or when the game quits.
 using System;
 using System.Globalization;
@@ -66,6 +67,7 @@ public class Player
                 break;
             case "click": Engine.Click(); Run(1); break;
             case "show": output.WriteLine(Show(arg)); break;
+            case "get": output.WriteLine(Get(arg)); break;
             case "prefs": foreach (string p in PlayerPrefs.Lines()) output.WriteLine(p); break;
             default: output.WriteLine("unknown command " + words[0]); break;
         }
@@ -92,5 +94,24 @@ public class Player
         if (go.guiTexture != null) s += " guiTexture.enabled=" + go.guiTexture.enabled.ToString().ToLower();
         if (go.renderer != null) s += " renderer.enabled=" + go.renderer.enabled.ToString().ToLower();
         return s;
+    }
+
+    // A component's field, property, or one-word method's value, as the inspector would read it.
+    public static string Get(string arg)
+    {
+        string[] parts = arg.Split(' ');
+        GameObject go = Engine.FindAny(parts[0]);
+        if (go == null || parts.Length < 2) return parts[0] + ": not in the scene";
+        string[] cm = parts[1].Split(new[] { '.' }, 2);
+        Component c = go.GetComponent(cm[0]);
+        if (c == null || cm.Length < 2) return arg + ": no such component";
+        var flags = System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance;
+        string name = cm[1];
+        object v;
+        int open = name.IndexOf('(');
+        if (open > 0) v = c.GetType().GetMethod(name.Substring(0, open), flags, null, new[] { typeof(string) }, null)?.Invoke(c, new object[] { name.Substring(open + 1).TrimEnd(')') });
+        else if (c.GetType().GetField(name, flags) is System.Reflection.FieldInfo f) v = f.GetValue(c);
+        else v = c.GetType().GetProperty(name, flags)?.GetValue(c);
+        return arg + "=" + (v is bool b ? b.ToString().ToLower() : Convert.ToString(v, CultureInfo.InvariantCulture));
     }
 }
