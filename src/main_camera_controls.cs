@@ -258,7 +258,7 @@ public class main_camera_controls : MonoBehaviour
 		else {panRightEnabled = false;}
 
 		// Once the hero has died the camera no longer pans left.
-		if (!GM_HeroDied && !(camPoint <= startPoint)) panLeftEnabled = true;//Disable panning left if hero is died;
+		if (!GM_HeroDied && !(camPoint <= startPoint) && !leftWallVisible) panLeftEnabled = true;//Disable panning left if hero is died;
 		else {panLeftEnabled = false;}
 
 		if (horizontalMovementEnabled)

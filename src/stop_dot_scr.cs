@@ -42,10 +42,10 @@ public class stop_dot_scr : MonoBehaviour
 			// isVisible counts any camera, including the scene view in the editor.
 			if(thisRenderer.isVisible)
 			{
-				camControls.panLeftEnabled = false;
+				camControls.leftWallVisible = true;
 			}
 			else
-				camControls.panLeftEnabled = true;
+				camControls.leftWallVisible = false;
 		// Reset to zero instead of subtracting, so leftover time past the interval is dropped.
 		intervalTimer = 0;
 		}

@@ -13,10 +13,10 @@ public class testDot_controls : MonoBehaviour
 		// again once it is not.
 		if(((Component)this).renderer.isVisible)
 		{
-			((main_camera_controls)GameObject.Find("MainCamera").GetComponent(typeof(main_camera_controls))).panLeftEnabled = false;
+			((main_camera_controls)GameObject.Find("MainCamera").GetComponent(typeof(main_camera_controls))).leftWallVisible = true;
 		}
 		else
-			((main_camera_controls)GameObject.Find("MainCamera").GetComponent(typeof(main_camera_controls))).panLeftEnabled = true;
+			((main_camera_controls)GameObject.Find("MainCamera").GetComponent(typeof(main_camera_controls))).leftWallVisible = false;
 	}
 	
 	public virtual void Main ()
