@@ -211,7 +211,8 @@ public class maze_door_controls : MonoBehaviour
 	
 	public virtual void  OnTriggerExit2D ( Collider2D other  ){
 		
-		if (other.CompareTag("hero"))
+		// The transport itself takes the hero out of the doorway; that leaving cancels nothing.
+		if (other.CompareTag("hero") && !heroTransported)
 		{
 		heroInDoorway = false;
 		// Leaving mid-entry cancels the timer, though immunity and fade stay set.
