@@ -1403,14 +1403,14 @@ public class hero_lucas_scr : MonoBehaviour
 			currentOpacity = spriteRenderer.color.a;
 			
 			// Alpha grows by fadeRate per second: at 1.4 a fade from 0 reaches 1 in about 0.71 s,
-			// and the first frame past 1 takes the else branch.
+			// and the first frame at or past 1 takes the else branch.
 			if(currentOpacity < 1)
 			{
 			spriteRenderer.color = new Color(spriteRenderer.color.r, spriteRenderer.color.g, spriteRenderer.color.b, (spriteRenderer.color.a + fadeRate*cachedDeltaTime) );
 				if(itemRetrieved)
 				itemSpriteRenderer.color = new Color(itemSpriteRenderer.color.r, itemSpriteRenderer.color.g, itemSpriteRenderer.color.b, spriteRenderer.color.a);
 			}
-			else if(currentOpacity != 1)
+			else
 			{
 				if(!heroDied)
 				controlsEnabled = true;
