@@ -49,10 +49,11 @@ public class drill_hole_controls : MonoBehaviour
 		{
 			timeSinceEntered += Time.deltaTime;
 
-			// The escape animation starts 0.08 seconds after entry and is triggered only once.
+			// The escape animation and the realm's completion start 0.08 seconds after entry, once.
 			if (animate == true && 
 			    timeSinceEntered > timeForEffect) 
 			{
+				gameSetup.heroCompletedLevel = true;
 				anim.SetBool ("hero_escaped", true);
 				animate = false;
 			}
