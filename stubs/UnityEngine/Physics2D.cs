@@ -220,8 +220,9 @@ namespace UnityEngine
             var after = new HashSet<(Collider2D, Collider2D)>(now);
             foreach (var pair in now)
                 Send(pair, before.Contains(pair) ? "Stay" : "Enter");
+            // A pair ended by disabling one of its colliders ends without a message, as in this engine era.
             foreach (var pair in touching.ToList())
-                if (!after.Contains(pair) && !pair.Item1.destroyed && !pair.Item2.destroyed) Send(pair, "Exit");
+                if (!after.Contains(pair) && !pair.Item1.destroyed && !pair.Item2.destroyed && pair.Item1.enabled && pair.Item2.enabled) Send(pair, "Exit");
             touching.Clear();
             touching.AddRange(now);
         }
