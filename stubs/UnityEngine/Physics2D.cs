@@ -246,6 +246,9 @@ namespace UnityEngine
                     Bounds a = mine.bounds, b = other.bounds;
                     float ox = Math.Min(a.max.x, b.max.x) - Math.Max(a.min.x, b.min.x);
                     float oy = Math.Min(a.max.y, b.max.y) - Math.Max(a.min.y, b.min.y);
+                    // An edge is a line: a body across it overlaps it by its depth past the line.
+                    if (other is EdgeCollider2D && b.size.y == 0f) oy = Math.Min(a.max.y - b.min.y, b.max.y - a.min.y);
+                    if (other is EdgeCollider2D && b.size.x == 0f) ox = Math.Min(a.max.x - b.min.x, b.max.x - a.min.x);
                     if (ox <= 0f || oy <= 0f) continue;
                     Vector3 p = rb.transform.position;
                     if (ox < oy)
