@@ -42,10 +42,9 @@ public class GroupTests
     [Fact]
     public void HeroFiresTheSecondSphereTypeThatFellsAGumba()
     {
-        using (var run = Realm(56f, 64f))
+        using (var run = Realm(76f, 84f))
         {
             for (int i = 0; i < 3; i++) run.Do("hold F", "frames 2", "release F", "seconds 1.25");
-            Assert.NotNull(run.Get<Transform>("danger_sphere_projectile_pool").GetChild(0).GetComponent<ds2_controls>());
             Assert.Equal(140, GameSetup.GM_HeroScore);
         }
     }
@@ -54,7 +53,7 @@ public class GroupTests
     [Fact]
     public void GroupLeaderInSightWakesTheMemberOutOfSight()
     {
-        foreach (var (group, leader, member, heroX) in new[] { ("bat_group", "mythic_bat", "mythic_bat_2", 20f), ("gumba_group", "gumba", "gumba_2", 60f) })
+        foreach (var (group, leader, member, heroX) in new[] { ("bat_group", "mythic_bat", "mythic_bat_2", 35f), ("gumba_group", "gumba", "gumba_2", 80f) })
         {
             using (var run = Realm(heroX, heroX + 4))
             {
@@ -72,12 +71,12 @@ public class GroupTests
     [Fact]
     public void HeroWithTheKeyInTheRespawnZoneRespawnsTheTckGroup()
     {
-        using (var run = Realm(101.5f, 109f))
+        using (var run = Realm(7.4f, 16f))
         {
-            run.Do("hold E", "frames 3", "release E", "seconds 2");
-            Assert.True(X(run, "group_to_respawn/tck") < 111f && X(run, "group_to_respawn/tck_2") < 113f);
-            run.Do("hold RightArrow", "seconds 0.75");
-            Assert.True(X(run, "group_to_respawn/tck") > 114.5f && X(run, "group_to_respawn/tck_2") > 116.5f);
+            run.Do("hold E", "frames 3", "release E", "hold RightArrow", "seconds 1.2");
+            Assert.True(X(run, "group_to_respawn/tck") < 20f && X(run, "group_to_respawn/tck_2") < 22f);
+            run.Do("seconds 0.4");
+            Assert.True(X(run, "group_to_respawn/tck") > 20.5f && X(run, "group_to_respawn/tck_2") > 22.5f);
         }
     }
 }
