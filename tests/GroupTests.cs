@@ -26,6 +26,8 @@ public class GroupTests
 
     static float X(Run run, string path) { return run.Get<Transform>(path).position.x; }
 
+    // The game is paused with the lights on (seed 1), which an unpaused foreground puts out within
+    // a few frames.
     [Fact]
     public void SpecialCameraForegroundFlickersAndStopsWhileTheGameIsPaused()
     {
