@@ -1030,7 +1030,7 @@ public class GameSetup : MonoBehaviour
 			subtractLife = false;
 
 			if (activeSlot == "a")
-				if (PlayerPrefs.GetInt("a" + " - current lives") > 1)
+				if (livesLeft > 0)
 				{
 					PlayerPrefs.SetInt("a" + " - current lives", livesLeft);
 					PlayerPrefs.SetInt("a" + " - current score", GM_HeroScore);
@@ -1039,7 +1039,7 @@ public class GameSetup : MonoBehaviour
 				else
 					gameOver = true;
 			else if (activeSlot == "b")
-				if (PlayerPrefs.GetInt("b" + " - current lives") > 1)
+				if (livesLeft > 0)
 				{
 					PlayerPrefs.SetInt("b" + " - current lives", livesLeft);
 					PlayerPrefs.SetInt("b" + " - current score", GM_HeroScore);
@@ -1048,7 +1048,7 @@ public class GameSetup : MonoBehaviour
 				else
 					gameOver = true;
 			else if (activeSlot == "c")
-				if (PlayerPrefs.GetInt("c" + " - current lives") > 1)
+				if (livesLeft > 0)
 				{
 					PlayerPrefs.SetInt("c" + " - current lives", livesLeft);
 					PlayerPrefs.SetInt("c" + " - current score", GM_HeroScore);
@@ -1057,7 +1057,7 @@ public class GameSetup : MonoBehaviour
 				else
 					gameOver = true;
 			else if (activeSlot == "temp")
-				if (PlayerPrefs.GetInt("temp" + " - current lives") > 1)
+				if (livesLeft > 0)
 				{
 					PlayerPrefs.SetInt("temp" + " - current lives", livesLeft);
 					PlayerPrefs.SetInt("temp" + " - current score", GM_HeroScore);
