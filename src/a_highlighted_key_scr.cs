@@ -8,8 +8,8 @@ using UnityEngine;
 public class a_highlighted_key_scr : MonoBehaviour
 {
 	/// <summary>
-	/// Set on mouse down and consumed in Update; it stays true while typing is blocked, so the
-	/// sound replays every frame until a letter is added.
+	/// Set on mouse down and consumed in Update; it is cleared on the next frame even when typing
+	/// is blocked, so the sound plays once per press.
 	/// </summary>
 	public bool keyPressed;
 	
@@ -30,6 +30,7 @@ public class a_highlighted_key_scr : MonoBehaviour
 		if ( keyPressed )
 		{
 			keypressSound.Play();
+			keyPressed = false;
 			// On the first line, a line break is added once the rendered width reaches
 			// maxTextWidth, and numOfInputLines moves to 2.
 			if ( (GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))  as  virtual_screen_scr).numOfInputLines == 1 )
