@@ -983,6 +983,7 @@ public class ant_controls : MonoBehaviour {
 							// After more than 4 s of accumulated stuck time, the ant reverses
 							// direction.
 							if (timeSinceStuck > 4.0f) {
+								timeSinceStuck = 0f;
 								if (facingRight == true) {
 									facingLeft = true;
 									facingRight = false;
