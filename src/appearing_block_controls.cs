@@ -124,10 +124,10 @@ public class appearing_block_controls : MonoBehaviour
 			{
 				intervalTimer += cachedDeltaTime;
 			
-				if(intervalTimer > interval)
+				if(intervalTimer > interval || firstFadeExecuted == false)
 				{
 					// Both flags start false, so only this first-fade branch can begin the cycle.
-					// It needs intervalTimer past both interval and randomStartTime.
+					// It needs intervalTimer past randomStartTime only.
 					if(firstFadeExecuted == false)
 					{
 						if(intervalTimer > randomStartTime)
