@@ -1753,6 +1753,9 @@ public class boom_betty_controls : MonoBehaviour
 									projectileStatus= 2;
 								else if(enemyLeftOfHero && facingRight)
 									projectileStatus= 2;
+								
+								if(projectileStatus == 2)
+									timeSinceLastProjFired= tenth;
 							}
 							
 							evilReleased= true;
