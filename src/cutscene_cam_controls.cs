@@ -237,7 +237,7 @@ public class cutscene_cam_controls : MonoBehaviour {
 			delta = target.position - camera.ViewportToWorldPoint(new Vector3(half, targetPos.y, targetPos.z));
 			// Outside a shake, delta's y is replaced by the baseline y rather than by the hero's
 			// offset.
-			if(shakeCam == false) delta.y = defaultCamYPos;
+			if(shakeCam == false) delta.y = defaultCamYPos - cam.position.y;
 			destination = cam.position + delta;
 				
 			// The full catch-up only runs when the hero's screen x has moved by at least one pixel
@@ -259,7 +259,7 @@ public class cutscene_cam_controls : MonoBehaviour {
 		{
 			targetPos = camera.WorldToViewportPoint(target.position);
 			delta = target.position - camera.ViewportToWorldPoint(new Vector3(half, targetPos.y, targetPos.z));
-			if(shakeCam == false) delta.y = defaultCamYPos;
+			if(shakeCam == false) delta.y = defaultCamYPos - cam.position.y;
 			if(delta.x > 0)
 			{
 				destination = cam.position + delta;
@@ -273,7 +273,7 @@ public class cutscene_cam_controls : MonoBehaviour {
 		{
 			targetPos = camera.WorldToViewportPoint(target.position);
 			delta = target.position - camera.ViewportToWorldPoint(new Vector3(half, targetPos.y, targetPos.z));
-			if(shakeCam == false) delta.y = defaultCamYPos;
+			if(shakeCam == false) delta.y = defaultCamYPos - cam.position.y;
 			if(delta.x < 0)
 			{
 				destination = cam.position + delta;
