@@ -80,6 +80,7 @@ public class danger_sphere_pooling_controls : MonoBehaviour
     {
         if (!poolObjects[currentAvailableClone].activeSelf)
         {
+            matchFound = true;
             x = currentAvailableClone;
             // Wraps the cursor. For example, with poolCount 5, index 4 is followed by 0.
             if (currentAvailableClone == poolCount - 1) currentAvailableClone = 0;
@@ -119,7 +120,7 @@ public class danger_sphere_pooling_controls : MonoBehaviour
                 x++;
             }
         }
-        else
+        if (!matchFound)
         {
             clone = (GameObject)UnityEngine.Object.Instantiate(prefabToPool, cacheArea, Quaternion.identity);
             if (isPoolingDS1)
