@@ -34,6 +34,7 @@ public class drury_drone_controls : MonoBehaviour
 	
 	[HideInInspector]
 	public GameObject projectile;
+	private static GameObject sharedProjectile;
 	[HideInInspector]
 	public Transform projectileTransform;
 	[HideInInspector]
@@ -369,6 +370,9 @@ public class drury_drone_controls : MonoBehaviour
 		bodyColl = enemyColliders[0] as PolygonCollider2D;
 		
 		projectile = GameObject.Find("drury_projectile");
+		if (projectile == null)
+			projectile = sharedProjectile;
+		sharedProjectile = projectile;
 		projectileTransform = (Transform) projectile.GetComponent(typeof(Transform));
 		projectileControls = (drury_proj_controls) projectile.GetComponent(typeof(drury_proj_controls));
 		projectile.SetActive(false);
