@@ -53,10 +53,11 @@ public class e_highlighted_key_scr : MonoBehaviour
                         GameObject.Find("virtual_screen").GetComponent<virtual_screen_scr>().virtualScreenInputText.guiText.text += "E";
                     else
                         GameObject.Find("virtual_screen").GetComponent<virtual_screen_scr>().virtualScreenInputText.guiText.text += "e";
-                    // Clearing keyPressed only on a successful append means a press refused at the
-                    // width or line limit stays set and plays the sound again every frame.
+                    // keyPressed is also cleared after these checks, so a press refused at the
+                    // width or line limit is dropped rather than replayed every frame.
                     keyPressed = false;
                 }
+            keyPressed = false;
         }
     }
     virtual public void OnMouseExit()
