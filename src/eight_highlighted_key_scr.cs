@@ -41,10 +41,10 @@ public class eight_highlighted_key_scr : MonoBehaviour
                 if (!(GameObject.Find("virtual_screen").GetComponent<virtual_screen_scr>().virtualScreenInputText.guiText.GetScreenRect().width > Mathf.Round(GameObject.Find("virtual_screen").GetComponent<virtual_screen_scr>().maxTextWidth * 1.03f)))
                 {
                     GameObject.Find("virtual_screen").GetComponent<virtual_screen_scr>().virtualScreenInputText.guiText.text += "8";
-                    // If the width or line limit blocks the append, keyPressed stays true and the
-                    // sound repeats every frame.
+                    // If the width or line limit blocks the append, keyPressed is cleared below.
                     keyPressed = false;
                 }
+            keyPressed = false;
         }
     }
     virtual public void OnMouseExit()
