@@ -45,8 +45,8 @@ public class electricty_zap_controls : MonoBehaviour
 
 	void Update ()
 	{
-		// The guard is cleared when the zap ends, but heroFried never is, so the sound, the
-		// animation and heroBlasted start only on the first trip.
+		// The guard and the timer are cleared when the zap ends, so the sound, the
+		// animation and heroBlasted start again on every trip.
 		if(heroTrippedElectricity)
 		{
 			cachedDeltaTime = Time.deltaTime;
@@ -69,6 +69,8 @@ public class electricty_zap_controls : MonoBehaviour
 				audio.Stop();
 
 				heroTrippedElectricity = false;
+				heroFried = false;
+				timeSinceElectricityTripped = 0;
 			}
 		}
 	}
