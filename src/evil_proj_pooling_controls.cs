@@ -90,6 +90,11 @@ public class evil_proj_pooling_controls : MonoBehaviour
                 }
                 x++;
             }
+            if (!matchFound)
+            {
+                clone = (GameObject)UnityEngine.Object.Instantiate(prefabToPool, cacheArea, Quaternion.identity);
+                ((evil_proj_controls)clone.GetComponent(typeof(evil_proj_controls))).recycle = true;
+            }
         }
         else
         {
