@@ -42,9 +42,10 @@ public class exclamation_highlighted_key_scr : MonoBehaviour
                 if (!(GameObject.Find("virtual_screen").GetComponent<virtual_screen_scr>().virtualScreenInputText.guiText.GetScreenRect().width > Mathf.Round(GameObject.Find("virtual_screen").GetComponent<virtual_screen_scr>().maxTextWidth * 1.03f)))
                 {
                     GameObject.Find("virtual_screen").GetComponent<virtual_screen_scr>().virtualScreenInputText.guiText.text += "!";
-                    // A blocked append leaves keyPressed set, and the sound replays each frame.
+                    // An append clears keyPressed here; a blocked press is cleared below.
                     keyPressed = false;
                 }
+            keyPressed = false;
         }
     }
     virtual public void OnMouseExit()
