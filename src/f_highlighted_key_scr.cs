@@ -50,10 +50,11 @@ public class f_highlighted_key_scr : MonoBehaviour
                         GameObject.Find("virtual_screen").GetComponent<virtual_screen_scr>().virtualScreenInputText.guiText.text += "F";
                     else
                         GameObject.Find("virtual_screen").GetComponent<virtual_screen_scr>().virtualScreenInputText.guiText.text += "f";
-                    // keyPressed stays true when the append is refused, so the click sound repeats
-                    // each frame.
+                    // keyPressed is also cleared below when the append is refused, so the click
+                    // sound plays once.
                     keyPressed = false;
                 }
+            keyPressed = false;
         }
     }
     virtual public void OnMouseExit()
