@@ -71,9 +71,10 @@ public class final_credits_transition_scr : MonoBehaviour
 				fadedIn = true;
 			}
 		}
-		// Fade-out can overlap a fade-in still running, since both change alpha in the same frame.
+		// Fade-out ends a fade-in still running, so only fade-out changes alpha from then on.
 		if(Time.timeSinceLevelLoad > displayTime || startExit)
 		{
+			fadedIn = true;
 			if(blackForeground.guiTexture.color.a < 1)
 			{
 				Color color = blackForeground.guiTexture.color;
