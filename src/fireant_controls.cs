@@ -704,6 +704,7 @@ public class fireant_controls : MonoBehaviour
 		    heroIsFlashing = true;
           }
           forceFactor -= forceChangeRate * cachedDeltaTime;
+          if(forceFactor < 0) forceFactor = 0;
         }
       }
       enemyDied = true;
