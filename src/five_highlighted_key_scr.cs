@@ -39,10 +39,11 @@ public class five_highlighted_key_scr : MonoBehaviour
                 if (!(GameObject.Find("virtual_screen").GetComponent<virtual_screen_scr>().virtualScreenInputText.guiText.GetScreenRect().width > Mathf.Round(GameObject.Find("virtual_screen").GetComponent<virtual_screen_scr>().maxTextWidth * 1.03f)))
                 {
                     GameObject.Find("virtual_screen").GetComponent<virtual_screen_scr>().virtualScreenInputText.guiText.text += "5";
-                    // When the limit blocks the digit, keyPressed remains set and the sound plays
-                    // again every frame.
+                    // When the limit blocks the digit, keyPressed is still cleared below so the
+                    // sound plays only once.
                     keyPressed = false;
                 }
+            keyPressed = false;
         }
     }
     virtual public void OnMouseExit()
