@@ -41,9 +41,10 @@ public class forward_slash_highlighted_key_scr : MonoBehaviour
                 if (!(GameObject.Find("virtual_screen").GetComponent<virtual_screen_scr>().virtualScreenInputText.guiText.GetScreenRect().width > Mathf.Round(GameObject.Find("virtual_screen").GetComponent<virtual_screen_scr>().maxTextWidth * 1.03f)))
                 {
                     GameObject.Find("virtual_screen").GetComponent<virtual_screen_scr>().virtualScreenInputText.guiText.text += "/";
-                    // A refused append leaves keyPressed true, so the sound repeats each frame.
+                    // A refused append is dropped: keyPressed is also cleared below.
                     keyPressed = false;
                 }
+            keyPressed = false;
         }
     }
     virtual public void OnMouseExit()
