@@ -710,6 +710,11 @@ public class goth_gargoyle_controls : MonoBehaviour
                         anim.SetBool("slam_shut", false);
                     }
                     rattleSuitcase = true;
+                    timeToRattle = randomRattleTimes[randomRattleTimesIndex];
+                    randomRattleTimesIndex++;
+                    if(randomRattleTimesIndex == numOfRandomTimesToRattle) {
+                        randomRattleTimesIndex = 0;
+                    }
                     suitcaseSlammedShut = false;
                 }
                 if(slamSuitcaseShut && !enemyDied) {
