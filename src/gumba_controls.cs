@@ -1042,7 +1042,7 @@ public class gumba_controls : MonoBehaviour
 
 					projectileClone = projectilePoolingControls.GetNextClone();
 
-					if(projectileClone)
+					if(projectileClone) {
 						projectileClone.transform.position = projectileOrigin_right;
 					
 					// This is a three-slot ring of the last shot directions, where 2 is right and
@@ -1066,6 +1066,7 @@ public class gumba_controls : MonoBehaviour
 					
 					else
 						clonesFiredInSameDir = false;
+					}
 					
 					if(projectileClone) {
 						projectileControls = (bullet_num01_scr)projectileClone.GetComponent(typeof(bullet_num01_scr));
@@ -1107,7 +1108,7 @@ public class gumba_controls : MonoBehaviour
 
 					projectileClone = projectilePoolingControls.GetNextClone();
 
-					if (projectileClone)
+					if (projectileClone) {
 						projectileClone.transform.position = projectileOrigin_left;
 					
 					if (directionIndex < 2)
@@ -1127,6 +1128,7 @@ public class gumba_controls : MonoBehaviour
 					
 					else
 						clonesFiredInSameDir = false;
+					}
 					
 					if(projectileClone) {
 						projectileControls = (bullet_num01_scr)projectileClone.GetComponent(typeof(bullet_num01_scr));
@@ -1150,7 +1152,7 @@ public class gumba_controls : MonoBehaviour
 			/*****************/
 			/** ANIMATION  **/
 			/***************/
-			if(facingRight == true && projectileStatus != 1 && projectileTimer == 0) {
+			if(facingRight == true && (projectileStatus == 3 || projectileStatus == 4) && projectileTimer == 0) {
 				phmFireProj.Play();
 				
 				isFiringRight = true;
@@ -1162,7 +1164,7 @@ public class gumba_controls : MonoBehaviour
 				anim.SetBool("walkLeft", false);
 			}
 			
-			else if(facingLeft == true && projectileStatus != 1 && projectileTimer == 0) {
+			else if(facingLeft == true && (projectileStatus == 3 || projectileStatus == 4) && projectileTimer == 0) {
 				phmFireProj.Play();
 				
 				isFiringLeft = true;
@@ -1299,9 +1301,9 @@ public class gumba_controls : MonoBehaviour
 					else
 						ramTemporarilyEnabled = true;
 					
-					// timeSinceStuck is never reset here. Once it passes 4 s, every later stuck
-					// frame flips the facing.
-					if(timeSinceStuck > 4.0f) {
+					// Once timeSinceStuck passes 4 s, the facing flips and the count starts again.
+					if(timeSinceStuck > 4.0f && isTurningLeft == false && isTurningRight == false) {
+						timeSinceStuck = 0;
 						if(facingRight == true) {
 							facingLeft = true;
 							facingRight = false;
