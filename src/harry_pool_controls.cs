@@ -87,6 +87,7 @@ public class harry_pool_controls : MonoBehaviour
                 }
                 x++;
             }
+            if (!matchFound) clone = (GameObject)UnityEngine.Object.Instantiate(prefabToPool, cacheArea, Quaternion.identity);
         }
         else clone = (GameObject)UnityEngine.Object.Instantiate(prefabToPool, cacheArea, Quaternion.identity);
         return clone;
