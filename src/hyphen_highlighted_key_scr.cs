@@ -51,6 +51,7 @@ public class hyphen_highlighted_key_scr : MonoBehaviour
                         ((virtual_screen_scr)GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))).virtualScreenInputText.guiText.text += "-";
                         keyPressed = false;
                     }
+            keyPressed = false;
         }
     }
     /* GUI MOUSE FUNCTIONS */
