@@ -58,6 +58,7 @@ public class i_highlighted_key_scr : MonoBehaviour
                             ((virtual_screen_scr)GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))).virtualScreenInputText.guiText.text += "i";
                         keyPressed = false;
                     }
+            keyPressed = false;
         }
     }
     /* GUI MOUSE FUNCTIONS */
