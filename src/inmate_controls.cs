@@ -859,10 +859,8 @@ public class inmate_controls : MonoBehaviour
                                 if (walkingSpeed > defaultWalkingSpeed)
                                     slowBackDown = true;
 
-                                // The second check sees the facing the first block just set, so an
-                                // enemy facing right is flipped left and then straight back to
-                                // right. The net result is always facing right with isTurningRight
-                                // set.
+                                // The enemy turns to face the opposite way from its current
+                                // facing.
                                 if (facingRight)
                                 {
                                     facingLeft = true;
@@ -870,7 +868,7 @@ public class inmate_controls : MonoBehaviour
                                     isTurningLeft = true;
                                     turningTimer = 0;
                                 }
-                                if (facingLeft)
+                                else if (facingLeft)
                                 {
                                     facingRight = true;
                                     facingLeft = false;
