@@ -58,6 +58,7 @@ public class j_highlighted_key_scr : MonoBehaviour
                             ((virtual_screen_scr)GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))).virtualScreenInputText.guiText.text += "j";
                         keyPressed = false;
                     }
+            keyPressed = false;
         }
     }
     /* GUI MOUSE FUNCTIONS */
