@@ -176,7 +176,11 @@ public class key_controls : MonoBehaviour
 					// counting it.
 					timeSinceDamageApplied = 0.05f;
 				}
-			}		
+			}
+			else
+			{
+				enemyCollision = false;
+			}
 		}
 		
 		if(timeSinceDamageApplied > 0)
