@@ -62,6 +62,7 @@ public class killer_kardinal_scr : MonoBehaviour
 	public float walkingSpeed;
 	[HideInInspector]
 	public float defaultWalkingSpeed;
+	private int defaultSortingOrder;
 	[HideInInspector]
 	public float maxWalkingSpeed;
 	[HideInInspector]
@@ -428,6 +429,7 @@ public class killer_kardinal_scr : MonoBehaviour
 		movementRate = 2.9f;
 
 		defaultColor = spriteRenderer.color;
+		defaultSortingOrder = spriteRenderer.sortingOrder;
 		hurtColor1 = new Vector4(0f, 0f, 0f, 0.35f);
 		hurtColor2 = new Vector4(0f, 0f, 0f, 0.85f);
 		hurtColor3 = new Vector4(0f, 0f, 0f, 1f);
@@ -496,6 +498,8 @@ public class killer_kardinal_scr : MonoBehaviour
 				fractionalUpdateTimer = 0;
 				
 				rbody.gravityScale = 0;
+				rbody.velocity = Vector2.zero;
+				rbody.angularVelocity = 0;
 				int zero = 0;
 				Quaternion quar = enemy.rotation;
 				// Zeroing only the z component of the quaternion does not produce a normalized
@@ -556,6 +560,8 @@ public class killer_kardinal_scr : MonoBehaviour
 				forceRight = false;
 				forceLeft = false;
 				spriteRenderer.color = defaultColor;
+				spriteRenderer.sortingOrder = defaultSortingOrder;
+				walkingSpeed = defaultWalkingSpeed;
 				enemyShotRight = false;
 				enemyShotLeft = false;
 
@@ -1348,9 +1354,8 @@ public class killer_kardinal_scr : MonoBehaviour
 							y ++;
 						}
 						
-						// timeSinceStuck is 0 from start and whenever a charge ends, so this test
-						// can only pass once it has already become nonzero.
-						if (movementDifference < quarter && timeSinceStuck!= 0)
+						// Movement under 0.25 within a window marks the enemy stuck.
+						if (movementDifference < quarter)
 							enemyStuck = true;
 						
 						if (enemyStuck)
