@@ -508,15 +508,15 @@ public class koi_fish_controls : MonoBehaviour
 				if (isMovingUpward)
 				{
 		            // While the fish rises its speed falls by 1.9 per second, and while it falls
-		            // its speed grows by 1.2 per second. Both changes stop once the speed is at or
-		            // below minMovementSpeed (2.5).
+		            // its speed grows by 1.2 per second. Slowing stops once the speed is at or
+		            // below minMovementSpeed (2.5); growing stops at maxMovementSpeed (15).
 		            if (vertMovementSpeed > minMovementSpeed)
 						vertMovementSpeed = vertMovementSpeed - medSpeedChangeRate * cachedDeltaTime;
 				}
 					
 				else if (isMovingDownward)
 		        {
-					if (vertMovementSpeed > minMovementSpeed)
+					if (vertMovementSpeed < maxMovementSpeed)
 						vertMovementSpeed = vertMovementSpeed + lowSpeedChangeRate * cachedDeltaTime;
 				}
 			}
@@ -654,7 +654,7 @@ public class koi_fish_controls : MonoBehaviour
 						rbody.velocity = new Vector2(-horizMovementSpeed, rbody.velocity.y);
 				}
 				
-                if (stompedTriggered && heroRbody)
+                if (stompedTriggered && heroRbody && forceFactor > 0)
                 {
 					if (addStompForceRight)
                     {

@@ -201,14 +201,14 @@ public class EnemyTestsA
     {
         using (var run = RealmAt(594, 598))
         {
-            run.Do("seconds 1");
+            run.Do("seconds 0.25");
             Assert.True(run.Get<Transform>("koi_fish").position.y > 1);
-            run.Do("seconds 3.25");
+            run.Do("seconds 4");
             Assert.Equal(0, Health(run));
         }
-        using (var run = RealmAt(594, 598))
+        using (var run = RealmAt(590, 598))
         {
-            run.Do("seconds 0.75");
+            run.Do("seconds 1.55");
             Fire(run, 1);
             Assert.Equal(95, GameSetup.GM_HeroScore);
         }
