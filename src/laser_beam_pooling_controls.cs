@@ -89,6 +89,11 @@ public class laser_beam_pooling_controls : MonoBehaviour
                 }
                 x++;
             }
+            if (!matchFound)
+            {
+                clone = (GameObject)UnityEngine.Object.Instantiate(prefabToPool, cacheArea, Quaternion.identity);
+                ((laser_beam_projectile_controls)clone.GetComponent(typeof(laser_beam_projectile_controls))).recycle = true;
+            }
         }
         else
         {
