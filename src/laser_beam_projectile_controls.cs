@@ -426,9 +426,9 @@ public class laser_beam_projectile_controls : MonoBehaviour
 	// collision detect and damage dealt to hero
 	void OnCollisionEnter2D (Collision2D coll)
 	{
-		// Runs only on the first collision of a shot; propulsionIndex is set to 1 at the end so
-		// later contacts skip it.
-		if (propulsionIndex == 0)
+		// Runs only on the first collision of a shot with anything other than the object named
+		// cloneOrigin; propulsionIndex is set to 1 at the end so later contacts skip it.
+		if (propulsionIndex == 0 && coll.gameObject.name != cloneOrigin)
 		{
 		    // Freezing rotation and removing gravity keeps the shot where it hit while the impact
 		    // animation plays.
