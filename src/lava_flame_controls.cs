@@ -73,6 +73,7 @@ public class lava_flame_controls : MonoBehaviour
 	[HideInInspector] public float timeOfSparksAnimation;
 
 	[HideInInspector] public bool projVisible;
+	private float defaultAlpha;
 	
 
 	// Use this for initialization
@@ -82,6 +83,7 @@ public class lava_flame_controls : MonoBehaviour
 
 		anim = (Animator)GetComponent(typeof(Animator));
 		spriteRenderer = GetComponent<Renderer> () as SpriteRenderer;
+		defaultAlpha = spriteRenderer.color.a;
 
 		// An inspector value of zero means none was set, so 8.5 is used as the default.
 		if(projectileSpeed == 0)
@@ -169,6 +171,7 @@ public class lava_flame_controls : MonoBehaviour
 		if( recycle == true )
 		{
 			coll1.enabled = true;
+			spriteRenderer.color = new Color(spriteRenderer.color.r, spriteRenderer.color.g, spriteRenderer.color.b, defaultAlpha);
 
 			//RESET ROTATION OF FLAME
 			Quaternion _vector = lavaFlame.rotation;
@@ -322,7 +325,7 @@ public class lava_flame_controls : MonoBehaviour
 						// hidden and moved.
 						lavaFlame.DetachChildren();
 
-						// Alpha is set to 0 to hide the flame; the recycle does not restore it.
+						// Alpha is set to 0 to hide the flame; the recycle restores it.
 						spriteRenderer.color = new Color(spriteRenderer.color.r, spriteRenderer.color.g, spriteRenderer.color.b, 0);
 						sparksActivated = true;
 					
