@@ -20,11 +20,12 @@ public class m_highlighted_key_scr : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		// The flag is cleared only after a character is appended. A press that cannot be placed
-		// stays pending and is retried, with the sound, every frame.
+		// The flag is cleared once the press is handled. A press that cannot be placed is
+		// dropped.
 		if (keyPressed)
 		{
 			keypressSound.Play();
+			keyPressed = false;
 			
 			// Only line 1 wraps. Reaching maxTextWidth adds one newline and raises the line count
 			// to 2.
