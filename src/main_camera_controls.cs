@@ -273,7 +273,7 @@ public class main_camera_controls : MonoBehaviour
 				if (!shakeCam)
 				{
 					//Freeze camera vertically
-					delta.y = defaultCamYPos; //Keep in line and stabilize screen
+					delta.y = defaultCamYPos - cam.position.y; //Keep in line and stabilize screen
 				}
 				destination = cam.position + delta;
 				//Slow camera target vertically
@@ -291,7 +291,7 @@ public class main_camera_controls : MonoBehaviour
 				if (!shakeCam)
 				{
 					//Freeze camera vertically
-					delta.y = defaultCamYPos; //Keep in line and stabilize screen
+					delta.y = defaultCamYPos - cam.position.y; //Keep in line and stabilize screen
 				}
 				// At the left limit the camera only follows the hero rightward.
 				if (!(delta.x <= 0))
@@ -307,7 +307,7 @@ public class main_camera_controls : MonoBehaviour
 				if (!shakeCam)
 				{
 					//Freeze camera vertically
-					delta.y = defaultCamYPos; //Keep in line and stabilize screen
+					delta.y = defaultCamYPos - cam.position.y; //Keep in line and stabilize screen
 				}
 				// At the right limit the camera only follows the hero leftward.
 				if (!(delta.x >= 0))
