@@ -1255,6 +1255,9 @@ public class mammoth_shit_controls : MonoBehaviour
                         //turn the enemy over
                         if (timeSinceStuck > 4f && !isTurningRight && !isTurningLeft)
                         {
+                            enemyStuck = false;
+                            timeSinceStuck = 0;
+                            movementDifference = 10f;
                             if (facingRight)
                             {
                                 facingLeft = true;
