@@ -87,6 +87,7 @@ public class mammoth_shit_pool_controls : MonoBehaviour
                 }
                 x++;
             }
+            if (!matchFound) clone = (GameObject)UnityEngine.Object.Instantiate(prefabToPool, cacheArea, Quaternion.identity);
         }
         else clone = (GameObject)UnityEngine.Object.Instantiate(prefabToPool, cacheArea, Quaternion.identity);
         return clone;
