@@ -52,7 +52,7 @@ public class map_scene_fade_scr : MonoBehaviour
 	// Update is called once per frame
 	public void Update ()
 	{
-		if(enableFadeIn && !fadeInComplete)
+		if(enableFadeIn && !fadeInComplete && !enableFadeOut)
 		{
 			Color color = fadeTexture.color;
 			color.a -= fadeRate * Time.deltaTime;
