@@ -671,14 +671,11 @@ public class mini_glob_controls : UnityEngine.MonoBehaviour
 		}
 		if (enemyHurt)
 		{
-			hurtTimer += cachedDeltaTime;
-		}
-		if (enemyHurt)
-		{
 			if (animate && hurtTimer == 0)
 			{
 				anim.SetBool("hurt", true);
 			}
+			hurtTimer += cachedDeltaTime;
 		}
 		if (enemyHurt && !(hurtTimer <= timeToHurt))
 		{
