@@ -786,6 +786,7 @@ public class mini_spidey_controls : MonoBehaviour
 				if (flag43)
 				{
 					this.collisionTimer = 0f;
+					this.collisionDelayTimer = 0f;
 					this.collisionDetected = false;
 				}
 			}
@@ -864,15 +865,15 @@ public class mini_spidey_controls : MonoBehaviour
 			{
 				this.enemyShotLeft = false;
 			}
-			bool flag56 = this.enemyHurt;
-			if (flag56)
-			{
-				this.hurtTimer += this.cachedDeltaTime;
-			}
 			bool flag57 = this.enemyHurt && this.hurtTimer == 0f && this.animate;
 			if (flag57)
 			{
 				this.anim.SetBool("hurt", true);
+			}
+			bool flag56 = this.enemyHurt;
+			if (flag56)
+			{
+				this.hurtTimer += this.cachedDeltaTime;
 			}
 			bool flag58 = this.enemyHurt && this.hurtTimer > this.timeToHurt;
 			if (flag58)
