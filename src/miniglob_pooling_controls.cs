@@ -80,7 +80,7 @@ public class miniglob_pooling_controls : MonoBehaviour
             ((mini_glob_controls)poolObjects[x].GetComponent(typeof(mini_glob_controls))).recycle = true;
             clone = (poolObjects[x] as GameObject);
         }
-        else if (poolObjects[currentAvailableClone].activeSelf)
+        else if (System.Array.Exists(poolObjects, p => !p.activeSelf))
         {
             // Scan from 0 that takes only the first free copy.
             matchFound = false;
@@ -119,9 +119,8 @@ public class miniglob_pooling_controls : MonoBehaviour
         while (enumerator.MoveNext())
         {
             object i = enumerator.Current;
-            // Looks up activeSelf at run time on each child, so a child without that property
-            // would fail at this point.
-            if (!RuntimeServices.ToBool(UnityRuntimeServices.GetProperty(i, "activeSelf"))) inactiveClones++;
+            // Looks up activeSelf at run time on the game object of each child.
+            if (!RuntimeServices.ToBool(UnityRuntimeServices.GetProperty(((Transform)i).gameObject, "activeSelf"))) inactiveClones++;
         }
         return inactiveClones;
     }
