@@ -70,7 +70,8 @@ public class minispidey_pooling_ctrls : MonoBehaviour
     /// </summary>
     public virtual GameObject GetNextClone()
     {
-        if (!poolObjects[currentAvailableClone].activeSelf)
+        matchFound = !poolObjects[currentAvailableClone].activeSelf;
+        if (matchFound)
         {
             x = currentAvailableClone;
             // Advances the cursor and wraps. For example, with poolCount 2, the order is 0, 1, 0.
@@ -100,7 +101,7 @@ public class minispidey_pooling_ctrls : MonoBehaviour
                 x++;
             }
         }
-        else
+        if (!matchFound)
         {
             clone = (GameObject)UnityEngine.Object.Instantiate(prefabToPool, cacheArea, Quaternion.identity);
             ((mini_spidey_controls)clone.GetComponent(typeof(mini_spidey_controls))).recycle = true;
@@ -119,8 +120,8 @@ public class minispidey_pooling_ctrls : MonoBehaviour
         while (enumerator.MoveNext())
         {
             object i = enumerator.Current;
-            // activeSelf is read through a run-time lookup on each child object.
-            if (!RuntimeServices.ToBool(UnityRuntimeServices.GetProperty(i, "activeSelf"))) inactiveClones++;
+            // activeSelf is read through a run-time lookup on each child's game object.
+            if (!RuntimeServices.ToBool(UnityRuntimeServices.GetProperty(((Transform)i).gameObject, "activeSelf"))) inactiveClones++;
         }
         return inactiveClones;
     }
