@@ -472,6 +472,7 @@ public class mosey_controls : MonoBehaviour {
 			if (fractionalUpdateTimer < updateInterval){
 				fractionalUpdateTimer += cachedDeltaTime;
 			} else {
+				fractionalUpdateTimer = 0;
 				//conduct calcs
 				if (enemyYPos > cachedEnemyYPos){
 					movementDifference = enemyYPos - cachedEnemyYPos;
