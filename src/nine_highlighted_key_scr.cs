@@ -20,8 +20,8 @@ public class nine_highlighted_key_scr : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		// The flag is cleared only after the digit is appended. A press that cannot be placed
-		// stays pending and is retried every frame.
+		// The flag is cleared once the press has been handled. A press that cannot be placed
+		// is dropped.
 		if (keyPressed)
 		{
 			keypressSound.Play();
@@ -69,6 +69,8 @@ public class nine_highlighted_key_scr : MonoBehaviour
 						keyPressed = false;
 					}
 			}
+			
+			keyPressed = false;
 		}
 	}
 	
