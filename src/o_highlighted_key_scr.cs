@@ -20,6 +20,7 @@ public class o_highlighted_key_scr : MonoBehaviour
         if (keyPressed == true)
         {
             keypressSound.Play();
+            keyPressed = false;
 
             // Only the first line wraps. Once its width reaches maxTextWidth, a newline goes in
             // before the letter and numOfInputLines becomes 2.
@@ -43,8 +44,7 @@ public class o_highlighted_key_scr : MonoBehaviour
                     (GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr)) as virtual_screen_scr).virtualScreenInputText.guiText.text += "o";
                 }
 
-                // Cleared only when a character is appended. While it stays set, each Update
-                // replays the sound and tries again.
+                // Cleared when the click is handled, so each click plays the sound once.
                 keyPressed = false;
             }
 
