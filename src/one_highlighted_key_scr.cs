@@ -35,7 +35,7 @@ public class one_highlighted_key_scr : MonoBehaviour
             if ((GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr)) as virtual_screen_scr).numOfInputLines == 1)
             {
                 (GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr)) as virtual_screen_scr).virtualScreenInputText.guiText.text += "1";
-                // Cleared only when "1" is appended. While set, each Update replays the sound.
+                // Also cleared at the end of the press, even when nothing is appended.
                 keyPressed = false;
             }
 
@@ -50,6 +50,8 @@ public class one_highlighted_key_scr : MonoBehaviour
                     keyPressed = false;
                 }
             }
+
+            keyPressed = false;
         }
     }
 
