@@ -73,10 +73,10 @@ public class outro_animations_scr : MonoBehaviour
 				this.animStateInfo = this.anim.GetCurrentAnimatorStateInfo(0);
 				if ((this.animStateInfo.nameHash == this.titleFadeOutHash)) 
 				{
-					// Finishes when normalizedTime reaches the state length; it then fades the
+					// Finishes when normalizedTime reaches the end of the state; it then fades the
 					// music, signals the outro manager and destroys this object, so this runs
 					// once.
-					if (!(this.animStateInfo.normalizedTime < this.animStateInfo.length)) 
+					if (!(this.animStateInfo.normalizedTime < 1f)) 
 					{
 						this.playingTitleFadeOut = false;
 						((scene_music_controls)(GameObject.Find("scene_music").GetComponent(typeof(scene_music_controls)))).fadeOutMusic = true;
