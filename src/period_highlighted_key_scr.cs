@@ -35,7 +35,7 @@ public class period_highlighted_key_scr : MonoBehaviour
             if ((GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr)) as virtual_screen_scr).numOfInputLines == 1)
             {
                 (GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr)) as virtual_screen_scr).virtualScreenInputText.guiText.text += ".";
-                // Cleared only when "." is appended. While set, every Update replays the sound.
+                // Cleared once the press has been handled, whether or not "." is appended.
                 keyPressed = false;
             }
 
@@ -50,6 +50,8 @@ public class period_highlighted_key_scr : MonoBehaviour
                     keyPressed = false;
                 }
             }
+
+            keyPressed = false;
         }
     }
 
