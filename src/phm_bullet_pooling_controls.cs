@@ -89,6 +89,11 @@ public class phm_bullet_pooling_controls : MonoBehaviour
                 }
                 x++;
             }
+            if (!matchFound)
+            {
+                clone = (GameObject)UnityEngine.Object.Instantiate(prefabToPool, cacheArea, Quaternion.identity);
+                ((bullet_num01_scr)clone.GetComponent(typeof(bullet_num01_scr))).recycle = true;
+            }
         }
         else
         {
