@@ -89,6 +89,11 @@ public class pollen_projectile_pooling_controls : MonoBehaviour
                 }
                 x++;
             }
+            if (!matchFound)
+            {
+                clone = (GameObject)UnityEngine.Object.Instantiate(prefabToPool, cacheArea, Quaternion.identity);
+                ((pollen_projectile_controls)clone.GetComponent(typeof(pollen_projectile_controls))).recycle = true;
+            }
         }
         else
         {
