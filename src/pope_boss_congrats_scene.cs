@@ -1124,9 +1124,8 @@ public class pope_boss_congrats_scene : MonoBehaviour
 					}
 					y++;
 				}
-				// The timeSinceStuck != 0 guard keeps the initial movementDifference (10) and the
-				// reset after a ram from triggering the stuck state.
-				if (!(movementDifference >= quarter) && timeSinceStuck != 0)
+				// Moving less than a quarter unit within a sampling window counts as stuck.
+				if (!(movementDifference >= quarter))
 				{
 					enemyStuck = true;
 				}
