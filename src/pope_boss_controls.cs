@@ -1532,7 +1532,7 @@ public class pope_boss_controls : MonoBehaviour {
 				}
 				
 				// compare diffence and react
-				if (movementDifference < quarter && timeSinceStuck != 0)
+				if (movementDifference < quarter)
 					enemyStuck = true;
 				
 				// decision logic
