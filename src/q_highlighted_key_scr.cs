@@ -20,6 +20,7 @@ public class q_highlighted_key_scr : MonoBehaviour
         if (keyPressed == true)
         {
             keypressSound.Play();
+            keyPressed = false;
 
             // Only the first line wraps. Once it reaches maxTextWidth, a newline goes in ahead of
             // the letter and numOfInputLines becomes 2.
@@ -43,8 +44,8 @@ public class q_highlighted_key_scr : MonoBehaviour
                     (GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr)) as virtual_screen_scr).virtualScreenInputText.guiText.text += "q";
                 }
 
-                // Cleared only when a character is appended. While set, each Update replays the
-                // sound and tries again.
+                // Already cleared after the sound plays, so each click is handled in one Update
+                // only.
                 keyPressed = false;
             }
 
