@@ -20,6 +20,7 @@ public class r_highlighted_key_scr : MonoBehaviour
         if (keyPressed == true)
         {
             keypressSound.Play();
+            keyPressed = false;
 
             // Only the first line wraps. When its width reaches maxTextWidth, a newline is added
             // before the letter and numOfInputLines becomes 2.
@@ -43,8 +44,7 @@ public class r_highlighted_key_scr : MonoBehaviour
                     (GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr)) as virtual_screen_scr).virtualScreenInputText.guiText.text += "r";
                 }
 
-                // Cleared only once a character is appended. Otherwise each Update replays the
-                // sound and retries.
+                // The click is consumed in this frame whether or not a character is appended.
                 keyPressed = false;
             }
 
