@@ -22,6 +22,7 @@ public class s_highlighted_key_scr : MonoBehaviour {
 			// The sound plays before the fit checks, so it is heard even when no character is
 			// added.
 			keypressSound.Play();
+			keyPressed = false;
 			
 			//create new line if virtual screen is at max length
 			if (((virtual_screen_scr)(GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr)))).numOfInputLines==1){
