@@ -67,6 +67,7 @@ public class sb_proj_pool_controls : MonoBehaviour
             poolObjects[x].SetActive(true);
             ((sb_projectile_controls)poolObjects[x].GetComponent(typeof(sb_projectile_controls))).recycle = true;
             clone = (poolObjects[x] as GameObject);
+            matchFound = true;
         }
         else if (poolObjects[currentAvailableClone].activeSelf)
         {
@@ -88,7 +89,7 @@ public class sb_proj_pool_controls : MonoBehaviour
                 x++;
             }
         }
-        else
+        if (!matchFound)
         {
             clone = (UnityEngine.Object.Instantiate(prefabToPool, cacheArea, Quaternion.identity) as GameObject);
             ((sb_projectile_controls)clone.GetComponent(typeof(sb_projectile_controls))).recycle = true;
