@@ -396,7 +396,7 @@ public class sb_projectile_controls : MonoBehaviour
 				}
 				
 				// when the projectile initially hits a surface
-				if (heroControls)
+				if (heroControls && (heroWithinImpactRadius == true || coll.gameObject.CompareTag("hero")))
 				{
 					// tells the hero controls that the hit was the skullboss and not just a regular enemy
 					heroControls.hitBySkullBoss = true;
