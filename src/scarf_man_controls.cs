@@ -1325,11 +1325,11 @@ public class scarf_man_controls : MonoBehaviour
 							ramTemporarilyEnabled = true;
 						} //End ramEnabled
 											
-						// timeSinceStuck is never reset here. Once it passes 4 seconds, every
-						// later frame that is still flagged stuck turns the enemy again, but only
-						// while no turn is in progress.
-						if (timeSinceStuck > maxTimeStuck)
+						// Once timeSinceStuck passes 4 seconds, the enemy turns (unless a turn is
+						// in progress) and the count starts again.
+						if (timeSinceStuck > maxTimeStuck && !isTurningRight && !isTurningLeft)
 						{
+							timeSinceStuck = 0;
 							if (facingRight)
 							
 							{	
