@@ -51,6 +51,7 @@ public class seven_highlighted_key_scr : MonoBehaviour {
 				}
 			}
 			//end
+			keyPressed = false;
 		}
 	}
 	
