@@ -916,7 +916,7 @@ public class skull_boss_controls : MonoBehaviour
 							wallDetectedRight = false;
 						}
 						else
-							wallDetectedLeft = true;
+							wallDetectedLeft = false;
 					}
 				}
 			}
