@@ -50,6 +50,7 @@ public class spacebar_highlighted_key_scr : MonoBehaviour {
 				}
 			}
 			//end
+			keyPressed = false;
 		}
 	}
 	
