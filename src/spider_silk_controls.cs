@@ -107,11 +107,11 @@ public class spider_silk_controls : MonoBehaviour
 				silk.localScale = silkScale;
 				silkGrowth = silkHeight - startingSilkScale;
 				silkYOffset = silkHeight / scalingProportions;
-				Vector3 silkPosition = silk.position;
+				Vector3 silkPosition = silk.localPosition;
 				// Shifts the silk down by height/50 from its start so it stretches downward. The
 				// height of 5.5 gives an offset of 0.11.
 				silkPosition.y = startingSilkYPos - silkYOffset;
-				silk.position = silkPosition;
+				silk.localPosition = silkPosition;
 			}
 			else
 			{
