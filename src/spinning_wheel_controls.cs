@@ -203,10 +203,10 @@ public class spinning_wheel_controls : MonoBehaviour
 		{
 			if(isMiniSpinner == true)
 			{
-				// The vertical component is the negated boost, so with a positive boost the force
-				// always points toward -y.
+				// The vertical component is the boost itself, so with a positive boost the force
+				// always points toward +y.
 				heroRbody.AddForce(new Vector2(forceFactor * horizForceBoost,
-			                               forceFactor * -vertForceBoost));
+			                               forceFactor * vertForceBoost));
 			}
 			else
 			{
@@ -214,7 +214,7 @@ public class spinning_wheel_controls : MonoBehaviour
 				// the same for both sizes.
 				heroRbody.AddForce(new Vector2(forceFactor * 
 				                               horizForceBoost * reduction ,
-			                               forceFactor * -vertForceBoost));
+			                               forceFactor * vertForceBoost));
 			}
 		}
 	}
