@@ -384,7 +384,7 @@ public class stats_cam_controls : MonoBehaviour
 					
 					// Check to see if the camera's y position has been set to its default as a result of camera shake.
 					if ( !shakeCam )
-						delta.y = defaultCamYPos;
+						delta.y = defaultCamYPos - cam.position.y;
 					
 					destination = cam.position + delta;
 					
@@ -410,7 +410,7 @@ public class stats_cam_controls : MonoBehaviour
 					
 					// Check to see if the camera's y position has been set to its default as a result of camera shake.
 					if ( !shakeCam )
-						delta.y = defaultCamYPos;
+						delta.y = defaultCamYPos - cam.position.y;
 					
 					// At the left bound the camera follows only when the target is right of
 					// centre, so it never crosses startPoint moving left.
@@ -429,7 +429,7 @@ public class stats_cam_controls : MonoBehaviour
 					
 					// Check to see if the camera's y position has been set to its default as a result of camera shake.
 					if ( !shakeCam )
-						delta.y = defaultCamYPos;
+						delta.y = defaultCamYPos - cam.position.y;
 					
 					// At the right bound the camera follows only when the target is left of
 					// centre.
