@@ -67,6 +67,8 @@ public class t_highlighted_key_scr : MonoBehaviour {
 				}
 			}
 			//end
+			
+			keyPressed = false;
 		}
 	}
 	
