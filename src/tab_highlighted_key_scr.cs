@@ -51,6 +51,7 @@ public class tab_highlighted_key_scr : MonoBehaviour {
 				}
 			}
 			//end
+			keyPressed = false;
 		}
 	}
 	
