@@ -35,7 +35,7 @@ public class three_highlighted_key_scr : MonoBehaviour
 			if(GameObject.Find("virtual_screen").GetComponent<virtual_screen_scr>().numOfInputLines==1)
 			{
 				GameObject.Find("virtual_screen").GetComponent<virtual_screen_scr>().virtualScreenInputText.guiText.text  += "3";
-				// keyPressed is cleared only when a character is appended.
+				// keyPressed is also cleared once the click has been handled.
 				keyPressed = false;
 			}
 			
@@ -49,6 +49,7 @@ public class three_highlighted_key_scr : MonoBehaviour
 					keyPressed = false;
 				}
 			}
+			keyPressed = false;
 			
 		}
 	}
