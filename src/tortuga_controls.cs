@@ -698,10 +698,9 @@ public class tortuga_controls : MonoBehaviour
 							isTurningLeft = true;
 							turningTimer = (float) 0; // start timer
 						} // OK!
-						// Runs after the facing flip above, so a turn started there is not undone
-						// because isTurningRight is checked first by the outer condition only
-						// once; both blocks read the flags as they change.
-						if (facingLeft && !isHidingInShell) {
+						// Runs only when the block above did not turn the enemy, so a turn started
+						// there is not undone.
+						else if (facingLeft && !isHidingInShell) {
 							// TURN AROUND
 							facingRight = true;
 							facingLeft = false;
@@ -1032,6 +1031,7 @@ public class tortuga_controls : MonoBehaviour
 					if (timeSinceStuck > 4.0f  &&  !isHidingInShell) 
 					if (facingRight) {
 						// TURN AROUND, as it might have run into a wall
+						timeSinceStuck = (float) 0;
 						facingLeft = true;
 						facingRight = false;
 						isTurningLeft = true;
@@ -1039,6 +1039,7 @@ public class tortuga_controls : MonoBehaviour
 					
 					} else {
 						// TURN AROUND, as it might have run into a wall
+						timeSinceStuck = (float) 0;
 						facingRight = true;
 						facingLeft = false;
 						isTurningRight = true;
@@ -1076,7 +1077,7 @@ public class tortuga_controls : MonoBehaviour
 		// forceFactor drops.
 		if (heroReadyToPlay && !deactivated)
 			if (enemyStompedRight || enemyStompedLeft) { // WHEN THE HERO STOMPS ON THE TURTLE
-				if (!GM_HeroDied  &&  heroRbody)
+				if (!GM_HeroDied  &&  heroRbody  &&  forceFactor > 0)
 				if (forceRight)     heroRbody.AddForce( new Vector2(forceFactor * horizForceBoost, forceFactor * vertForceBoost) ); else
 				if (forceLeft)      heroRbody.AddForce( new Vector2(-forceFactor * horizForceBoost, forceFactor * vertForceBoost) );
 				// Adds 5 to the spin each physics step, in the direction set by the side it was
