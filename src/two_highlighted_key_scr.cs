@@ -34,7 +34,7 @@ public class two_highlighted_key_scr : MonoBehaviour
 			if(GameObject.Find("virtual_screen").GetComponent<virtual_screen_scr>().numOfInputLines==1)
 			{
 				GameObject.Find("virtual_screen").GetComponent<virtual_screen_scr>().virtualScreenInputText.guiText.text  += "2";
-				// keyPressed is cleared only when a character is appended.
+				// keyPressed is cleared once the press has been handled.
 				keyPressed = false;
 			}
 			
@@ -49,6 +49,7 @@ public class two_highlighted_key_scr : MonoBehaviour
 				}
 			}
 			
+			keyPressed = false;
 		}
 	}
 	
