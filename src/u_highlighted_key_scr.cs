@@ -16,6 +16,7 @@ public class u_highlighted_key_scr : MonoBehaviour
 	public virtual void  Update (){
 		if (keyPressed) {
 			keypressSound.Play ();
+			keyPressed = false;
 
 			// DESPATCH NEWLINE
 			if(GameObject.Find("virtual_screen").GetComponent<virtual_screen_scr>().numOfInputLines==1)
@@ -41,7 +42,7 @@ public class u_highlighted_key_scr : MonoBehaviour
 				{
 					GameObject.Find("virtual_screen").GetComponent<virtual_screen_scr>().virtualScreenInputText.guiText.text+="u";
 				}
-				// keyPressed is cleared only when a letter is appended.
+				// keyPressed is cleared once the press is handled.
 				keyPressed = false;
 			}
 			
