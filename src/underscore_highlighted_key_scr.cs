@@ -16,6 +16,7 @@ public class underscore_highlighted_key_scr : MonoBehaviour
 	public virtual void  Update (){
 		if (keyPressed) {
 			keypressSound.Play ();
+			keyPressed = false;
 
 			// The wrap check runs before the append, so a line break lands ahead of the
 			// underscore. Wrapping happens only on the first line, which adds at most one break.
@@ -44,7 +45,7 @@ public class underscore_highlighted_key_scr : MonoBehaviour
 				if(GameObject.Find("virtual_screen").GetComponent<virtual_screen_scr>().virtualScreenInputText.guiText.GetScreenRect().width<=Mathf.Round(GameObject.Find("virtual_screen").GetComponent<virtual_screen_scr>().maxTextWidth*1.03f))
 				{
 					GameObject.Find("virtual_screen").GetComponent<virtual_screen_scr>().virtualScreenInputText.guiText.text  += "_";
-					// keyPressed is cleared only when a character is appended.
+					// keyPressed is cleared once per press, whether or not a character is appended.
 					keyPressed = false;
 				}
 			}
