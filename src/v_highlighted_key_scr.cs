@@ -16,6 +16,7 @@ public class v_highlighted_key_scr : MonoBehaviour
 	public virtual void  Update (){
 		if (keyPressed) {
 			keypressSound.Play ();
+			keyPressed = false;
 
 
 			// DESPATCH NEWLINE
@@ -42,7 +43,7 @@ public class v_highlighted_key_scr : MonoBehaviour
 				{
 					GameObject.Find("virtual_screen").GetComponent<virtual_screen_scr>().virtualScreenInputText.guiText.text+="v";
 				}
-				// keyPressed is cleared only when a letter is appended.
+				// keyPressed is cleared once the press has been handled.
 				keyPressed = false;
 			}
 			
