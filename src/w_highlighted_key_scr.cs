@@ -16,6 +16,7 @@ public class w_highlighted_key_scr : MonoBehaviour
 	public virtual void  Update (){
 		if (keyPressed) {
 			keypressSound.Play ();
+			keyPressed = false;
 
 
 			//			DESPATCH NEW LINE
@@ -42,7 +43,7 @@ public class w_highlighted_key_scr : MonoBehaviour
 				{
 					GameObject.Find("virtual_screen").GetComponent<virtual_screen_scr>().virtualScreenInputText.guiText.text+="w";
 				}
-				// keyPressed is cleared only when a letter is appended.
+				// keyPressed is cleared on every press, whether or not a letter is appended.
 				keyPressed = false;
 			}
 			
