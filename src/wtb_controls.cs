@@ -769,7 +769,7 @@ public class wtb_controls : MonoBehaviour
 			this.heroControls.freezeMovement = true;
 			this.heroFrozen = true;
 		}
-		else if (this.freezeHeroPos && !this.stomp)
+		else if (this.freezeHeroPos && (!this.stomp || !this.movementEnabled))
 		{
 			this.camControls.numOfEnemiesShakingCam = this.camControls.numOfEnemiesShakingCam - 1;
 			this.freezeHeroPos = false;
@@ -1019,6 +1019,16 @@ public class wtb_controls : MonoBehaviour
 		else if (this.addStompForceLeft && !this.gameSetupControls.GM_HeroDied)
 		{
 			this.heroRbody.AddForce(new Vector2(this.horizontalForceRate * -this.forceFactor * this.reduction, this.verticalForceRate * this.increasedForceFactor * this.reduction));
+		}
+	}
+
+	public virtual void OnDisable()
+	{
+		if (this.freezeHeroPos)
+		{
+			this.camControls.numOfEnemiesShakingCam = this.camControls.numOfEnemiesShakingCam - 1;
+			this.freezeHeroPos = false;
+			this.heroFrozen = false;
 		}
 	}
 
