@@ -42,8 +42,8 @@ public class z_highlighted_key_scr : MonoBehaviour
 				{
 					virtualScreen.virtualScreenInputText.guiText.text = virtualScreen.virtualScreenInputText.guiText.text + "z";
 				}
-				// Clearing the flag ends the press. Where nothing is appended it stays set, and
-				// Update retries (and replays the click) every frame.
+				// Clearing the flag ends the press. Where nothing is appended it is cleared
+				// below, so the press is dropped.
 				keyPressed = false;
 			}
 			if (virtualScreen.numOfInputLines != 1 && virtualScreen.numOfInputLines <= virtualScreen.maxNumOfInputLines)
@@ -62,6 +62,7 @@ public class z_highlighted_key_scr : MonoBehaviour
 					keyPressed = false;
 				}
 			}
+			keyPressed = false;
 		}
 	}
 
