@@ -20,8 +20,8 @@ public class l_highlighted_key_scr : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		// The flag is cleared only after a character is appended. A press that cannot be placed
-		// stays pending and is retried, with the sound, every frame.
+		// The flag is cleared once the press is handled. A press that cannot be placed is
+		// dropped.
 		if (keyPressed)
 		{
 			keypressSound.Play();
@@ -88,6 +88,8 @@ public class l_highlighted_key_scr : MonoBehaviour
 						keyPressed = false;
 					}
 			}
+			
+			keyPressed = false;
 		}
 	}
 	
