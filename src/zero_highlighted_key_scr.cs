@@ -32,8 +32,7 @@ public class zero_highlighted_key_scr : MonoBehaviour
 			if (virtualScreen.numOfInputLines == 1)
 			{
 				virtualScreen.virtualScreenInputText.guiText.text = virtualScreen.virtualScreenInputText.guiText.text + "0";
-				// The flag stays set while no room is found, and Update retries and replays the
-				// click each frame.
+				// Where no room is found, the flag is cleared below and the press is dropped.
 				keyPressed = false;
 			}
 			if (virtualScreen.numOfInputLines != 1 && virtualScreen.numOfInputLines <= virtualScreen.maxNumOfInputLines)
@@ -46,6 +45,7 @@ public class zero_highlighted_key_scr : MonoBehaviour
 					keyPressed = false;
 				}
 			}
+			keyPressed = false;
 		}
 	}
 
