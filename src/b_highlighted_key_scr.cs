@@ -7,7 +7,7 @@ using UnityEngine;
 public class b_highlighted_key_scr : MonoBehaviour
 {
 	/// <summary>
-	/// Stays true until a letter is added, so a blocked press replays the sound each frame.
+	/// Cleared in Update even when no letter is added, so a blocked press is dropped.
 	/// </summary>
 	public bool keyPressed;
 	
@@ -49,6 +49,7 @@ public class b_highlighted_key_scr : MonoBehaviour
 					keyPressed = false;
 				}
 			}
+			keyPressed = false;
 		}
 	}
 	
