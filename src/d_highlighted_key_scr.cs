@@ -54,8 +54,7 @@ public class d_highlighted_key_scr : MonoBehaviour
             if (((virtual_screen_scr)GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))).numOfInputLines != 1 && ((virtual_screen_scr)GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))).numOfInputLines <= ((virtual_screen_scr)GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))).maxNumOfInputLines)
             {
                 // Later lines allow 5% over maxTextWidth, rounded; with a width of 200 the limit
-                // is 210. Past that limit the flag is left set, so the key sound plays every frame
-                // until the delete key resets the line count or the text shrinks.
+                // is 210. Past that limit the click is dropped and no letter is appended.
                 if (!(((GUIElement)((virtual_screen_scr)GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))).virtualScreenInputText.guiText).GetScreenRect().width > Mathf.Round(((virtual_screen_scr)GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))).maxTextWidth * 1.05f)))
                 {
                     if (uppercase_default_key_scr.uppercaseEnabled)
@@ -69,6 +68,7 @@ public class d_highlighted_key_scr : MonoBehaviour
                     keyPressed = false;
                 }
             }
+            keyPressed = false;
         }
     }
 
