@@ -43,8 +43,7 @@ public class p_highlighted_key_scr : MonoBehaviour
                     (GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr)) as virtual_screen_scr).virtualScreenInputText.guiText.text += "p";
                 }
 
-                // Cleared only once a character is appended. Otherwise each Update replays the
-                // sound and retries.
+                // Also cleared at the end of the press, even when nothing is appended.
                 keyPressed = false;
             }
 
@@ -66,6 +65,8 @@ public class p_highlighted_key_scr : MonoBehaviour
                     keyPressed = false;
                 }
             }
+
+            keyPressed = false;
         }
     }
 
