@@ -108,6 +108,24 @@ public class HighScoresTests
     }
 
     [Fact]
+    public void AKeyRefusedAtTheEndOfTheInputIsNotTypedOnceRoomIsFreed()
+    {
+        using (var run = Open())
+        {
+            // The second line takes 41 characters, 5% past the width of the first.
+            Type(run, new string('x', 80));
+            string full = new string('x', 39) + "\n" + new string('x', 41);
+            Assert.Equal(full, Input(run));
+            Type(run, "a");
+            run.Do("frames 2");
+            Assert.Equal(full, Input(run));
+            Press(run, "backspace");
+            run.Do("frames 2");
+            Assert.Equal(full.Substring(0, full.Length - 1), Input(run));
+        }
+    }
+
+    [Fact]
     public void OnlyAScoreAbove1000CanBeSubmitted()
     {
         using (var run = Open("int a - current score=1000", "int c - current score=0"))
