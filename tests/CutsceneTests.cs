@@ -51,11 +51,14 @@ public class CutsceneTests
         using (var run = new Run("scene_game_outro"))
         {
             var music = run.Get<scene_music_controls>("scene_music");
+            var title = run.Get<Animator>("outro_title");
             run.Do("seconds 3.5");
-            Assert.True(run.Get<Animator>("outro_title").GetBool("lucasSpinOnTitle"));
+            Assert.True(title.GetBool("lucasSpinOnTitle"));
+            // Its fade-out state (2 s) has already run: the title is gone and the music fades.
+            Assert.False(title);
+            Assert.True(music.fadeOutMusic);
             Assert.DoesNotContain("opening_scene_main_menu", run.Printed);
             run.Do("seconds 3");
-            Assert.True(music.fadeOutMusic);
             Assert.Contains("loaded scene opening_scene_main_menu", run.Printed);
         }
     }
