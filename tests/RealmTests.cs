@@ -129,6 +129,23 @@ public class RealmTests
     }
 
     [Fact]
+    public void ALifeWonWithCoinsOnTheLastStoredLifeIsSpentBeforeGameOver()
+    {
+        using (var run = Start("int a - current lives=1"))
+        {
+            var hero = run.Get<hero_lucas_scr>("hero_lucas");
+            GameSetup.starCoinCount = 99;
+            run.Do("seconds 1.2", "hold RightArrow", "seconds 2.5", "release RightArrow", "seconds 0.5");
+            Assert.Equal(2, GameSetup.livesLeft);
+            hero.gameObject.SendMessage("ApplyDamage", 30);
+            run.Do("seconds 0.5");
+            Assert.False(run.Get<GameSetup>("_GM").gameOver);
+            Assert.Contains("int a - current lives=1", run.Do("prefs"));
+            Assert.Contains("loaded scene map", run.Do("seconds 9"));
+        }
+    }
+
+    [Fact]
     public void TheKeyCarriedToTheLockedDoorFinishesTheRealm()
     {
         using (var run = Start())
