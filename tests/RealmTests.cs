@@ -146,6 +146,18 @@ public class RealmTests
     }
 
     [Fact]
+    public void WithEveryPooledSphereInFlightTheNextShotGetsANewOne()
+    {
+        using (var run = Start())
+        {
+            run.Do("frames 1");
+            var pool = run.Get<danger_sphere_pooling_controls>("danger_sphere_projectile_pool");
+            var shots = new[] { pool.GetNextClone(), pool.GetNextClone(), pool.GetNextClone(), pool.GetNextClone() };
+            Assert.Equal(4, new System.Collections.Generic.HashSet<GameObject>(shots).Count);
+        }
+    }
+
+    [Fact]
     public void TheKeyCarriedToTheLockedDoorFinishesTheRealm()
     {
         using (var run = Start())
