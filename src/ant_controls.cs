@@ -1030,8 +1030,8 @@ public class ant_controls : MonoBehaviour {
 				
 				
 				// The hero bounce uses forceFactor. At the initial 5 the force is (±350, 1425). It
-				// fades as forceFactor drops, and turns reversed once forceFactor falls below 0.
-				if ((GM_HeroDied == false) && (heroRbody)) {
+				// fades as forceFactor drops, and stops once forceFactor falls to 0 or below.
+				if ((GM_HeroDied == false) && (heroRbody) && (forceFactor > 0)) {
 				
 					if (forceRight == true) {
 						heroRbody.AddForce(new Vector2((forceFactor * horizForceBoost), (forceFactor * vertForceBoost)));
