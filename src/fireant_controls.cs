@@ -866,7 +866,7 @@ public class fireant_controls : MonoBehaviour
       if(movementDifference < quarter)
       enemyStuck = true;
       // While stuck, a charge is forced so the extra push in FixedUpdate can free the body. After
-      // 4 seconds of accumulated stuck time, every frame also forces a turn.
+      // 4 seconds of accumulated stuck time, a turn is forced and the count starts again.
       if(enemyStuck)
       {
         timeSinceStuck += cachedDeltaTime;
@@ -879,6 +879,7 @@ public class fireant_controls : MonoBehaviour
         if(timeSinceStuck > 0.25f * 16)
         if(facingRight)
         {
+          timeSinceStuck = 0;
           facingLeft = true;
           facingRight = false;
           isTurningLeft = true;
@@ -886,6 +887,7 @@ public class fireant_controls : MonoBehaviour
         }
         else
         {
+          timeSinceStuck = 0;
           facingRight = true;
           facingLeft = false;
           isTurningRight = true;
