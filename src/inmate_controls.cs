@@ -1270,11 +1270,9 @@ public class inmate_controls : MonoBehaviour
 
                         if (movementDifference < quarter)
                         {
-                            // timeSinceStuck is only nonzero after enemyStuck has already been set
-                            // once, so this check alone cannot start a stuck state. Every ram
-                            // ending resets timeSinceStuck to 0.
-                            if (timeSinceStuck != 0)
-                                enemyStuck = true;
+                            // Moving less than a quarter unit between samples marks the enemy
+                            // stuck. Every ram ending resets timeSinceStuck to 0.
+                            enemyStuck = true;
                         }
 
                         if (enemyStuck)
@@ -1352,7 +1350,7 @@ public class inmate_controls : MonoBehaviour
                 // toward 0) scales the push on the hero, starting at 375 sideways and 1300 up.
                 rbody.gravityScale += gravityChangeRate;
 
-                if (GM_HeroDied == false && heroRbody)
+                if (GM_HeroDied == false && heroRbody && forceFactor > 0)
                 {
                     // While the enemy tumbles, the hero is given a slight acceleration in the direction away from enemy - it feels like it gets a little "bump" - as...
                     // ...-the moving enemy collides into it.
