@@ -1436,7 +1436,7 @@ public class killer_kardinal_scr : MonoBehaviour
 					// 0 before spawning resets it to the default.
 					rbody.gravityScale = rbody.gravityScale + gravityChangeRate;
 					
-					if (!GM_HeroDied && heroRbody)
+					if (!GM_HeroDied && heroRbody && forceFactor > 0)
 					{
 						// Hero knockback scales with forceFactor, which Update drains from 5 at
 						// 14.5 per second. For example, at the start the force is (5*75, 5*260) =
