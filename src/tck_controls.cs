@@ -1284,6 +1284,7 @@ public AudioSource enemyStompedSound;
 							
 							if(!spearingHero && timeSinceStuck > 5f)
 							{
+								timeSinceStuck = 0;
 								if(facingRight)
 								{
 									facingLeft = true;
@@ -1342,7 +1343,7 @@ public AudioSource enemyStompedSound;
 				rbody.gravityScale += gravityChangeRate;
 				
 				// The push scales with forceFactor, so it shrinks each frame as Update decays it.
-				if(!GM_HeroDied && heroRbody) //only push when heroRbody is yet to equal the jetpack rigidbody
+				if(!GM_HeroDied && heroRbody && forceFactor > 0) //only push when heroRbody is yet to equal the jetpack rigidbody
 				{
 					if(forceRight)
 						heroRbody.AddForce(new Vector2(forceFactor * horizForceBoost, forceFactor * vertForceBoost));
