@@ -1253,7 +1253,7 @@ public class rattler_controls : MonoBehaviour
             if (enemyStompedRight || enemyStompedLeft)
             {
                 rbody.gravityScale = rbody.gravityScale + gravityChangeRate;
-                if (! GM_HeroDied && heroRbody)
+                if (! GM_HeroDied && heroRbody && forceFactor > 0)
                 {
                     if (forceRight)
                     {
