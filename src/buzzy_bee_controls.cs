@@ -1075,11 +1075,11 @@ public class buzzy_bee_controls : MonoBehaviour
             {
                 // Push on the hero per step is 3530 × forceFactor × 0.02 sideways and 9990 ×
                 // forceFactor × 0.02 up. It shrinks as forceFactor runs down.
-                if (!gameSetupControls.GM_HeroDied) heroRbody.AddForce(new Vector2(horizontalForceRate * forceFactor * reductionRate,
+                if (!gameSetupControls.GM_HeroDied && forceFactor > 0) heroRbody.AddForce(new Vector2(horizontalForceRate * forceFactor * reductionRate,
                                                                                    verticalForceRate * forceFactor * reductionRate));
             }
             else if (addStompForceLeft)
-                if (!gameSetupControls.GM_HeroDied) heroRbody.AddForce(new Vector2(horizontalForceRate * -forceFactor * reductionRate,
+                if (!gameSetupControls.GM_HeroDied && forceFactor > 0) heroRbody.AddForce(new Vector2(horizontalForceRate * -forceFactor * reductionRate,
                                                                                    verticalForceRate * forceFactor * reductionRate));
             if (enemyShotRight || enemyShotLeft)
                 if (enemyDied) rbody.gravityScale = rbody.gravityScale + gravityChangeRate * reductionRate;
