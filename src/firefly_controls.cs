@@ -1533,7 +1533,7 @@ public class firefly_controls : MonoBehaviour
 			}
 		
 			
-			if(heroRbody)
+			if(heroRbody && forceFactor > 0)
 			{
 				// The bounce force scales with forceFactor, e.g. at 5 the push is 3530×5×0.02 =
 				// 353 sideways and 999 up per step.
