@@ -535,8 +535,7 @@ public class fireant_controls : MonoBehaviour
         if(x2 == 0)
         {
           if(movementSpeed > defaultMovementSpeed) slowBackDown = true;
-          // The first branch sets facingLeft, so the second check matches straight after it and
-          // the facing ends up right. This order is what the current behaviour depends on.
+          // The enemy turns to face the opposite way from its current facing.
           if(facingRight)
           {
             facingLeft = true;
@@ -544,7 +543,7 @@ public class fireant_controls : MonoBehaviour
             isTurningLeft = true;
             turningTimer = 0;
           }
-          if(facingLeft)
+          else if(facingLeft)
           {
             facingRight = true;
             facingLeft = false;
