@@ -246,4 +246,26 @@ public class EnemyTestsA
             Assert.Equal(seen[0], seen[3]);
         }
     }
+
+    [Fact]
+    public void KoiFishFallsEverFasterBackIntoThePond()
+    {
+        using (var run = RealmAt(590, 598))
+        {
+            var koi = run.Get<Transform>("koi_fish");
+            // To the top of a leap: the fish high over the pond and dropping.
+            float y = koi.position.y;
+            for (int i = 0; i < 600; i++)
+            {
+                run.Do("frames 1");
+                if (y > 5 && koi.position.y < y) break;
+                y = koi.position.y;
+            }
+            float y0 = koi.position.y;
+            run.Do("seconds 1");
+            float y1 = koi.position.y;
+            run.Do("seconds 1");
+            Assert.True(y1 - koi.position.y > y0 - y1 + 0.6f);
+        }
+    }
 }
