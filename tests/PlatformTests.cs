@@ -144,7 +144,9 @@ public class PlatformTests
             Assert.True(run.Get<spinning_wheel_controls>("spinning_wheel").isSpinning);
             Assert.Equal(5.25f, At(run, "hero_lucas").y, 1);
             Assert.True(At(run, "hero_lucas").x > x + 0.05f);
-
+        }
+        using (var run = Realm())
+        {
             WalkTo(run, 76);
             run.Do("hold RightArrow", "seconds 1");
             Assert.True(At(run, "bouncing_block").y > 2f);
