@@ -1056,10 +1056,10 @@ public class phm_controls_opening_scene : MonoBehaviour
                 {
                     ramTemporarilyEnabled = true;
                 }
-                // timeSinceStuck is never reset, so after 4 s of total stuck time every later
-                // stuck frame also reverses direction.
+                // After 4 s of stuck time the enemy reverses direction and the count starts again.
                 if (timeSinceStuck > 4)
                 {
+                    timeSinceStuck = 0;
                     if (facingRight == true)
                     {
                         facingLeft = true;
