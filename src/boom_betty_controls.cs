@@ -1827,6 +1827,7 @@ public class boom_betty_controls : MonoBehaviour
 						
                         if (timeSinceStuck > 4f && run)
                         {
+							timeSinceStuck= 0;
 							if(facingRight)
 							{
 								facingLeft= true;
