@@ -1396,7 +1396,7 @@ public class harry_controls : MonoBehaviour {
 					// gravity scale per second.
 					rbody.gravityScale += gravityChangeRate;
 
-                    if (!GM_HeroDied && heroRbody)
+                    if (!GM_HeroDied && heroRbody && forceFactor > 0)
 					{
 						// The hero is pushed the way it was facing when it stomped. At the start
 						// this is 5 * 75 = 375 horizontally and 5 * 260 = 1300 upward, shrinking
