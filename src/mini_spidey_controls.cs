@@ -992,7 +992,7 @@ public class mini_spidey_controls : MonoBehaviour
 			{
 				this.rbody.AddForce(new Vector2(0f, this.boost));
 			}
-			bool flag3 = !this.GM_HeroDied && this.heroRbody;
+			bool flag3 = !this.GM_HeroDied && this.heroRbody && this.forceFactor > 0f;
 			if (flag3)
 			{
 				bool flag4 = this.forceRight;
