@@ -535,7 +535,7 @@ public class spider_controls : MonoBehaviour
                 numOfAvailableClones = projectilePoolingControls.CountInactiveClones();
                 // Availability is checked against amountToFire (3), yet four clones are taken
                 // below, so with exactly three inactive clones the fire cycle starts and the
-                // fourth GetNextClone can come back empty.
+                // fourth GetNextClone makes a new copy.
                 if (numOfAvailableClones >= amountToFire)
                     clonesAvailable = true;
                 else
