@@ -535,8 +535,7 @@ public class fireant_controls : MonoBehaviour
         if(x2 == 0)
         {
           if(movementSpeed > defaultMovementSpeed) slowBackDown = true;
-          // The first branch sets facingLeft, so the second check matches straight after it and
-          // the facing ends up right. This order is what the current behaviour depends on.
+          // The enemy turns to face the opposite way from its current facing.
           if(facingRight)
           {
             facingLeft = true;
@@ -544,7 +543,7 @@ public class fireant_controls : MonoBehaviour
             isTurningLeft = true;
             turningTimer = 0;
           }
-          if(facingLeft)
+          else if(facingLeft)
           {
             facingRight = true;
             facingLeft = false;
@@ -704,6 +703,7 @@ public class fireant_controls : MonoBehaviour
 		    heroIsFlashing = true;
           }
           forceFactor -= forceChangeRate * cachedDeltaTime;
+          if(forceFactor < 0) forceFactor = 0;
         }
       }
       enemyDied = true;
@@ -865,7 +865,7 @@ public class fireant_controls : MonoBehaviour
       if(movementDifference < quarter)
       enemyStuck = true;
       // While stuck, a charge is forced so the extra push in FixedUpdate can free the body. After
-      // 4 seconds of accumulated stuck time, every frame also forces a turn.
+      // 4 seconds of accumulated stuck time, a turn is forced and the count starts again.
       if(enemyStuck)
       {
         timeSinceStuck += cachedDeltaTime;
@@ -878,6 +878,7 @@ public class fireant_controls : MonoBehaviour
         if(timeSinceStuck > 0.25f * 16)
         if(facingRight)
         {
+          timeSinceStuck = 0;
           facingLeft = true;
           facingRight = false;
           isTurningLeft = true;
@@ -885,6 +886,7 @@ public class fireant_controls : MonoBehaviour
         }
         else
         {
+          timeSinceStuck = 0;
           facingRight = true;
           facingLeft = false;
           isTurningRight = true;

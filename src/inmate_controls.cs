@@ -859,10 +859,8 @@ public class inmate_controls : MonoBehaviour
                                 if (walkingSpeed > defaultWalkingSpeed)
                                     slowBackDown = true;
 
-                                // The second check sees the facing the first block just set, so an
-                                // enemy facing right is flipped left and then straight back to
-                                // right. The net result is always facing right with isTurningRight
-                                // set.
+                                // The enemy turns to face the opposite way from its current
+                                // facing.
                                 if (facingRight)
                                 {
                                     facingLeft = true;
@@ -870,7 +868,7 @@ public class inmate_controls : MonoBehaviour
                                     isTurningLeft = true;
                                     turningTimer = 0;
                                 }
-                                if (facingLeft)
+                                else if (facingLeft)
                                 {
                                     facingRight = true;
                                     facingLeft = false;
@@ -1272,11 +1270,9 @@ public class inmate_controls : MonoBehaviour
 
                         if (movementDifference < quarter)
                         {
-                            // timeSinceStuck is only nonzero after enemyStuck has already been set
-                            // once, so this check alone cannot start a stuck state. Every ram
-                            // ending resets timeSinceStuck to 0.
-                            if (timeSinceStuck != 0)
-                                enemyStuck = true;
+                            // Moving less than a quarter unit between samples marks the enemy
+                            // stuck. Every ram ending resets timeSinceStuck to 0.
+                            enemyStuck = true;
                         }
 
                         if (enemyStuck)
@@ -1354,7 +1350,7 @@ public class inmate_controls : MonoBehaviour
                 // toward 0) scales the push on the hero, starting at 375 sideways and 1300 up.
                 rbody.gravityScale += gravityChangeRate;
 
-                if (GM_HeroDied == false && heroRbody)
+                if (GM_HeroDied == false && heroRbody && forceFactor > 0)
                 {
                     // While the enemy tumbles, the hero is given a slight acceleration in the direction away from enemy - it feels like it gets a little "bump" - as...
                     // ...-the moving enemy collides into it.

@@ -201,14 +201,14 @@ public class EnemyTestsA
     {
         using (var run = RealmAt(594, 598))
         {
-            run.Do("seconds 1");
+            run.Do("seconds 0.25");
             Assert.True(run.Get<Transform>("koi_fish").position.y > 1);
-            run.Do("seconds 3.25");
+            run.Do("seconds 4");
             Assert.Equal(0, Health(run));
         }
-        using (var run = RealmAt(594, 598))
+        using (var run = RealmAt(590, 598))
         {
-            run.Do("seconds 0.75");
+            run.Do("seconds 1.55");
             Fire(run, 1);
             Assert.Equal(95, GameSetup.GM_HeroScore);
         }
@@ -244,6 +244,28 @@ public class EnemyTestsA
             Assert.NotEqual(seen[1], seen[2]);
             Assert.NotEqual(seen[0], seen[2]);
             Assert.Equal(seen[0], seen[3]);
+        }
+    }
+
+    [Fact]
+    public void KoiFishFallsEverFasterBackIntoThePond()
+    {
+        using (var run = RealmAt(590, 598))
+        {
+            var koi = run.Get<Transform>("koi_fish");
+            // To the top of a leap: the fish high over the pond and dropping.
+            float y = koi.position.y;
+            for (int i = 0; i < 600; i++)
+            {
+                run.Do("frames 1");
+                if (y > 5 && koi.position.y < y) break;
+                y = koi.position.y;
+            }
+            float y0 = koi.position.y;
+            run.Do("seconds 1");
+            float y1 = koi.position.y;
+            run.Do("seconds 1");
+            Assert.True(y1 - koi.position.y > y0 - y1 + 0.6f);
         }
     }
 }
