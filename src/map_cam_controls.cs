@@ -137,9 +137,9 @@ public class map_cam_controls : MonoBehaviour
         // Every interval, z is put back to the value captured in Start.
         if (performIntervalUpdates)
         {
-            Vector3 temp_1 = cam.position;
-            temp_1.z = defaultCamZPos;
-            cam.position = temp_1;
+            Vector3 tempPosition = cam.position;
+            tempPosition.z = defaultCamZPos;
+            cam.position = tempPosition;
         }
 
         //Movement

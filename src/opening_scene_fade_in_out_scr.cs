@@ -61,31 +61,31 @@ public class opening_scene_fade_in_out_scr : MonoBehaviour
         //Fade In Initialization
         blackForeground = transform.Find("black_foreground");
         //Initialize resolution aware width
-        Rect temp_1 = blackForeground.guiTexture.pixelInset;
+        Rect tempInset = blackForeground.guiTexture.pixelInset;
         // The overlay is stretched to the current screen size, so it covers any resolution.
-        temp_1.width = Screen.width;
-        blackForeground.guiTexture.pixelInset = temp_1;
+        tempInset.width = Screen.width;
+        blackForeground.guiTexture.pixelInset = tempInset;
         //Initialize resolution aware height
-        Rect temp_3 = blackForeground.guiTexture.pixelInset;
-        temp_3.height = Screen.height;
-        blackForeground.guiTexture.pixelInset = temp_3;
+        tempInset = blackForeground.guiTexture.pixelInset;
+        tempInset.height = Screen.height;
+        blackForeground.guiTexture.pixelInset = tempInset;
         // Starting alpha is 0.5. At 0.3 per second, the fade-in lasts about 1.7 seconds.
         if (fadeIn)
             blackForeground.guiTexture.color = new Color(1, 1, 1, .5f);
         else
             blackForeground.guiTexture.color = new Color(1, 1, 1, 0);
         //Initialize resolution aware horizontal offset
-        float temp_6 = Screen.width / 2 - blackForeground.guiTexture.pixelInset.width / 2;
+        float tempX = Screen.width / 2 - blackForeground.guiTexture.pixelInset.width / 2;
         // The overlay width already equals Screen.width, so this offset works out to 0 (or -0.5 on
         // an odd width, because Screen.width / 2 is integer division).
-        Rect temp_5 = blackForeground.guiTexture.pixelInset;
-        temp_5.x = temp_6;
-        blackForeground.guiTexture.pixelInset = temp_5;
+        tempInset = blackForeground.guiTexture.pixelInset;
+        tempInset.x = tempX;
+        blackForeground.guiTexture.pixelInset = tempInset;
         //Initialize resolution aware vertical offset
-        float temp_8 = Screen.height / 2 - blackForeground.guiTexture.pixelInset.height / 2;
-        Rect temp_7 = blackForeground.guiTexture.pixelInset;
-        temp_7.y = temp_8;
-        blackForeground.guiTexture.pixelInset = temp_7;
+        float tempY = Screen.height / 2 - blackForeground.guiTexture.pixelInset.height / 2;
+        tempInset = blackForeground.guiTexture.pixelInset;
+        tempInset.y = tempY;
+        blackForeground.guiTexture.pixelInset = tempInset;
         blackForeground.guiTexture.enabled = true;
     }
 
@@ -99,10 +99,10 @@ public class opening_scene_fade_in_out_scr : MonoBehaviour
         {
             if (blackForeground.guiTexture.color.a > 0)
             {
-                float temp_1 = blackForeground.guiTexture.color.a - fadeInRate * Time.deltaTime;
-                Color temp_2 = blackForeground.guiTexture.color;
-                temp_2.a = temp_1;
-                blackForeground.guiTexture.color = temp_2;
+                float tempTransparency = blackForeground.guiTexture.color.a - fadeInRate * Time.deltaTime;
+                Color tempColor = blackForeground.guiTexture.color;
+                tempColor.a = tempTransparency;
+                blackForeground.guiTexture.color = tempColor;
             }
             else
             {
@@ -110,10 +110,9 @@ public class opening_scene_fade_in_out_scr : MonoBehaviour
                 // the fade-in stops.
                 if (fadeIn)
                 {
-                    int temp_3 = 0;
-                    Color temp_4 = blackForeground.guiTexture.color;
-                    temp_4.a = temp_3;
-                    blackForeground.guiTexture.color = temp_4;
+                    Color tempColor = blackForeground.guiTexture.color;
+                    tempColor.a = 0;
+                    blackForeground.guiTexture.color = tempColor;
                     fadeIn = false;
                 }
             }
@@ -127,27 +126,25 @@ public class opening_scene_fade_in_out_scr : MonoBehaviour
                 GC.Collect();
                 garbageCollected = true;
                 // Raises the overlay's z, which decides its draw order among the GUI textures.
-                float temp_5 = 10f;
-                Vector3 temp_6 = blackForeground.position;
-                temp_6.z = temp_5;
-                blackForeground.position = temp_6;
+                Vector3 tempPosition = blackForeground.position;
+                tempPosition.z = 10f;
+                blackForeground.position = tempPosition;
             }
             // At 1.5 per second from alpha 0, the fade-out takes about 0.67 seconds. The "loading"
             // graphic appears only after the screen is fully dark.
             if (blackForeground.guiTexture.color.a < one)
             {
-                float temp_8 = blackForeground.guiTexture.color.a + fadeOutRate * Time.deltaTime;
-                Color temp_9 = blackForeground.guiTexture.color;
-                temp_9.a = temp_8;
-                blackForeground.guiTexture.color = temp_9;
+                float tempTransparency = blackForeground.guiTexture.color.a + fadeOutRate * Time.deltaTime;
+                Color tempColor = blackForeground.guiTexture.color;
+                tempColor.a = tempTransparency;
+                blackForeground.guiTexture.color = tempColor;
             }
             else
             {
                 loadingPlsWaitGraphic.guiTexture.enabled = true;
-                float temp_10 = one;
-                Color temp_11 = blackForeground.guiTexture.color;
-                temp_11.a = temp_10;
-                blackForeground.guiTexture.color = temp_11;
+                Color tempColor = blackForeground.guiTexture.color;
+                tempColor.a = one;
+                blackForeground.guiTexture.color = tempColor;
                 fadeOut = false;
                 fadeOutComplete = true;
             }

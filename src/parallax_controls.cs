@@ -150,10 +150,9 @@ public class parallax_controls : MonoBehaviour
             timeToVerify = 1.25f;
             normalOrientation = 0;
             reverseOrientation = 180f;
-            float temp_1 = reverseOrientation;
-            Quaternion temp_2 = bg1Transform.rotation;
-            temp_2.y = temp_1;
-            bg1Transform.rotation = temp_2;
+            Quaternion tempRotation = bg1Transform.rotation;
+            tempRotation.y = reverseOrientation;
+            bg1Transform.rotation = tempRotation;
         }
     }
 
@@ -174,19 +173,17 @@ public class parallax_controls : MonoBehaviour
                 {
                     if (bg0Transform.rotation.y != 0)
                     {
-                        float temp_3 = reverseOrientation;
-                        Quaternion temp_4 = bg0Transform.rotation;
-                        temp_4.y = temp_3;
-                        bg0Transform.rotation = temp_4;
+                        Quaternion tempRotation = bg0Transform.rotation;
+                        tempRotation.y = reverseOrientation;
+                        bg0Transform.rotation = tempRotation;
                     }
                     else
                     {
                         if (bg1Transform.rotation.y != 0)
                         {
-                            float temp_5 = reverseOrientation;
-                            Quaternion temp_6 = bg1Transform.rotation;
-                            temp_6.y = temp_5;
-                            bg1Transform.rotation = temp_6;
+                            Quaternion tempRotation = bg1Transform.rotation;
+                            tempRotation.y = reverseOrientation;
+                            bg1Transform.rotation = tempRotation;
                         }
                     }
                     verificationTimer = 0;
@@ -197,19 +194,17 @@ public class parallax_controls : MonoBehaviour
                 // After the first swap, this runs once, because verifyPrecision is then cleared.
                 if (bg0Transform.rotation.y != 0)
                 {
-                    float temp_7 = reverseOrientation;
-                    Quaternion temp_8 = bg0Transform.rotation;
-                    temp_8.y = temp_7;
-                    bg0Transform.rotation = temp_8;
+                    Quaternion tempRotation = bg0Transform.rotation;
+                    tempRotation.y = reverseOrientation;
+                    bg0Transform.rotation = tempRotation;
                 }
                 else
                 {
                     if (bg1Transform.rotation.y != 0)
                     {
-                        float temp_9 = reverseOrientation;
-                        Quaternion temp_10 = bg1Transform.rotation;
-                        temp_10.y = temp_9;
-                        bg1Transform.rotation = temp_10;
+                        Quaternion tempRotation = bg1Transform.rotation;
+                        tempRotation.y = reverseOrientation;
+                        bg1Transform.rotation = tempRotation;
                     }
                 }
                 verifyPrecision = false;
