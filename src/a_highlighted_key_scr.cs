@@ -37,7 +37,7 @@ public class a_highlighted_key_scr : MonoBehaviour
 			{
 				if ( !((GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))  as  virtual_screen_scr).virtualScreenInputText.guiText.GetScreenRect().width < (GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))  as  virtual_screen_scr).maxTextWidth) )
 				{
-					(GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))  as  virtual_screen_scr).virtualScreenInputText.guiText.text = ((GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))  as  virtual_screen_scr).virtualScreenInputText.guiText.text + "\n" as string);
+					(GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))  as  virtual_screen_scr).virtualScreenInputText.guiText.text = (GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))  as  virtual_screen_scr).virtualScreenInputText.guiText.text + "\n";
 					(GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))  as  virtual_screen_scr).numOfInputLines = ((GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))  as  virtual_screen_scr).numOfInputLines + 1);
 				}
 			}
@@ -45,7 +45,7 @@ public class a_highlighted_key_scr : MonoBehaviour
 			// skipped and the letter goes through the multi-line branch below.
 			if ( (GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))  as  virtual_screen_scr).numOfInputLines == 1 )
 			{
-				if ( uppercase_default_key_scr.uppercaseEnabled )  (GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))  as  virtual_screen_scr).virtualScreenInputText.guiText.text = ((GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))  as  virtual_screen_scr).virtualScreenInputText.guiText.text + "A" as string); else  (GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))  as  virtual_screen_scr).virtualScreenInputText.guiText.text = ((GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))  as  virtual_screen_scr).virtualScreenInputText.guiText.text + "a" as string);
+				if ( uppercase_default_key_scr.uppercaseEnabled )  (GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))  as  virtual_screen_scr).virtualScreenInputText.guiText.text = (GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))  as  virtual_screen_scr).virtualScreenInputText.guiText.text + "A"; else  (GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))  as  virtual_screen_scr).virtualScreenInputText.guiText.text = (GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))  as  virtual_screen_scr).virtualScreenInputText.guiText.text + "a";
 				keyPressed = false;
 			}
 			// On later lines the letter is only added while numOfInputLines is within
@@ -56,7 +56,7 @@ public class a_highlighted_key_scr : MonoBehaviour
 				// limit of 210.
 				if ( !((GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))  as  virtual_screen_scr).virtualScreenInputText.guiText.GetScreenRect().width > Mathf.Round((GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))  as  virtual_screen_scr).maxTextWidth * 1.05f)) )
 				{
-					if ( uppercase_default_key_scr.uppercaseEnabled )  (GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))  as  virtual_screen_scr).virtualScreenInputText.guiText.text = ((GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))  as  virtual_screen_scr).virtualScreenInputText.guiText.text + "A" as string); else  (GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))  as  virtual_screen_scr).virtualScreenInputText.guiText.text = ((GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))  as  virtual_screen_scr).virtualScreenInputText.guiText.text + "a" as string);
+					if ( uppercase_default_key_scr.uppercaseEnabled )  (GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))  as  virtual_screen_scr).virtualScreenInputText.guiText.text = (GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))  as  virtual_screen_scr).virtualScreenInputText.guiText.text + "A"; else  (GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))  as  virtual_screen_scr).virtualScreenInputText.guiText.text = (GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))  as  virtual_screen_scr).virtualScreenInputText.guiText.text + "a";
 					keyPressed = false;
 				}
 			}

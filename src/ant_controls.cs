@@ -233,7 +233,7 @@ public class ant_controls : MonoBehaviour {
 		GM_TimeSinceLevelLoad=0;									// Game Time should always start at '0'
 
 		//---- Colliders -----
-		colls 					= (Collider2D[]) 		GetComponentsInChildren<Collider2D>();
+		colls 					= GetComponentsInChildren<Collider2D>();
 		// Indices follow the order GetComponentsInChildren returns. The prefab must list the
 		// PolygonCollider2D first and a CircleCollider2D second, or these casts yield null. Fewer
 		// than two colliders throws here.
@@ -485,7 +485,7 @@ public class ant_controls : MonoBehaviour {
 									facingLeft = true;
 									facingRight = false;
 									isTurningLeft = true;
-									turningTimer = (float)0;
+									turningTimer = 0;
 								}
 							} else if ((collHit.tag != "hero") && (collHit.tag != "projectile") && (collHit.tag != "trigger") && (isTurningRight == false)) {
 								wallDetectedRight = true;
@@ -493,7 +493,7 @@ public class ant_controls : MonoBehaviour {
 								facingLeft = true;
 								facingRight = false;
 								isTurningLeft = true;
-								turningTimer = (float)0;
+								turningTimer = 0;
 							}
 
 						} else {
@@ -518,7 +518,7 @@ public class ant_controls : MonoBehaviour {
 									facingRight = true;
 									facingLeft = false;
 									isTurningRight = true;
-									turningTimer = (float)0;
+									turningTimer = 0;
 								}
 							} else if ((collHit.tag != "hero") && (collHit.tag != "projectile") && (collHit.tag != "trigger") && (isTurningLeft == false)) {
 								wallDetectedLeft = true;
@@ -526,7 +526,7 @@ public class ant_controls : MonoBehaviour {
 								facingRight = true;
 								facingLeft = false;
 								isTurningRight = true;
-								turningTimer = (float)0;
+								turningTimer = 0;
 							}
 						} else {
 							wallDetectedLeft = false;
@@ -609,12 +609,12 @@ public class ant_controls : MonoBehaviour {
 					// ant would flip every frame at a ledge.
 					if ((facingLeft == true) && (isTurningLeft == false)) {
 						isTurningRight = true;
-						turningTimer = (float)0;
+						turningTimer = 0;
 						facingRight = true;
 						facingLeft = false;
 					} else if ((facingRight == true) && (isTurningRight == false)) {
 						isTurningLeft = true;
-						turningTimer = (float)0;
+						turningTimer = 0;
 						facingLeft = true;
 						facingRight = false;
 					}
@@ -629,7 +629,7 @@ public class ant_controls : MonoBehaviour {
 					if (turningTimer > maxTurningTime) {
 						isTurningRight = false;
 						isTurningLeft = false;
-						turningTimer = (float)0;
+						turningTimer = 0;
 					}
 				}
 
@@ -649,12 +649,12 @@ public class ant_controls : MonoBehaviour {
 							facingLeft = true;
 							facingRight = false;
 							isTurningLeft = true;
-							turningTimer = (float)0;
+							turningTimer = 0;
 						} else if (facingLeft == true) {
 							facingRight = true;
 							facingLeft = false;
 							isTurningRight = true;
-							turningTimer = (float)0;
+							turningTimer = 0;
 						}
 						x2=1;												// One-time controller variable -> avoid X/Y component bug
 					}
@@ -682,7 +682,7 @@ public class ant_controls : MonoBehaviour {
 							this.spriteRenderer.color = madColor1;
 						}
 					} else {
-						madTimer = (float)0;
+						madTimer = 0;
 						spriteRenderer.color = defaultColor;
 						enemyMad = false;
 					}
@@ -711,7 +711,7 @@ public class ant_controls : MonoBehaviour {
 							this.spriteRenderer.color = hurtColor1;
 						}
 					} else {
-						hurtTimer = (float)0;
+						hurtTimer = 0;
 						// If the ant is still mad when the hurt flash ends, the mad cycle keeps
 						// its colour instead of the default.
 						if (enemyMad == false) {
@@ -772,14 +772,14 @@ public class ant_controls : MonoBehaviour {
 				// Turn to face the Player if Shot from Rear
 				if ((enemyShotRight == true) && (facingLeft == true) && (isTurningLeft == false) && (this.enemyDied == false)) {
 					isTurningRight = true;
-					turningTimer = (float)0;
+					turningTimer = 0;
 					facingRight = true;
 					facingLeft = false;
 					enemyShotRight = false;
 				}
 				if ((enemyShotLeft == true) && (facingRight == true) && (isTurningRight == false) && (this.enemyDied == false)) {
 					isTurningLeft = true;
-					turningTimer = (float)0;
+					turningTimer = 0;
 					facingLeft = true;
 					facingRight = false;
 					enemyShotLeft = false;
@@ -988,12 +988,12 @@ public class ant_controls : MonoBehaviour {
 									facingLeft = true;
 									facingRight = false;
 									isTurningLeft = true;
-									turningTimer = (float)0;
+									turningTimer = 0;
 								} else {
 									facingRight = true;
 									facingLeft = false;
 									isTurningRight = true;
-									turningTimer = (float)0;
+									turningTimer = 0;
 								}
 							}
 						}
@@ -1005,7 +1005,7 @@ public class ant_controls : MonoBehaviour {
 							} else {
 								ramEnabled = false;
 								ramTemporarilyEnabled = false;
-								tempRamTimer = (float)0;
+								tempRamTimer = 0;
 							}
 							tempRamTimer += cachedDeltaTime;
 						}

@@ -314,12 +314,12 @@ public class aquarel_glob_controls : MonoBehaviour
         shortRayYOffset = 0.8f;
         // The ground probes aim 6 units forward and 1 unit down from a point 1.75 units ahead and
         // 0.8 units below the centre.
-        rightGroundCheck = new Vector2((float)6, (float)-1);
-        leftGroundCheck = new Vector2((float)-6, (float)-1);
-        toTheRight = new Vector3((float)1, (float)0, (float)0);
-        toTheLeft = new Vector3((float)-1, (float)0, (float)0);
-        pushLeft = new Vector3(-0.25f, (float)0, (float)0);
-        pushRight = new Vector3(0.25f, (float)0, (float)0);
+        rightGroundCheck = new Vector2(6, -1);
+        leftGroundCheck = new Vector2(-6, -1);
+        toTheRight = new Vector3(1, 0, 0);
+        toTheLeft = new Vector3(-1, 0, 0);
+        pushLeft = new Vector3(-0.25f, 0, 0);
+        pushRight = new Vector3(0.25f, 0, 0);
         rayTravelingLeftOrigin = enemy.position;
         rayTravelingRightOrigin = enemy.position;
         rayTravelingLeftDistance = 0.1f;

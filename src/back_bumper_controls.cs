@@ -17,33 +17,33 @@ public class back_bumper_controls : MonoBehaviour
     public virtual void Start()
     {
         this.damage = 30;
-        this.bloodSplatter = (GameObject)((Component)this.transform.GetChild(0)).gameObject;
+        this.bloodSplatter = transform.GetChild(0).gameObject;
         // Requires this bumper to be a direct child of the object carrying pope_boss_controls;
         // otherwise enemyControls stays null and the collision handler throws.
-        this.enemyControls = (pope_boss_controls)(object)((Component)((Component)this.transform).transform.parent).gameObject.GetComponent(typeof(pope_boss_controls));
+        this.enemyControls = (pope_boss_controls)(object)transform.transform.parent.gameObject.GetComponent(typeof(pope_boss_controls));
     }
 
     public virtual void OnCollisionEnter2D(Collision2D coll)
     {
-        if (((Component)this).gameObject.activeSelf && coll.gameObject.CompareTag("hero"))
+        if (this.gameObject.activeSelf && coll.gameObject.CompareTag("hero"))
         {
             if (!this.damageApplied)
             {
                 // After the boss is destroyed, the first touch still sets damageApplied, so this
                 // bumper can never hurt the hero afterwards.
-                if (!((bool)this.enemyControls.destroyedByHero))
+                if (!enemyControls.destroyedByHero)
                 {
                     coll.gameObject.SendMessage("ApplyDamage", this.damage);
-                    this.enemyControls.heroHitBackBumper = (bool)true;
+                    this.enemyControls.heroHitBackBumper = true;
                 }
-                this.damageApplied = (bool)true;
+                this.damageApplied = true;
             }
             else
             {
                 // Later touches only set the hit flag, for instance after the boss was destroyed.
-                if (!((bool)this.enemyControls.heroHitBackBumper))
+                if (!enemyControls.heroHitBackBumper)
                 {
-                    this.enemyControls.heroHitBackBumper = (bool)true;
+                    this.enemyControls.heroHitBackBumper = true;
                 }
             }
         }

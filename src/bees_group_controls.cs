@@ -23,7 +23,7 @@ public class bees_group_controls : MonoBehaviour
             // groupIndex is reused as the loop counter.
             for (groupIndex = 0;groupIndex < numOfEnemies;groupIndex++)
             {
-                enemies[groupIndex] = ((Component)this.transform.GetChild(groupIndex)).gameObject;
+                enemies[groupIndex] = this.transform.GetChild(groupIndex).gameObject;
             }
         }
     }

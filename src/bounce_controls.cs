@@ -68,7 +68,7 @@ public class bounce_controls : MonoBehaviour {
 		bounceIteration = 0;
 		lastYPos = thisTransform.position.y;
 		// Frames in the first rise; with 5 / 0.75 that is 6.
-		lastIteration = ((int)Mathf.FloorToInt((float)(defaultForceFactor / currentDecelerationRate)));
+		lastIteration = Mathf.FloorToInt((float)(defaultForceFactor / currentDecelerationRate));
 		numOfBounces = 0;
 		timeSinceForceDepleted = 0;
 		endOfBounceWait = 0.75f;
@@ -139,7 +139,7 @@ public class bounce_controls : MonoBehaviour {
 					}else if(numOfBounces > 6){
 						forceFactor = 0;
 					}
-					lastIteration = ((int)Mathf.FloorToInt(forceFactor / currentDecelerationRate));
+					lastIteration = Mathf.FloorToInt(forceFactor / currentDecelerationRate);
 					forceAdjusted = true;
 				}
 				if(bounceIndex == 0){
@@ -189,7 +189,7 @@ public class bounce_controls : MonoBehaviour {
 				if(bounceComplete){
 					bounce = false;
 					forceFactor = defaultForceFactor;
-					lastIteration = ((int)Mathf.FloorToInt((float)(defaultForceFactor / currentDecelerationRate)));
+					lastIteration = Mathf.FloorToInt((float)(defaultForceFactor / currentDecelerationRate));
 					lastYPos = thisTransform.position.y;
 					landed = false;
 					landing = false;

@@ -84,7 +84,7 @@ public class cutscene_setup_controls : MonoBehaviour
 			// seconds after sceneCompleted is set, giving the fade time to play.
 			if (timeSinceSceneComplete > timeToTransition)
 			{
-				((GUITexture)loadingPlsWaitGraphic.guiTexture).enabled = true;
+                loadingPlsWaitGraphic.guiTexture.enabled = true;
 				// Runs once per completion: sceneCompleted is cleared next, so the load call is
 				// not repeated on later frames while the new level is still loading.
 				Application.LoadLevel(transitionData.nextLevel);

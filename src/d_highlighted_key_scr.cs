@@ -28,7 +28,7 @@ public class d_highlighted_key_scr : MonoBehaviour
             // a newline is appended and the line count becomes 2 before the letter goes in.
             if (((virtual_screen_scr)GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))).numOfInputLines == 1)
             {
-                if (!(((GUIElement)((virtual_screen_scr)GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))).virtualScreenInputText.guiText).GetScreenRect().width < ((virtual_screen_scr)GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))).maxTextWidth))
+                if (!(((virtual_screen_scr)GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))).virtualScreenInputText.guiText.GetScreenRect().width < ((virtual_screen_scr)GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))).maxTextWidth))
                 {
                     ((virtual_screen_scr)GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))).virtualScreenInputText.guiText.text = RuntimeServices.op_Addition(((virtual_screen_scr)GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))).virtualScreenInputText.guiText.text, "\n");
                     ((virtual_screen_scr)GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))).numOfInputLines = ((virtual_screen_scr)GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))).numOfInputLines + 1;
@@ -55,7 +55,7 @@ public class d_highlighted_key_scr : MonoBehaviour
             {
                 // Later lines allow 5% over maxTextWidth, rounded; with a width of 200 the limit
                 // is 210. Past that limit the click is dropped and no letter is appended.
-                if (!(((GUIElement)((virtual_screen_scr)GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))).virtualScreenInputText.guiText).GetScreenRect().width > Mathf.Round(((virtual_screen_scr)GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))).maxTextWidth * 1.05f)))
+                if (!(((virtual_screen_scr)GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))).virtualScreenInputText.guiText.GetScreenRect().width > Mathf.Round(((virtual_screen_scr)GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))).maxTextWidth * 1.05f)))
                 {
                     if (uppercase_default_key_scr.uppercaseEnabled)
                     {

@@ -93,7 +93,7 @@ public class danger_sphere_pooling_controls : MonoBehaviour
                 ((danger_sphere_projectile_controls)poolObjects[x].GetComponent(typeof(danger_sphere_projectile_controls))).recycle = true;
             }
             else if (isPoolingDS2) ((ds2_controls)poolObjects[x].GetComponent(typeof(ds2_controls))).recycle = true;
-            clone = (poolObjects[x] as GameObject);
+            clone = poolObjects[x];
         }
         else if (poolObjects[currentAvailableClone].activeSelf)
         {

@@ -69,7 +69,7 @@ public class evil_proj_pooling_controls : MonoBehaviour
             else currentAvailableClone++;
             poolObjects[x].SetActive(true);
             ((evil_proj_controls)poolObjects[x].GetComponent(typeof(evil_proj_controls))).recycle = true;
-            clone = (poolObjects[x] as GameObject);
+            clone = poolObjects[x];
         }
         else if (poolObjects[currentAvailableClone].activeSelf)
         {

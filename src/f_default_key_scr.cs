@@ -19,7 +19,7 @@ public bool disableOtherHighlightKeys;
 /// </summary>
 public virtual void Start() {
 	disableOtherHighlightKeys = false;
-	keyboardControls = ((keyboard_scr)(((keyboard_scr)(GameObject.Find("keyboard").GetComponent(typeof(keyboard_scr)))) ));
+	keyboardControls = ((keyboard_scr)(GameObject.Find("keyboard").GetComponent(typeof(keyboard_scr))));
 }
 
 public virtual void Update() {

@@ -521,7 +521,7 @@ public class firefly_controls : MonoBehaviour
 				
 		// The array reference is replaced by whatever GetComponentsInChildren returns, so the
 		// two-slot initializer only matters if Start never runs.
-		enemyColliders = GetComponentsInChildren<Collider2D>() as Collider2D[];
+		enemyColliders = GetComponentsInChildren<Collider2D>();
 		
 		// Start relies on GetComponentsInChildren order: index 0 must be the PolygonCollider2D
 		// body and index 1 the CircleCollider2D stomp trigger. If the order differs, the "as"

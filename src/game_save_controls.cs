@@ -40,36 +40,36 @@ public class game_save_controls : MonoBehaviour
     {
         // The prompt graphic is the GUITexture on this same object; it is sized and centred here
         // and stays hidden until another script sets isDisplayingSavePrompt and enables it.
-        saveMsgGraphic = (Transform) ((Component) this).GetComponent(typeof(Transform));
+        saveMsgGraphic = (Transform)this.GetComponent(typeof(Transform));
         textureRatio = 1.593F;
 
         // pixelInset is a struct, so each change is made on a copy and assigned back; editing the
         // property directly would not change the texture.
-        var msgInset = ((Component) saveMsgGraphic).guiTexture.pixelInset;
+        var msgInset = saveMsgGraphic.guiTexture.pixelInset;
         // Height is set first because the width below is derived from it. On a 1080-pixel-high
         // screen this gives round(972.0) = 972.
-        msgInset.height = Mathf.Round((float) Screen.height*0.9F);
-        ((Component) saveMsgGraphic).guiTexture.pixelInset = msgInset;
+        msgInset.height = Mathf.Round(Screen.height * 0.9F);
+        saveMsgGraphic.guiTexture.pixelInset = msgInset;
 
-        msgInset = ((Component) saveMsgGraphic).guiTexture.pixelInset;
+        msgInset = saveMsgGraphic.guiTexture.pixelInset;
         // The width keeps the graphic's aspect ratio from the height. For example, round(972 *
         // 1.593) = round(1548.4) = 1548.
-        msgInset.width = Mathf.Round(((Component) saveMsgGraphic).guiTexture.pixelInset.height*textureRatio);
-        ((Component) saveMsgGraphic).guiTexture.pixelInset = msgInset;
+        msgInset.width = Mathf.Round(saveMsgGraphic.guiTexture.pixelInset.height*textureRatio);
+        saveMsgGraphic.guiTexture.pixelInset = msgInset;
 
-        msgInset = ((Component) saveMsgGraphic).guiTexture.pixelInset;
+        msgInset = saveMsgGraphic.guiTexture.pixelInset;
         // Screen.width / 2 is integer division, so centring is to the whole pixel below. At 1920
         // wide this is 960 - 1548/2 = 186. This step must run after the width is set.
-        msgInset.x = Screen.width/2 - ((Component) saveMsgGraphic).guiTexture.pixelInset.width/2;
-        ((Component) saveMsgGraphic).guiTexture.pixelInset = msgInset;
+        msgInset.x = Screen.width/2 - saveMsgGraphic.guiTexture.pixelInset.width/2;
+        saveMsgGraphic.guiTexture.pixelInset = msgInset;
 
-        msgInset = ((Component) saveMsgGraphic).guiTexture.pixelInset;
+        msgInset = saveMsgGraphic.guiTexture.pixelInset;
         // This vertically centres the prompt. At 1080 high it is 540 - 972/2 = 54, so this must
         // run after the height is set.
-        msgInset.y = Screen.height/2 - ((Component) saveMsgGraphic).guiTexture.pixelInset.height/2;
-        ((Component) saveMsgGraphic).guiTexture.pixelInset = msgInset;
+        msgInset.y = Screen.height/2 - saveMsgGraphic.guiTexture.pixelInset.height/2;
+        saveMsgGraphic.guiTexture.pixelInset = msgInset;
 
-        ((Behaviour) ((Component) saveMsgGraphic).guiTexture).enabled = false;
+        saveMsgGraphic.guiTexture.enabled = false;
 
         // The "saving" notice lives on a separate scene object found by name. Find returns null if
         // "saving_graphic" is absent, and then the GetComponent call throws.
@@ -78,31 +78,31 @@ public class game_save_controls : MonoBehaviour
         // width has been computed from the earlier value.
         textureRatio = 2.06F;
 
-        var savingInset = ((Component) saving).guiTexture.pixelInset;
+        var savingInset = saving.guiTexture.pixelInset;
         // The notice is a fifth of the screen width. At 1920 wide this is 384.
-        savingInset.width = Mathf.Round((float) Screen.width*0.2F);
-        ((Component) saving).guiTexture.pixelInset = savingInset;
+        savingInset.width = Mathf.Round(Screen.width * 0.2F);
+        saving.guiTexture.pixelInset = savingInset;
 
-        savingInset = ((Component) saving).guiTexture.pixelInset;
+        savingInset = saving.guiTexture.pixelInset;
         // The height divides by the ratio because the notice is wider than tall. Here round(384 /
         // 2.06) = round(186.4) = 186.
-        savingInset.height = Mathf.Round(((Component) saving).guiTexture.pixelInset.width/textureRatio);
-        ((Component) saving).guiTexture.pixelInset = savingInset;
+        savingInset.height = Mathf.Round(saving.guiTexture.pixelInset.width/textureRatio);
+        saving.guiTexture.pixelInset = savingInset;
 
-        savingInset = ((Component) saving).guiTexture.pixelInset;
+        savingInset = saving.guiTexture.pixelInset;
         // The notice starts just right of centre, offset by a tenth of the prompt width. At 1920 x
         // 1080 this is 960 + round(154.8) = 1115. It depends on the prompt inset computed above.
-        savingInset.x = Mathf.Round((float) (Screen.width/2)) +
-                        Mathf.Round(((Component) saveMsgGraphic).guiTexture.pixelInset.width*0.1F);
-        ((Component) saving).guiTexture.pixelInset = savingInset;
+        savingInset.x = Mathf.Round(Screen.width / 2) +
+                        Mathf.Round(saveMsgGraphic.guiTexture.pixelInset.width*0.1F);
+        saving.guiTexture.pixelInset = savingInset;
 
-        savingInset = ((Component) saving).guiTexture.pixelInset;
+        savingInset = saving.guiTexture.pixelInset;
         // This aligns the notice with the bottom edge of the prompt, so it must run after the
         // prompt's y is set (54 in the example).
-        savingInset.y = ((Component) saveMsgGraphic).guiTexture.pixelInset.y;
-        ((Component) saving).guiTexture.pixelInset = savingInset;
+        savingInset.y = saveMsgGraphic.guiTexture.pixelInset.y;
+        saving.guiTexture.pixelInset = savingInset;
 
-        ((Behaviour) ((Component) saving).guiTexture).enabled = false;
+        saving.guiTexture.enabled = false;
         timeSinceControlKeyPressed = 0;
         // A chosen key is latched for this many seconds. Until it expires, no further key is taken
         // and the save block does not rerun.
@@ -144,7 +144,7 @@ public class game_save_controls : MonoBehaviour
                 // from the previous save.
                 if (!controlKeyPressed && savingDisplayed)
                 {
-                    ((Behaviour) ((Component) saving).guiTexture).enabled = false;
+                    saving.guiTexture.enabled = false;
                     timeSinceSavingDisplayed = 0;
                     savingDisplayed = false;
                 }
@@ -257,10 +257,10 @@ public class game_save_controls : MonoBehaviour
                         // slot" key changes.
                         if (!isMap)
                             ((GameSetup) GameObject.Find("_GM").GetComponent(typeof (GameSetup))).activeSlot = "a";
-                        ((Behaviour) ((Component) saving).guiTexture).enabled = true;
+                        saving.guiTexture.enabled = true;
                         // This starts the 2.5 s timer that hides the notice again.
                         savingDisplayed = true;
-                        ((Behaviour) ((Component) saveMsgGraphic).guiTexture).enabled = false;
+                        saveMsgGraphic.guiTexture.enabled = false;
                         isDisplayingSavePrompt = false;
                         // The prompt closes and the pause flag clears. Resuming play or quitting
                         // is handled further down.
@@ -311,9 +311,9 @@ public class game_save_controls : MonoBehaviour
                         savePerformed = true;
                         if (!isMap)
                             ((GameSetup) GameObject.Find("_GM").GetComponent(typeof (GameSetup))).activeSlot = "b";
-                        ((Behaviour) ((Component) saving).guiTexture).enabled = true;
+                        saving.guiTexture.enabled = true;
                         savingDisplayed = true;
-                        ((Behaviour) ((Component) saveMsgGraphic).guiTexture).enabled = false;
+                        saveMsgGraphic.guiTexture.enabled = false;
                         isDisplayingSavePrompt = false;
                         gamePaused = false;
                     }
@@ -361,9 +361,9 @@ public class game_save_controls : MonoBehaviour
                         savePerformed = true;
                         if (!isMap)
                             ((GameSetup) GameObject.Find("_GM").GetComponent(typeof (GameSetup))).activeSlot = "c";
-                        ((Behaviour) ((Component) saving).guiTexture).enabled = true;
+                        saving.guiTexture.enabled = true;
                         savingDisplayed = true;
-                        ((Behaviour) ((Component) saveMsgGraphic).guiTexture).enabled = false;
+                        saveMsgGraphic.guiTexture.enabled = false;
                         isDisplayingSavePrompt = false;
                         gamePaused = false;
                     }
@@ -371,7 +371,7 @@ public class game_save_controls : MonoBehaviour
                     // through to the resume-or-quit step below.
                     if (nevermindKeyPressed)
                     {
-                        ((Behaviour) ((Component) saveMsgGraphic).guiTexture).enabled = false;
+                        saveMsgGraphic.guiTexture.enabled = false;
                         isDisplayingSavePrompt = false;
                         gamePaused = false;
                     }
@@ -409,7 +409,7 @@ public class game_save_controls : MonoBehaviour
             // deltaTime is 0 and the timer does not advance.
             if (!(timeSinceSavingDisplayed <= 2.5F))
             {
-                ((Behaviour) ((Component) saving).guiTexture).enabled = false;
+                saving.guiTexture.enabled = false;
                 timeSinceSavingDisplayed = 0;
                 savingDisplayed = false;
             }

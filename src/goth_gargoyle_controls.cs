@@ -414,8 +414,8 @@ public class goth_gargoyle_controls : MonoBehaviour
         // Placeholder step of 1/50 s until the hero is ready; Update then replaces it with the
         // real frame time.
         cachedDeltaTime = 0.02f;// Calculate 50 fps
-        spriteRenderer = ((Component)this).renderer as SpriteRenderer;
-        anim = (Animator)((Component)this).GetComponent(typeof(Animator));
+        spriteRenderer = this.renderer as SpriteRenderer;
+        anim = (Animator)this.GetComponent(typeof(Animator));
         anim.enabled = false;
         if((bool)GameObject.Find("hero_lucas")) { // Fixes errors caused by hero dying while supportive goodies or enemies are in game
             hero = GameObject.Find("hero_lucas");
@@ -431,14 +431,14 @@ public class goth_gargoyle_controls : MonoBehaviour
         // The indices below depend on the order in which GetComponentsInChildren returns the five
         // colliders. Adding, removing or reordering collider components shifts every index. The
         // casts then give null, or the wrong collider gets switched.
-        colls = ((Component)this).GetComponentsInChildren<Collider2D>();
+        colls = this.GetComponentsInChildren<Collider2D>();
         suitcaseEmptyColl = colls[0] as PolygonCollider2D; // Suitcase "empty" collider instantiated after gargoyle jumps out
         suitcaseClosedColl = colls[1] as PolygonCollider2D; // Suitcase "closed" collider instantiated when gargoyle fully enters suitcase
         suitcaseOpenColl = colls[2] as PolygonCollider2D; // Suitcase "open" collider instantiated when gargoyle pops out of suitcase
         suitcaseRattlingColl = colls[3] as PolygonCollider2D; // Suitcase "shaking"collider instantiated when gargoyle is rattling door to pop out
         portalTrigger = colls[4] as BoxCollider2D; // Empty suitcase trigger to ride through portal instantiated after gargoyle jumps out
-        enemy = (Transform)((Component)this).GetComponent(typeof(Transform));
-        rbody = (Rigidbody2D)((Component)this).GetComponent(typeof(Rigidbody2D));
+        enemy = (Transform)this.GetComponent(typeof(Transform));
+        rbody = (Rigidbody2D)this.GetComponent(typeof(Rigidbody2D));
         defaultGravityScale = rbody.gravityScale;
         gravityChangeRate = 0.6f;
         angularVelChangeRate = 6f;
@@ -500,7 +500,7 @@ public class goth_gargoyle_controls : MonoBehaviour
         forceChangeRate = 14.5f;
         horizForceBoost = 70f;
         vertForceBoost = 285f;
-        originName = ((Object)((Component)this).gameObject).name;
+        originName = gameObject.name;
         movementRate = 2.9f;
         defaultColor = spriteRenderer.color;
         hurtColor1 = new Vector4(0.30f, 0.85f, 0.75f, 1); // teal
@@ -534,13 +534,13 @@ public class goth_gargoyle_controls : MonoBehaviour
         // 7.834, times 100 is 783.4, Mathf.Round gives 783, and 783 / 100 is 7.83. Slide speeds
         // fall in 7–9, slide times in 4–16 s, open times in 3–6 s and rattle times in 1–4.75 s.
         for(randomSlideSpeedsIndex = 0; randomSlideSpeedsIndex < numOfRandomSlideSpeeds; randomSlideSpeedsIndex++)
-            randomSlideSpeeds[randomSlideSpeedsIndex] = (float)Mathf.Round(Random.Range((float)7, (float)9) * 100) / 100;
+            randomSlideSpeeds[randomSlideSpeedsIndex] = (float)Mathf.Round(Random.Range(7, (float)9) * 100) / 100;
         for(randomSlideTimesIndex = 0; randomSlideTimesIndex < numOfRandomSlideTimes; randomSlideTimesIndex++)
-            randomSlideTimes[randomSlideTimesIndex] = (float)Mathf.Round(Random.Range((float)4, (float)16) * 100) / 100;
+            randomSlideTimes[randomSlideTimesIndex] = (float)Mathf.Round(Random.Range(4, (float)16) * 100) / 100;
         for(randomOpenTimesIndex = 0; randomOpenTimesIndex < numOfRandomTimesToBeOpen; randomOpenTimesIndex++)
-            randomOpenTimes[randomOpenTimesIndex] = (float)Mathf.Round(Random.Range((float)3, (float)6) * 100) / 100;
+            randomOpenTimes[randomOpenTimesIndex] = (float)Mathf.Round(Random.Range(3, (float)6) * 100) / 100;
         for(randomRattleTimesIndex = 0; randomRattleTimesIndex < numOfRandomTimesToRattle; randomRattleTimesIndex++)
-            randomRattleTimes[randomRattleTimesIndex] = (float)Mathf.Round(Random.Range((float)1, (float)4.75f) * 100) / 100;
+            randomRattleTimes[randomRattleTimesIndex] = (float)Mathf.Round(Random.Range(1, (float)4.75f) * 100) / 100;
         randomSlideSpeedsIndex = 0;
         randomSlideTimesIndex = 0;
         randomOpenTimesIndex = 0;
@@ -558,9 +558,9 @@ public class goth_gargoyle_controls : MonoBehaviour
         timeToRattle = randomRattleTimes[numOfRandomTimesToRattle - 1];
         timeSinceRattling = 0;
         rattleDelay = 0.3f;
-        gargoyleGoesFlying = ((Component)((Component)this).transform.Find("gg-goes-flying")).gameObject;
-        suitcaseTop = ((Component)((Component)this).transform.Find("suitcase_top")).gameObject;
-        suitcaseEntranceEffects = ((Component)((Component)this).transform.Find("suitcase_entrance_effects")).gameObject;
+        gargoyleGoesFlying = this.transform.Find("gg-goes-flying").gameObject;
+        suitcaseTop = this.transform.Find("suitcase_top").gameObject;
+        suitcaseEntranceEffects = this.transform.Find("suitcase_entrance_effects").gameObject;
         timeSinceEnteringSuitcase = 0;
         timeToSlideOffScreen = 1.6f;
         timeToIncreaseExitSpeed = 2.5f;
@@ -680,7 +680,7 @@ public class goth_gargoyle_controls : MonoBehaviour
                     // Condition used to conserve energy
                     if(!deactivated && enemy.position.y < pointOfOblivion) {
                         animate = false;
-                        ((Component)this).gameObject.SetActive(false);
+                        this.gameObject.SetActive(false);
                         deactivated = true;
                     }
                 }
@@ -1282,7 +1282,7 @@ public class goth_gargoyle_controls : MonoBehaviour
     {
         // Contact is ignored before the hero is ready and once the suitcase is empty, so the empty
         // suitcase that acts as a portal never harms the hero.
-        if(heroReadyToPlay && ((Component)this).gameObject.activeSelf && !suitcaseEmpty && coll.gameObject.CompareTag("hero")) {
+        if(heroReadyToPlay && this.gameObject.activeSelf && !suitcaseEmpty && coll.gameObject.CompareTag("hero")) {
             if(ramTheHero) {
                 rammingCollision = true; // Ramming collision flag to determine if box should "wind down" its ramming
             }

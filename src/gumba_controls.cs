@@ -254,7 +254,7 @@ public class gumba_controls : MonoBehaviour
 		
 		if(GameObject.Find("hero_lucas")) {
 			
-			hero = (GameObject)GameObject.Find("hero_lucas");
+			hero = GameObject.Find("hero_lucas");
 			
 			if(hero.activeInHierarchy)
 			{
@@ -267,7 +267,7 @@ public class gumba_controls : MonoBehaviour
 		_GM = GameObject.Find("_GM");
         gameSetupControls = (GameSetup)_GM.GetComponent(typeof(GameSetup));
 
-		projectilePool = (GameObject)GameObject.Find("phm_bullet_pool");
+		projectilePool = GameObject.Find("phm_bullet_pool");
 		projectilePoolingControls = (phm_bullet_pooling_controls)projectilePool.GetComponent(typeof(phm_bullet_pooling_controls));
 
 		GM_TimeSinceLevelLoad = 0;
@@ -373,7 +373,7 @@ public class gumba_controls : MonoBehaviour
 		projectileReloadTime = 2.0f;
 		projectileTimer = 0;
 		timeToFire = 0.5f;
-		originName = (string)gameObject.name;
+		originName = gameObject.name;
 
         projectileOrigin_right = enemy.position;
 		projectileOrigin_left = enemy.position;
@@ -390,7 +390,7 @@ public class gumba_controls : MonoBehaviour
 		/**************************/
 		/** startingPos and colors */
 		/***************************/
-		defaultColor = (Color)spriteRenderer.color;
+		defaultColor = spriteRenderer.color;
 		hurtColor1 = (Color)new Vector4(0.30f, 0.85f, 0.75f, 1.0f);		// backAlley teal/strong
 		hurtColor2 = (Color)new Vector4(0.15f, 0.45f, 0.45f, 1.0f);		// backAlley teal/light
 		hurtColor3 = (Color)new Vector4(0.50f, 0.15f, 0.15f, 0.50f);	// backAlley gray-red/forced gray
@@ -398,8 +398,8 @@ public class gumba_controls : MonoBehaviour
 		hurtTimer = 0;
 		timeToHurt = 1.75f;
 		
-		startingYPos = (float)enemy.position.y;
-        pointOfOblivion = (float)startingYPos - 25.0f;
+		startingYPos = enemy.position.y;
+        pointOfOblivion = startingYPos - 25.0f;
 
 		phmFireProj = (AudioSource)GameObject.Find("phm_fire_proj").GetComponent(typeof(AudioSource));
 		enemySquished = (AudioSource)GameObject.Find("enemy_squished").GetComponent(typeof(AudioSource));
@@ -445,7 +445,7 @@ public class gumba_controls : MonoBehaviour
 			/** fractionalUpdateTimer **/
 			/***************************/
 			if(destroyedHero == true)
-				GM_HeroDied = (bool)gameSetupControls.GM_HeroDied;
+				GM_HeroDied = gameSetupControls.GM_HeroDied;
 			
 			// The game-manager values and the fall check are polled every 0.5 s instead of every
 			// frame.
@@ -456,7 +456,7 @@ public class gumba_controls : MonoBehaviour
 			{
 				fractionalUpdateTimer = 0;
 				GM_TimeSinceLevelLoad = Time.timeSinceLevelLoad;
-				GM_HeroDied = (bool)gameSetupControls.GM_HeroDied;
+				GM_HeroDied = gameSetupControls.GM_HeroDied;
 
 				// Falling more than 25 units below the starting height removes the enemy.
 				if(enemy.position.y >= pointOfOblivion)
@@ -480,18 +480,18 @@ public class gumba_controls : MonoBehaviour
 			/*******************/
 			/** GroundDetect **/
 			/*******************/
-			shortRayOrigin = (Vector3)enemy.position;
-			shortRayOrigin.y = (float)(shortRayOrigin.y - shortRayOriginOffset);
+			shortRayOrigin = enemy.position;
+			shortRayOrigin.y = shortRayOrigin.y - shortRayOriginOffset;
 			
 			if (facingRight == true) {
-				shortRayOrigin.x = (float)(shortRayOrigin.x + shortRayOriginOffset);
-				shortRayHit = (RaycastHit2D)Physics2D.Raycast(shortRayOrigin, rightGroundCheck, shortRayDistance);
+				shortRayOrigin.x = shortRayOrigin.x + shortRayOriginOffset;
+				shortRayHit = Physics2D.Raycast(shortRayOrigin, rightGroundCheck, shortRayDistance);
 			}
 			
 			else
 			{
-				shortRayOrigin.x = (float)(shortRayOrigin.x - shortRayOriginOffset);
-				shortRayHit = (RaycastHit2D)Physics2D.Raycast(shortRayOrigin, leftGroundCheck, shortRayDistance);
+				shortRayOrigin.x = shortRayOrigin.x - shortRayOriginOffset;
+				shortRayHit = Physics2D.Raycast(shortRayOrigin, leftGroundCheck, shortRayDistance);
 			}
 			
 			// The ground counts as found only if the hit lies in the first tenth of the cast. A
@@ -505,15 +505,15 @@ public class gumba_controls : MonoBehaviour
 			shortRayCollHit = null;
 
 			if (facingRight == true) {
-				rayTravelingRightOrigin = (Vector3)enemy.position;
-				rayTravelingRightOrigin.x = (float)(rayTravelingRightOrigin.x + wallDetectXOriginOffset);
-				rayTravelingRightOrigin.y = (float)(rayTravelingRightOrigin.y - wallDetectYOriginOffset);
+				rayTravelingRightOrigin = enemy.position;
+				rayTravelingRightOrigin.x = rayTravelingRightOrigin.x + wallDetectXOriginOffset;
+				rayTravelingRightOrigin.y = rayTravelingRightOrigin.y - wallDetectYOriginOffset;
 				
-				rayTravelingRightHit = (RaycastHit2D)Physics2D.Raycast(rayTravelingRightOrigin, rightSideCheck, rayTravelingRightDistance);
+				rayTravelingRightHit = Physics2D.Raycast(rayTravelingRightOrigin, rightSideCheck, rayTravelingRightDistance);
 				
 				if (rayTravelingRightHit.collider == true)
 				{
-					shortRayCollHit = (Collider2D)rayTravelingRightHit.collider;
+					shortRayCollHit = rayTravelingRightHit.collider;
 
 					// Touching the hero ends a ram at once and starts the slow-down, just as a
 					// timed-out ram does.
@@ -560,15 +560,15 @@ public class gumba_controls : MonoBehaviour
 			}
 			
 			else if (facingLeft == true) {
-				rayTravelingLeftOrigin = (Vector3)enemy.position;
-				rayTravelingLeftOrigin.x = (float)(rayTravelingLeftOrigin.x - wallDetectXOriginOffset);
-				rayTravelingLeftOrigin.y = (float)(rayTravelingLeftOrigin.y - wallDetectYOriginOffset);
+				rayTravelingLeftOrigin = enemy.position;
+				rayTravelingLeftOrigin.x = rayTravelingLeftOrigin.x - wallDetectXOriginOffset;
+				rayTravelingLeftOrigin.y = rayTravelingLeftOrigin.y - wallDetectYOriginOffset;
 				
-				rayTravelingLeftHit = (RaycastHit2D)Physics2D.Raycast(rayTravelingLeftOrigin, leftSideCheck, rayTravelingLeftDistance);
+				rayTravelingLeftHit = Physics2D.Raycast(rayTravelingLeftOrigin, leftSideCheck, rayTravelingLeftDistance);
 				
 				if (rayTravelingLeftHit.collider == true)
 				{
-					shortRayCollHit = (Collider2D)rayTravelingLeftHit.collider;
+					shortRayCollHit = rayTravelingLeftHit.collider;
 
 					if(ram == true && shortRayCollHit.CompareTag("hero") == true)
 					{
@@ -616,12 +616,12 @@ public class gumba_controls : MonoBehaviour
 			medRayCollHit = null;
 			
 			if (facingRight == true) {
-				mediumRayTravelingRightOrigin = (Vector3)enemy.position;
-				mediumRayTravelingRightOrigin.x = (float)(mediumRayTravelingRightOrigin.x + one);
-				mediumRayTravelingRightHit = (RaycastHit2D)Physics2D.Raycast(mediumRayTravelingRightOrigin, rightSideCheck, mediumRayDistance);
+				mediumRayTravelingRightOrigin = enemy.position;
+				mediumRayTravelingRightOrigin.x = mediumRayTravelingRightOrigin.x + one;
+				mediumRayTravelingRightHit = Physics2D.Raycast(mediumRayTravelingRightOrigin, rightSideCheck, mediumRayDistance);
 				
 				if (mediumRayTravelingRightHit.collider)
-					medRayCollHit = (Collider2D)mediumRayTravelingRightHit.collider;
+					medRayCollHit = mediumRayTravelingRightHit.collider;
 				
 				// Another enemy in the line of sight holds fire, so enemies do not shoot each
 				// other.
@@ -638,12 +638,12 @@ public class gumba_controls : MonoBehaviour
 			}
 			
 			else { 
-				mediumRayTravelingLeftOrigin = (Vector3)enemy.position;
-				mediumRayTravelingLeftOrigin.x = (float)(mediumRayTravelingLeftOrigin.x - shortRayOriginOffset);
-				mediumRayTravelingLeftHit = (RaycastHit2D)Physics2D.Raycast(mediumRayTravelingLeftOrigin, leftSideCheck, mediumRayDistance);
+				mediumRayTravelingLeftOrigin = enemy.position;
+				mediumRayTravelingLeftOrigin.x = mediumRayTravelingLeftOrigin.x - shortRayOriginOffset;
+				mediumRayTravelingLeftHit = Physics2D.Raycast(mediumRayTravelingLeftOrigin, leftSideCheck, mediumRayDistance);
 				
 				if (mediumRayTravelingLeftHit.collider)
-					medRayCollHit = (Collider2D)mediumRayTravelingLeftHit.collider;
+					medRayCollHit = mediumRayTravelingLeftHit.collider;
 				
 				if (medRayCollHit && medRayCollHit.CompareTag("enemy"))
 					holdFire = true;
@@ -871,7 +871,7 @@ public class gumba_controls : MonoBehaviour
 			/*********************/
 			if (enemyStompedRight == true || enemyStompedLeft == true) {
 
-				GM_HeroDied = (bool)gameSetupControls.GM_HeroDied;
+				GM_HeroDied = gameSetupControls.GM_HeroDied;
 
 				if(GM_HeroDied == false && increasedForceFactor > 0) {
 					
@@ -929,14 +929,14 @@ public class gumba_controls : MonoBehaviour
 						// For example, with a factor of 7.5 and a 0.02 s frame, speed rises 0.15
 						// per frame, so it goes from 2.8 to the 4.7 cap in about 13 frames. The
 						// cap check comes before the add, so speed can overshoot 4.7 by one step.
-						randomIncreaseFactor = (float)Random.Range(5.5f, 9.5f);
+						randomIncreaseFactor = Random.Range(5.5f, 9.5f);
 						x = 1;
 					}
 					
 					ramTimer += cachedDeltaTime;
 					
 					if (ramTimer < timeToRam && movementSpeed < maxWalkingSpeed)
-						movementSpeed += (float)randomIncreaseFactor * cachedDeltaTime;
+						movementSpeed += randomIncreaseFactor * cachedDeltaTime;
 				}
 				
 				if (slowBackDown == true) {
@@ -944,7 +944,7 @@ public class gumba_controls : MonoBehaviour
 					// Speed drops 6.5 per second, so it falls from 4.7 to 2.8 in about 0.3 s. The
 					// last step can go under the default, and the else branch then snaps it back.
 					if (movementSpeed > defaultMovementSpeed)
-						movementSpeed -= (float)speedReductionRate * cachedDeltaTime;
+						movementSpeed -= speedReductionRate * cachedDeltaTime;
 					
 					else {
 						movementSpeed = defaultMovementSpeed;
@@ -1031,7 +1031,7 @@ public class gumba_controls : MonoBehaviour
 			/** FIRE RIGHT?? **/
 			/*****************/
 			if (projectileStatus == 2 && facingRight == true || projectileStatus == 3) {
-				projectileOrigin_right = (Vector3)enemy.position;
+				projectileOrigin_right = enemy.position;
 				projectileOrigin_right.x = projectileOrigin_right.x + projOriginRightXOffset;
 				projectileOrigin_right.y = projectileOrigin_right.y + projOriginRightYOffset;
 				
@@ -1055,9 +1055,9 @@ public class gumba_controls : MonoBehaviour
 
 					directionOfLastFewClones[directionIndex] = 2;
 					
-					cloneOneDirection = (int)directionOfLastFewClones[0];
-					cloneTwoDirection = (int)directionOfLastFewClones[1];
-					cloneThreeDirection = (int)directionOfLastFewClones[2];
+					cloneOneDirection = directionOfLastFewClones[0];
+					cloneTwoDirection = directionOfLastFewClones[1];
+					cloneThreeDirection = directionOfLastFewClones[2];
 					
 					// This is true only when all three slots match. Slots that were never written
 					// hold 0, so it stays false until three shots have been fired.
@@ -1097,7 +1097,7 @@ public class gumba_controls : MonoBehaviour
 			/****************/
 			if (projectileStatus == 2 && facingLeft == true || projectileStatus == 4) {
 				
-				projectileOrigin_left = (Vector3)enemy.position;
+				projectileOrigin_left = enemy.position;
 				projectileOrigin_left.x = projectileOrigin_left.x - projOriginLeftXOffset;
 				projectileOrigin_left.y = projectileOrigin_left.y + projOriginLeftYOffset;
 				
@@ -1119,9 +1119,9 @@ public class gumba_controls : MonoBehaviour
 
 					directionOfLastFewClones[directionIndex] = 1;
 					
-					cloneOneDirection = (int)directionOfLastFewClones[0];
-					cloneTwoDirection = (int)directionOfLastFewClones[1];
-					cloneThreeDirection = (int)directionOfLastFewClones[2];
+					cloneOneDirection = directionOfLastFewClones[0];
+					cloneTwoDirection = directionOfLastFewClones[1];
+					cloneThreeDirection = directionOfLastFewClones[2];
 					
 					if (cloneOneDirection == cloneTwoDirection && cloneTwoDirection == cloneThreeDirection)
 						clonesFiredInSameDir = true;
@@ -1477,7 +1477,7 @@ public class gumba_controls : MonoBehaviour
 			// replaying on repeated trigger entries.
 			if (facingRight == true) {
 				if (enemyStompedRight == false) {
-					positionOfDeath = (Vector3)enemy.position;
+					positionOfDeath = enemy.position;
 					enemySquished.Play();
 					anim.SetBool("stompedRight", true);
 					enemyStompedRight = true;
@@ -1486,7 +1486,7 @@ public class gumba_controls : MonoBehaviour
 			
 			else {
 				if (enemyStompedLeft == false) {
-					positionOfDeath = (Vector3)enemy.position;
+					positionOfDeath = enemy.position;
 					enemySquished.Play();
 					anim.SetBool("stompedLeft", true);
 					enemyStompedLeft = true;

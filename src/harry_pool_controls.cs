@@ -67,7 +67,7 @@ public class harry_pool_controls : MonoBehaviour
             if (currentAvailableClone == poolCount - 1) currentAvailableClone = 0;
             else currentAvailableClone++;
             poolObjects[x].SetActive(true);
-            clone = (poolObjects[x] as GameObject);
+            clone = poolObjects[x];
         }
         else if (poolObjects[currentAvailableClone].activeSelf)
         {

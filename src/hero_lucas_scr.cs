@@ -1306,7 +1306,7 @@ public class hero_lucas_scr : MonoBehaviour
 
 		// The damage effect is optional: ApplyDamage checks damageEffect before use, so scenes
 		// without "hero_damage" still work.
-		if(((GameObject)GameObject.Find("hero_damage")) != null)
+		if(GameObject.Find("hero_damage") != null)
 		damageEffect = (damage_effects_controls)GameObject.Find("hero_damage").GetComponent(typeof(damage_effects_controls));
 
 
@@ -1319,7 +1319,7 @@ public class hero_lucas_scr : MonoBehaviour
 
 
 		if(isFinalBossRealm)
-		heroRunOver = (GameObject)transform.Find("hero_lucas_run_over").gameObject;
+		heroRunOver = transform.Find("hero_lucas_run_over").gameObject;
 
 
 		sceneMusicControls = (scene_music_controls)GameObject.Find("scene_music").GetComponent(typeof(scene_music_controls));
@@ -4353,7 +4353,7 @@ public class hero_lucas_scr : MonoBehaviour
 				
 				
 				if(transform.Find("possessed_effects"))
-				Destroy((GameObject)transform.Find("possessed_effects").gameObject);
+				Destroy(transform.Find("possessed_effects").gameObject);
 				
 			}//End if(!justEnteredBlackHole)
 			

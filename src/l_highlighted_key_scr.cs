@@ -30,8 +30,8 @@ public class l_highlighted_key_scr : MonoBehaviour
 			// to 2.
 			if (((virtual_screen_scr)GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))).numOfInputLines == 1)
 			{
-				if (((GUIElement)((virtual_screen_scr)GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))).
-						virtualScreenInputText.guiText).GetScreenRect().width >= ((virtual_screen_scr)GameObject.Find("virtual_screen").
+				if (((virtual_screen_scr)GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))).
+                        virtualScreenInputText.guiText.GetScreenRect().width >= ((virtual_screen_scr)GameObject.Find("virtual_screen").
 						GetComponent(typeof(virtual_screen_scr))).maxTextWidth)
 				{
 					((virtual_screen_scr)GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))).
@@ -69,8 +69,8 @@ public class l_highlighted_key_scr : MonoBehaviour
 			{
 				// Later lines allow 5% over the limit, rounded. For example, a maxTextWidth of 400
 				// gives 420.
-				if (((GUIElement)((virtual_screen_scr)GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))).
-						virtualScreenInputText.guiText).GetScreenRect().width <= Mathf.Round(((virtual_screen_scr)GameObject.Find("virtual_screen").
+				if (((virtual_screen_scr)GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))).
+                        virtualScreenInputText.guiText.GetScreenRect().width <= Mathf.Round(((virtual_screen_scr)GameObject.Find("virtual_screen").
 						GetComponent(typeof(virtual_screen_scr))).maxTextWidth * 1.05f))
 					{
 						if (uppercase_default_key_scr.uppercaseEnabled)
@@ -95,8 +95,8 @@ public class l_highlighted_key_scr : MonoBehaviour
 	
 	public virtual void OnMouseExit()
 	{
-		((GUITexture)((keyboard_scr)GameObject.Find("keyboard").GetComponent(typeof(keyboard_scr))).
-			lHighlightedKey.guiTexture).enabled = false;
+        ((keyboard_scr)GameObject.Find("keyboard").GetComponent(typeof(keyboard_scr))).
+            lHighlightedKey.guiTexture.enabled = false;
 	}
 	
 	public virtual void OnMouseDown()

@@ -68,7 +68,7 @@ public class laser_beam_pooling_controls : MonoBehaviour
             else currentAvailableClone++;
             poolObjects[x].SetActive(true);
             ((laser_beam_projectile_controls)poolObjects[x].GetComponent(typeof(laser_beam_projectile_controls))).recycle = true;
-            clone = (poolObjects[x] as GameObject);
+            clone = poolObjects[x];
         }
         else if (poolObjects[currentAvailableClone].activeSelf)
         {

@@ -142,7 +142,7 @@ public class laser_beam_projectile_controls : MonoBehaviour
 		
 		if (recycle == true)
 		{
-			(projectileColl as CircleCollider2D).enabled = true;
+			projectileColl.enabled = true;
 			
 			// Setting only the z component of the quaternion to 0 leaves w as it was; this clears
 			// a pure z rotation only when the quaternion is renormalized.
@@ -222,7 +222,7 @@ public class laser_beam_projectile_controls : MonoBehaviour
 			// start traveling
 			if (impactMade == false && traveling == false && animate == true)
 			{
-				(spriteRenderer as SpriteRenderer).color = transparent;
+				spriteRenderer.color = transparent;
 				anim.SetBool ("pulsate", true);
 				traveling = true;
 			}
@@ -231,7 +231,7 @@ public class laser_beam_projectile_controls : MonoBehaviour
 			// Disabling the collider at impact keeps further contacts from re-entering
 			// OnCollisionEnter2D during the impact animation.
 			if (impactStatus == 1 || impactStatus == 2)
-			(projectileColl as CircleCollider2D).enabled = false;
+			projectileColl.enabled = false;
 				
 				
 			// projectile impacted on left side of object
@@ -250,7 +250,7 @@ public class laser_beam_projectile_controls : MonoBehaviour
 					r.z = zRot;
 					projectile.rotation = r;	
 					
-					(spriteRenderer as SpriteRenderer).color = opaque;
+					spriteRenderer.color = opaque;
 					
 					anim.SetBool ("impact_left_side", true);
 	
@@ -286,7 +286,7 @@ public class laser_beam_projectile_controls : MonoBehaviour
 					r.z = zRot;
 					projectile.rotation = r;
 					
-					(spriteRenderer as SpriteRenderer).color = opaque;
+					spriteRenderer.color = opaque;
 					
 					anim.SetBool ("impact_right_side", true);
 					

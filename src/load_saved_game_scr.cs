@@ -43,7 +43,7 @@ public class load_saved_game_scr : MonoBehaviour
 
     public virtual void Start()
     {
-        loadMsgGraphic = (Transform)((Component)this).GetComponent(typeof(Transform));
+        loadMsgGraphic = (Transform)this.GetComponent(typeof(Transform));
         textureRatio = 1.593f;
         // The message picture is sized to 90% of screen height, and its width follows from the
         // picture's 1.593 aspect ratio. At 1080 px high that gives 972 high and round(972 * 1.593)
@@ -68,7 +68,7 @@ public class load_saved_game_scr : MonoBehaviour
         msgInset = this.loadMsgGraphic.guiTexture.pixelInset;
         msgInset.y = msgY;
         this.loadMsgGraphic.guiTexture.pixelInset = msgInset;
-        ((Behaviour)this.loadMsgGraphic.guiTexture).enabled = false;
+        loadMsgGraphic.guiTexture.enabled = false;
         this.loading = (Transform)GameObject.Find("loading_graphic").GetComponent(typeof(Transform));
         // textureRatio is reused here for the loading picture's 2.06 aspect ratio. Anything
         // reading it after Start gets 2.06, not 1.593.
@@ -85,7 +85,7 @@ public class load_saved_game_scr : MonoBehaviour
         this.loading.guiTexture.pixelInset = loadingInset;
         // The loading picture starts right of centre, offset by 10% of the message width. This
         // depends on the message inset set above, so the order matters.
-        float loadingX = Mathf.Round((float)(Screen.width / 2)) + Mathf.Round(this.loadMsgGraphic.guiTexture.pixelInset.width * 0.1f);
+        float loadingX = Mathf.Round(Screen.width / 2) + Mathf.Round(this.loadMsgGraphic.guiTexture.pixelInset.width * 0.1f);
         loadingInset = this.loading.guiTexture.pixelInset;
         loadingInset.x = loadingX;
         this.loading.guiTexture.pixelInset = loadingInset;
@@ -93,7 +93,7 @@ public class load_saved_game_scr : MonoBehaviour
         loadingInset = this.loading.guiTexture.pixelInset;
         loadingInset.y = loadingY;
         this.loading.guiTexture.pixelInset = loadingInset;
-        ((Behaviour)this.loading.guiTexture).enabled = false;
+        loading.guiTexture.enabled = false;
         this.timeSinceControlKeyPressed = 0.0f;
         // Cooldown in seconds before another slot key is accepted after one is taken.
         this.keyPressInterval = 0.5f;
@@ -169,7 +169,7 @@ public class load_saved_game_scr : MonoBehaviour
                 {
                     PlayerPrefs.SetString("active slot", "temp");
                     PlayerPrefs.Save();
-                    ((Behaviour)this.loadMsgGraphic.guiTexture).enabled = false;
+                    loadMsgGraphic.guiTexture.enabled = false;
                     ((continue_game_btn_highlighted_scr)GameObject.Find("continue_game_btn_highlighted").GetComponent(typeof(continue_game_btn_highlighted_scr))).buttonEnabled = true;
                     this.isDisplaying = false;
                 }
@@ -186,9 +186,9 @@ public class load_saved_game_scr : MonoBehaviour
         if (this.loadingDisplayed)
         {
             this.timeSinceLoadingDisplayed += Time.deltaTime;
-            if ((double)this.timeSinceLoadingDisplayed > 2.5)
+            if (timeSinceLoadingDisplayed > 2.5)
             {
-                ((Behaviour)this.loading.guiTexture).enabled = false;
+                loading.guiTexture.enabled = false;
                 this.timeSinceLoadingDisplayed = 0.0f;
                 this.loadingDisplayed = false;
             }
@@ -198,7 +198,7 @@ public class load_saved_game_scr : MonoBehaviour
         if (!this.controlKeyPressed)
             return;
         this.timeSinceControlKeyPressed += Time.deltaTime;
-        if ((double)this.timeSinceControlKeyPressed <= (double)this.keyPressInterval)
+        if (timeSinceControlKeyPressed <= (double)this.keyPressInterval)
             return;
         // Once the 0.5 s interval passes, keys are accepted again. A key that is still held fires
         // again at that point.

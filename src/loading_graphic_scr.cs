@@ -28,7 +28,7 @@ public class loading_graphic_scr : MonoBehaviour
             // displayIndex makes the texture get enabled only once per showing.
             if (this.displayIndex == 0)
             {
-                ((Behaviour)((Component)this).gameObject.guiTexture).enabled = true;
+                gameObject.guiTexture.enabled = true;
                 this.displayIndex = 1;
             }
         }
@@ -36,7 +36,7 @@ public class loading_graphic_scr : MonoBehaviour
         // though, so the picture shows again on the next frame.
         if (!this.disableGraphic)
             return;
-        ((Behaviour)((Component)this).gameObject.guiTexture).enabled = false;
+        gameObject.guiTexture.enabled = false;
         this.displayTimer = 0.0f;
         this.displayIndex = 0;
         this.disableGraphic = false;

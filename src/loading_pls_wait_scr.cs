@@ -28,12 +28,12 @@ public class loading_pls_wait_scr : MonoBehaviour
 		loadingPlsWait.guiTexture.pixelInset = pixelInset;
 		// Screen.width / 2 is integer division, so an odd width like 1025 gives 512 before
 		// rounding.
-		centerX = Mathf.Round((float)(Screen.width / 2));
+		centerX = Mathf.Round(Screen.width / 2);
 		pixelInset = loadingPlsWait.guiTexture.pixelInset;
 		// Sets the inset's left edge, not its centre, to the screen midpoint.
 		pixelInset.x = centerX;
 		loadingPlsWait.guiTexture.pixelInset = pixelInset;
-		centerY = Mathf.Round((float)(Screen.height / 2));
+		centerY = Mathf.Round(Screen.height / 2);
 		pixelInset = loadingPlsWait.guiTexture.pixelInset;
 		pixelInset.y = centerY;
 		loadingPlsWait.guiTexture.pixelInset = pixelInset;

@@ -15,7 +15,7 @@ public class lock_door_controls : MonoBehaviour
 	/// </summary>
 	public virtual void OnTriggerEnter2D (Collider2D other)
 	{
-		if(((Component)other).CompareTag("hero"))
+		if(other.CompareTag("hero"))
 		{
 			heroInDoorway = true;
 		}
@@ -23,7 +23,7 @@ public class lock_door_controls : MonoBehaviour
 
 	public virtual void OnTriggerExit2D (Collider2D other)
 	{
-		if(((Component)other).CompareTag("hero"))
+		if(other.CompareTag("hero"))
 		{
 			heroInDoorway = false;
 		}
@@ -32,7 +32,7 @@ public class lock_door_controls : MonoBehaviour
 	public virtual void Main ()
 	{
 		// anim and hero are only filled in when Main is called.
-		anim = (Animator)((Component)this).GetComponent(typeof(Animator));
+		anim = (Animator)this.GetComponent(typeof(Animator));
 		hero = GameObject.Find("hero_lucas");
 	}
 }

@@ -18,8 +18,8 @@ public class main_menu_default_btn_scr : MonoBehaviour
     /// </summary>
     public virtual void OnMouseOver()
     {
-        ((Behaviour)((Component)((leaderboards_scr)GameObject.Find("leaderboards").GetComponent(typeof(leaderboards_scr))).mainMenuHighlightedBtn).guiTexture).enabled = true;
-        ((Behaviour)((Component)((leaderboards_scr)GameObject.Find("leaderboards").GetComponent(typeof(leaderboards_scr))).submitScoreHighlightedBtn).guiTexture).enabled = false;
+        ((leaderboards_scr)GameObject.Find("leaderboards").GetComponent(typeof(leaderboards_scr))).mainMenuHighlightedBtn.guiTexture.enabled = true;
+        ((leaderboards_scr)GameObject.Find("leaderboards").GetComponent(typeof(leaderboards_scr))).submitScoreHighlightedBtn.guiTexture.enabled = false;
     }
 
     public virtual void Main()

@@ -15,7 +15,7 @@ public class main_menu_highlighted_btn_scr : MonoBehaviour
 
     public virtual void Start()
     {
-        this.cam = (GameObject)GameObject.Find("main_camera_side_menu_scene");
+        this.cam = GameObject.Find("main_camera_side_menu_scene");
         this.fadeControls = (fade_out_to_main_menu_scr)this.cam.GetComponent(typeof(fade_out_to_main_menu_scr));
         this.buttonClick = (AudioSource)GameObject.Find("button_click").GetComponent(typeof(AudioSource));
         this.buttonEnabled = true;
@@ -26,7 +26,7 @@ public class main_menu_highlighted_btn_scr : MonoBehaviour
     /// </summary>
     public virtual void OnMouseExit()
     {
-        ((Behaviour)((Component)((leaderboards_scr)GameObject.Find("leaderboards").GetComponent(typeof(leaderboards_scr))).mainMenuHighlightedBtn).guiTexture).enabled = false;
+        ((leaderboards_scr)GameObject.Find("leaderboards").GetComponent(typeof(leaderboards_scr))).mainMenuHighlightedBtn.guiTexture.enabled = false;
     }
 
     public virtual void OnMouseDown()

@@ -329,7 +329,7 @@ public class mammoth_shit_controls : MonoBehaviour
         // This is the fallback frame time until the first Update stores the real Time.deltaTime.
         cachedDeltaTime = 0.02f;
         spriteRenderer = this.GetComponent<Renderer>() as SpriteRenderer; //getting a reference to the sprite renderer of the enemy
-        anim = this.GetComponent<Animator>() as Animator; //getting a reference to the enemy's animator
+        anim = this.GetComponent<Animator>(); //getting a reference to the enemy's animator
         anim.enabled = false; //disabling the enemy's animator at start
         //find the hero if active in hierarchy & store some references to components on hero
         if (GameObject.Find("hero_lucas"))
@@ -337,15 +337,15 @@ public class mammoth_shit_controls : MonoBehaviour
             hero = GameObject.Find("hero_lucas");
             if (hero.activeInHierarchy)
             {
-                heroTransform = hero.GetComponent<Transform>() as Transform;
-                heroRbody = hero.GetComponent<Rigidbody2D>() as Rigidbody2D;
-                heroControls = hero.GetComponent<hero_lucas_scr>() as hero_lucas_scr;
+                heroTransform = hero.GetComponent<Transform>();
+                heroRbody = hero.GetComponent<Rigidbody2D>();
+                heroControls = hero.GetComponent<hero_lucas_scr>();
             }
         }
 
         //store transform of the enemy, gravity scale & rigidbody of enemy
         _GM = GameObject.Find("_GM");
-        gameSetupControls = _GM.GetComponent<GameSetup>() as GameSetup;
+        gameSetupControls = _GM.GetComponent<GameSetup>();
         GM_TimeSinceLevelLoad = 0;
         // GetComponentsInChildren returns this object's colliders before its children's, so the
         // prefab must have at least three Collider2D components in this order: body polygon, dead
@@ -355,8 +355,8 @@ public class mammoth_shit_controls : MonoBehaviour
         deadShitColl = colls[1] as PolygonCollider2D;
         stompColl = colls[2] as CircleCollider2D;
         deadShitColl.enabled = false;
-        enemy = this.GetComponent<Transform>() as Transform;
-        rbody = this.GetComponent<Rigidbody2D>() as Rigidbody2D;
+        enemy = this.GetComponent<Transform>();
+        rbody = this.GetComponent<Rigidbody2D>();
         defaultGravityScale = rbody.gravityScale;
         gravityChangeRate = 0.6f; //determines the rate at which gravity changes so the enemy appears to float up when lifting off the ground
         angularVelChangeRate = 8f;

@@ -358,118 +358,118 @@ public class map_controls : UnityEngine.MonoBehaviour {
 		this.activeSlot = UnityEngine.PlayerPrefs.GetString("active slot");
 		// GetInt returns 0 for a missing key, so a realm whose key was never written counts as
 		// locked. Only the exact value 1 unlocks it; any other stored number leaves it locked.
-		if (UnityEngine.PlayerPrefs.GetInt(((string)(RuntimeServices.op_Addition(this.activeSlot, "-realm-1-unlocked")))) == 1) {
+		if (UnityEngine.PlayerPrefs.GetInt(RuntimeServices.op_Addition(this.activeSlot, "-realm-1-unlocked")) == 1) {
 			this.realm1Unlocked = true;
 			// An unlocked realm is shown as complete in the progress display. Both flags come from
 			// the same key, so they cannot disagree after Start.
 			this.realmProgressControls.realm1Complete = true;
 		}
-		if (UnityEngine.PlayerPrefs.GetInt(((string)(RuntimeServices.op_Addition(this.activeSlot, "-realm-2-unlocked")))) == 1) {
+		if (UnityEngine.PlayerPrefs.GetInt(RuntimeServices.op_Addition(this.activeSlot, "-realm-2-unlocked")) == 1) {
 			this.realm2Unlocked = true;
 			this.realmProgressControls.realm2Complete = true;
 		}
-		if (UnityEngine.PlayerPrefs.GetInt(((string)(RuntimeServices.op_Addition(this.activeSlot, "-realm-3-unlocked")))) == 1) {
+		if (UnityEngine.PlayerPrefs.GetInt(RuntimeServices.op_Addition(this.activeSlot, "-realm-3-unlocked")) == 1) {
 			this.realm3Unlocked = true;
 			this.realmProgressControls.realm3Complete = true;
 		}
-		if (UnityEngine.PlayerPrefs.GetInt(((string)(RuntimeServices.op_Addition(this.activeSlot, "-realm-4-unlocked")))) == 1) {
+		if (UnityEngine.PlayerPrefs.GetInt(RuntimeServices.op_Addition(this.activeSlot, "-realm-4-unlocked")) == 1) {
 			this.realm4Unlocked = true;
 			this.realmProgressControls.realm4Complete = true;
 		}
-		if (UnityEngine.PlayerPrefs.GetInt(((string)(RuntimeServices.op_Addition(this.activeSlot, "-realm-5-unlocked")))) == 1) {
+		if (UnityEngine.PlayerPrefs.GetInt(RuntimeServices.op_Addition(this.activeSlot, "-realm-5-unlocked")) == 1) {
 			this.realm5Unlocked = true;
 			this.realmProgressControls.realm5Complete = true;
 		}
-		if (UnityEngine.PlayerPrefs.GetInt(((string)(RuntimeServices.op_Addition(this.activeSlot, "-realm-6-unlocked")))) == 1) {
+		if (UnityEngine.PlayerPrefs.GetInt(RuntimeServices.op_Addition(this.activeSlot, "-realm-6-unlocked")) == 1) {
 			this.realm6Unlocked = true;
 			this.realmProgressControls.realm6Complete = true;
 		}
-		if (UnityEngine.PlayerPrefs.GetInt(((string)(RuntimeServices.op_Addition(this.activeSlot, "-realm-7-unlocked")))) == 1) {
+		if (UnityEngine.PlayerPrefs.GetInt(RuntimeServices.op_Addition(this.activeSlot, "-realm-7-unlocked")) == 1) {
 			this.realm7Unlocked = true;
 			this.realmProgressControls.realm7Complete = true;
 		}
-		if (UnityEngine.PlayerPrefs.GetInt(((string)(RuntimeServices.op_Addition(this.activeSlot, "-realm-8-unlocked")))) == 1) {
+		if (UnityEngine.PlayerPrefs.GetInt(RuntimeServices.op_Addition(this.activeSlot, "-realm-8-unlocked")) == 1) {
 			this.realm8Unlocked = true;
 			this.realmProgressControls.realm8Complete = true;
 		}
-		if (UnityEngine.PlayerPrefs.GetInt(((string)(RuntimeServices.op_Addition(this.activeSlot, "-realm-9-unlocked")))) == 1) {
+		if (UnityEngine.PlayerPrefs.GetInt(RuntimeServices.op_Addition(this.activeSlot, "-realm-9-unlocked")) == 1) {
 			this.realm9Unlocked = true;
 			this.realmProgressControls.realm9Complete = true;
 		}
-		if (UnityEngine.PlayerPrefs.GetInt(((string)(RuntimeServices.op_Addition(this.activeSlot, "-realm-10-unlocked")))) == 1) {
+		if (UnityEngine.PlayerPrefs.GetInt(RuntimeServices.op_Addition(this.activeSlot, "-realm-10-unlocked")) == 1) {
 			this.realm10Unlocked = true;
 			this.realmProgressControls.realm10Complete = true;
 		}
-		if (UnityEngine.PlayerPrefs.GetInt(((string)(RuntimeServices.op_Addition(this.activeSlot, "-realm-11-unlocked")))) == 1) {
+		if (UnityEngine.PlayerPrefs.GetInt(RuntimeServices.op_Addition(this.activeSlot, "-realm-11-unlocked")) == 1) {
 			this.realm11Unlocked = true;
 			this.realmProgressControls.realm11Complete = true;
 		}
-		if (UnityEngine.PlayerPrefs.GetInt(((string)(RuntimeServices.op_Addition(this.activeSlot, "-realm-12-unlocked")))) == 1) {
+		if (UnityEngine.PlayerPrefs.GetInt(RuntimeServices.op_Addition(this.activeSlot, "-realm-12-unlocked")) == 1) {
 			this.realm12Unlocked = true;
 			this.realmProgressControls.realm12Complete = true;
 		}
-		if (UnityEngine.PlayerPrefs.GetInt(((string)(RuntimeServices.op_Addition(this.activeSlot, "-realm-13-unlocked")))) == 1) {
+		if (UnityEngine.PlayerPrefs.GetInt(RuntimeServices.op_Addition(this.activeSlot, "-realm-13-unlocked")) == 1) {
 			this.realm13Unlocked = true;
 			this.realmProgressControls.realm13Complete = true;
 		}
-		if (UnityEngine.PlayerPrefs.GetInt(((string)(RuntimeServices.op_Addition(this.activeSlot, "-realm-14-unlocked")))) == 1) {
+		if (UnityEngine.PlayerPrefs.GetInt(RuntimeServices.op_Addition(this.activeSlot, "-realm-14-unlocked")) == 1) {
 			this.realm14Unlocked = true;
 			this.realmProgressControls.realm14Complete = true;
 		}
-		if (UnityEngine.PlayerPrefs.GetInt(((string)(RuntimeServices.op_Addition(this.activeSlot, "-realm-15-unlocked")))) == 1) {
+		if (UnityEngine.PlayerPrefs.GetInt(RuntimeServices.op_Addition(this.activeSlot, "-realm-15-unlocked")) == 1) {
 			this.realm15Unlocked = true;
 			this.realmProgressControls.realm15Complete = true;
 		}
-		if (UnityEngine.PlayerPrefs.GetInt(((string)(RuntimeServices.op_Addition(this.activeSlot, "-realm-16-unlocked")))) == 1) {
+		if (UnityEngine.PlayerPrefs.GetInt(RuntimeServices.op_Addition(this.activeSlot, "-realm-16-unlocked")) == 1) {
 			this.realm16Unlocked = true;
 			this.realmProgressControls.realm16Complete = true;
 		}
-		if (UnityEngine.PlayerPrefs.GetInt(((string)(RuntimeServices.op_Addition(this.activeSlot, "-realm-17-unlocked")))) == 1) {
+		if (UnityEngine.PlayerPrefs.GetInt(RuntimeServices.op_Addition(this.activeSlot, "-realm-17-unlocked")) == 1) {
 			this.realm17Unlocked = true;
 			this.realmProgressControls.realm17Complete = true;
 		}
-		if (UnityEngine.PlayerPrefs.GetInt(((string)(RuntimeServices.op_Addition(this.activeSlot, "-realm-18-unlocked")))) == 1) {
+		if (UnityEngine.PlayerPrefs.GetInt(RuntimeServices.op_Addition(this.activeSlot, "-realm-18-unlocked")) == 1) {
 			this.realm18Unlocked = true;
 			this.realmProgressControls.realm18Complete = true;
 		}
-		if (UnityEngine.PlayerPrefs.GetInt(((string)(RuntimeServices.op_Addition(this.activeSlot, "-realm-19-unlocked")))) == 1) {
+		if (UnityEngine.PlayerPrefs.GetInt(RuntimeServices.op_Addition(this.activeSlot, "-realm-19-unlocked")) == 1) {
 			this.realm19Unlocked = true;
 			this.realmProgressControls.realm19Complete = true;
 		}
-		if (UnityEngine.PlayerPrefs.GetInt(((string)(RuntimeServices.op_Addition(this.activeSlot, "-realm-20-unlocked")))) == 1) {
+		if (UnityEngine.PlayerPrefs.GetInt(RuntimeServices.op_Addition(this.activeSlot, "-realm-20-unlocked")) == 1) {
 			this.realm20Unlocked = true;
 			this.realmProgressControls.realm20Complete = true;
 		}
-		if (UnityEngine.PlayerPrefs.GetInt(((string)(RuntimeServices.op_Addition(this.activeSlot, "-realm-21-unlocked")))) == 1) {
+		if (UnityEngine.PlayerPrefs.GetInt(RuntimeServices.op_Addition(this.activeSlot, "-realm-21-unlocked")) == 1) {
 			this.realm21Unlocked = true;
 			this.realmProgressControls.realm21Complete = true;
 		}
-		if (UnityEngine.PlayerPrefs.GetInt(((string)(RuntimeServices.op_Addition(this.activeSlot, "-realm-22-unlocked")))) == 1) {
+		if (UnityEngine.PlayerPrefs.GetInt(RuntimeServices.op_Addition(this.activeSlot, "-realm-22-unlocked")) == 1) {
 			this.realm22Unlocked = true;
 			this.realmProgressControls.realm22Complete = true;
 		}
-		if (UnityEngine.PlayerPrefs.GetInt(((string)(RuntimeServices.op_Addition(this.activeSlot, "-realm-23-unlocked")))) == 1) {
+		if (UnityEngine.PlayerPrefs.GetInt(RuntimeServices.op_Addition(this.activeSlot, "-realm-23-unlocked")) == 1) {
 			this.realm23Unlocked = true;
 			this.realmProgressControls.realm23Complete = true;
 		}
-		if (UnityEngine.PlayerPrefs.GetInt(((string)(RuntimeServices.op_Addition(this.activeSlot, "-realm-24-unlocked")))) == 1) {
+		if (UnityEngine.PlayerPrefs.GetInt(RuntimeServices.op_Addition(this.activeSlot, "-realm-24-unlocked")) == 1) {
 			this.realm24Unlocked = true;
 			this.realmProgressControls.realm24Complete = true;
 		}
-		if (UnityEngine.PlayerPrefs.GetInt(((string)(RuntimeServices.op_Addition(this.activeSlot, "-realm-25-unlocked")))) == 1) {
+		if (UnityEngine.PlayerPrefs.GetInt(RuntimeServices.op_Addition(this.activeSlot, "-realm-25-unlocked")) == 1) {
 			this.realm25Unlocked = true;
 			this.realmProgressControls.realm25Complete = true;
 		}
-		if (UnityEngine.PlayerPrefs.GetInt(((string)(RuntimeServices.op_Addition(this.activeSlot, "-realm-26-unlocked")))) == 1) {
+		if (UnityEngine.PlayerPrefs.GetInt(RuntimeServices.op_Addition(this.activeSlot, "-realm-26-unlocked")) == 1) {
 			this.realm26Unlocked = true;
 			this.realmProgressControls.realm26Complete = true;
 		}
-		if (UnityEngine.PlayerPrefs.GetInt(((string)(RuntimeServices.op_Addition(this.activeSlot, "-realm-27-unlocked")))) == 1) {
+		if (UnityEngine.PlayerPrefs.GetInt(RuntimeServices.op_Addition(this.activeSlot, "-realm-27-unlocked")) == 1) {
 			this.realm27Unlocked = true;
 			this.realmProgressControls.realm27Complete = true;
 		}
 		// realm28 is read and shown as complete like the others.
-		if (UnityEngine.PlayerPrefs.GetInt(((string)(RuntimeServices.op_Addition(this.activeSlot, "-realm-28-unlocked")))) == 1) {
+		if (UnityEngine.PlayerPrefs.GetInt(RuntimeServices.op_Addition(this.activeSlot, "-realm-28-unlocked")) == 1) {
 			this.realm28Unlocked = true;
 			this.realmProgressControls.realm28Complete = true;
 		}

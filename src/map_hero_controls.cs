@@ -874,7 +874,7 @@ public class map_hero_controls : UnityEngine.MonoBehaviour
                 // Example: at 60 fps a step adds 0.0167 / 0.3, about 0.056, so the hero reaches
                 // the target around 18 frames in, and the loop ends past 1.2 after about 22
                 // frames.
-                completionRate = (float)(completionRate + cachedDeltaTime / moveTime);
+                completionRate = completionRate + cachedDeltaTime / moveTime;
                 this.transform.position = UnityEngine.Vector3.Lerp(startPos, moveToPos, completionRate);
             }
             
@@ -894,7 +894,7 @@ public class map_hero_controls : UnityEngine.MonoBehaviour
             {
                 if ((completionRate < complete))
                 {
-                    completionRate = (float)(completionRate + cachedDeltaTime / moveTime);
+                    completionRate = completionRate + cachedDeltaTime / moveTime;
                     this.transform.position = UnityEngine.Vector3.Lerp(startPos, moveToPos, completionRate);
                 }
                 
@@ -912,7 +912,7 @@ public class map_hero_controls : UnityEngine.MonoBehaviour
                 {
                     if ((completionRate < complete))
                     {
-                        completionRate = (float)(completionRate + cachedDeltaTime / moveTime);
+                        completionRate = completionRate + cachedDeltaTime / moveTime;
                         this.transform.position = UnityEngine.Vector3.Lerp(startPos, moveToPos, completionRate);
                     }
                     
@@ -930,7 +930,7 @@ public class map_hero_controls : UnityEngine.MonoBehaviour
                     {
                         if ((completionRate < complete))
                         {
-                            completionRate = (float)(completionRate + cachedDeltaTime / moveTime);
+                            completionRate = completionRate + cachedDeltaTime / moveTime;
                             this.transform.position = UnityEngine.Vector3.Lerp(startPos, moveToPos, completionRate);
                         }
                         

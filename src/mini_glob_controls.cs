@@ -253,12 +253,12 @@ public class mini_glob_controls : UnityEngine.MonoBehaviour
 		quarter = 0.25F;
 		half = 0.5F;
 		triple = 3.0F;
-		rightGroundCheck = new UnityEngine.Vector2((float)6, (float)(-1));
-		leftGroundCheck = new UnityEngine.Vector2((float)(-6), (float)(-1));
-		toTheRight = new UnityEngine.Vector3((float)1, (float)0, (float)0);
-		toTheLeft = new UnityEngine.Vector3((float)(-1), (float)0, (float)0);
-		pushLeft = new UnityEngine.Vector3(-0.25F, (float)0, (float)0);
-		pushRight = new UnityEngine.Vector3(0.25F, (float)0, (float)0);
+		rightGroundCheck = new UnityEngine.Vector2(6, -1);
+		leftGroundCheck = new UnityEngine.Vector2(-6, -1);
+		toTheRight = new UnityEngine.Vector3(1, 0, 0);
+		toTheLeft = new UnityEngine.Vector3(-1, 0, 0);
+		pushLeft = new UnityEngine.Vector3(-0.25F, 0, 0);
+		pushRight = new UnityEngine.Vector3(0.25F, 0, 0);
 		rayTravelingLeftOrigin = enemy.position;
 		rayTravelingRightOrigin = enemy.position;
 		wallDetRayDistance = 0;
@@ -782,7 +782,7 @@ public class mini_glob_controls : UnityEngine.MonoBehaviour
 		{
 			if (jump && !(boost <= 0))
 			{
-				rbody.AddForce(new UnityEngine.Vector2((float)0, boost));
+				rbody.AddForce(new UnityEngine.Vector2(0, boost));
 			}
 			if (enemyStompedRight || enemyStompedLeft)
 			{

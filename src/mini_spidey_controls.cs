@@ -393,7 +393,7 @@ public class mini_spidey_controls : MonoBehaviour
 		this.cloneOrigin = string.Empty;
 		this.x = 0;
 		this.anim = (Animator)base.GetComponent(typeof(Animator));
-		((Behaviour)this.anim).enabled = false;
+        anim.enabled = false;
 		this.boost = 60f;
 		this.defaultBoost = this.boost;
 		this.decreaseRate = 130f;
@@ -431,9 +431,9 @@ public class mini_spidey_controls : MonoBehaviour
 		bool flag = this.recycle;
 		if (flag)
 		{
-			((Component)this).rigidbody2D.fixedAngle = true;
-			((Behaviour)this.stompCollider).enabled = true;
-			((Behaviour)this.bodyCollider).enabled = true;
+            this.rigidbody2D.fixedAngle = true;
+            stompCollider.enabled = true;
+            bodyCollider.enabled = true;
 			int num = 0;
 			Quaternion rotation = this.enemy.rotation;
 			rotation.z = num;
@@ -481,13 +481,13 @@ public class mini_spidey_controls : MonoBehaviour
 		bool flag2 = !this.heroReadyToPlay && this.gameSetupControls.GM_HeroDied;
 		if (flag2)
 		{
-			((Behaviour)this.anim).enabled = true;
+            anim.enabled = true;
 			this.heroReadyToPlay = true;
 		}
 		bool flag3 = !this.heroReadyToPlay && this.heroControls.readyToPlay;
 		if (flag3)
 		{
-			((Behaviour)this.anim).enabled = true;
+            anim.enabled = true;
 			this.heroReadyToPlay = true;
 		}
 		bool flag4 = this.heroReadyToPlay;
@@ -496,10 +496,10 @@ public class mini_spidey_controls : MonoBehaviour
 			bool flag5 = this.allowRotation;
 			if (flag5)
 			{
-				((Component)this).rigidbody2D.fixedAngle = false;
+                this.rigidbody2D.fixedAngle = false;
 				this.allowRotation = false;
 			}
-			bool flag6 = ((Behaviour)this.anim).enabled;
+			bool flag6 = anim.enabled;
 			if (flag6)
 			{
 				this.animate = true;
@@ -520,7 +520,7 @@ public class mini_spidey_controls : MonoBehaviour
 				if (!flag8)
 				{
 					this.animate = false;
-					((Component)this).gameObject.SetActive(false);
+                    this.gameObject.SetActive(false);
 				}
 			}
 			else
@@ -813,7 +813,7 @@ public class mini_spidey_controls : MonoBehaviour
 			if (flag48)
 			{
 				this.movementEnabled = false;
-				((Behaviour)this.bodyCollider).enabled = false;
+                bodyCollider.enabled = false;
 				this.destroyedByHero = true;
 			}
 			bool flag49 = this.enemyDied;
@@ -922,7 +922,7 @@ public class mini_spidey_controls : MonoBehaviour
 				{
 					this.allowRotation = true;
 					this.enemyDied = true;
-					((Behaviour)this.bodyCollider).enabled = false;
+                    bodyCollider.enabled = false;
 					this.destroyedByHero = true;
 				}
 			}
@@ -933,7 +933,7 @@ public class mini_spidey_controls : MonoBehaviour
 				bool flag66 = this.x < 1;
 				if (flag66)
 				{
-					((Behaviour)this.bodyCollider).enabled = false;
+                    bodyCollider.enabled = false;
 					this.x++;
 				}
 				// The enemy switches itself off 2 seconds after a shot death. A stomp death keeps
@@ -942,7 +942,7 @@ public class mini_spidey_controls : MonoBehaviour
 				if (flag67)
 				{
 					this.animate = false;
-					((Component)this).gameObject.SetActive(false);
+                    this.gameObject.SetActive(false);
 				}
 				bool flag68 = this.enemyStompedRight || this.enemyStompedLeft;
 				if (flag68)
@@ -962,7 +962,7 @@ public class mini_spidey_controls : MonoBehaviour
 						if (flag71)
 						{
 							this.animate = false;
-							((Component)this).gameObject.SetActive(false);
+                            this.gameObject.SetActive(false);
 						}
 					}
 				}
@@ -1045,7 +1045,7 @@ public class mini_spidey_controls : MonoBehaviour
 			if (flag2)
 			{
 				this.animate = false;
-				((Component)this).gameObject.SetActive(false);
+                this.gameObject.SetActive(false);
 				// Setting deactivated also stops FixedUpdate forces.
 				this.deactivated = true;
 			}
@@ -1055,7 +1055,7 @@ public class mini_spidey_controls : MonoBehaviour
 	public virtual void ApplyDamage(int[] msgParameters)
 	{
 		// Hits land only while the sprite is on screen, so off-screen shots are ignored.
-		bool isVisible = ((Renderer)this.spriteRenderer).isVisible;
+		bool isVisible = spriteRenderer.isVisible;
 		if (isVisible)
 		{
 			// The first element is the damage amount. The second picks the direction: 1 sets
@@ -1083,7 +1083,7 @@ public class mini_spidey_controls : MonoBehaviour
 	{
 		// This trigger is the stomp. It records which way the hero was facing, so FixedUpdate
 		// bounces the hero that way, and it stops the enemy at its current position.
-		bool flag = this.heroReadyToPlay && ((Component)this).gameObject.activeSelf && otherCollider.CompareTag("hero") && !this.gameSetupControls.GM_HeroDied;
+		bool flag = this.heroReadyToPlay && this.gameObject.activeSelf && otherCollider.CompareTag("hero") && !this.gameSetupControls.GM_HeroDied;
 		if (flag)
 		{
 			bool flag2 = this.heroControls.facingRight;

@@ -78,7 +78,7 @@ public class miniglob_pooling_controls : MonoBehaviour
             else currentAvailableClone++;
             poolObjects[x].SetActive(true);
             ((mini_glob_controls)poolObjects[x].GetComponent(typeof(mini_glob_controls))).recycle = true;
-            clone = (poolObjects[x] as GameObject);
+            clone = poolObjects[x];
         }
         else if (System.Array.Exists(poolObjects, p => !p.activeSelf))
         {

@@ -79,7 +79,7 @@ public class minispidey_pooling_ctrls : MonoBehaviour
             else currentAvailableClone++;
             poolObjects[x].SetActive(true);
             ((mini_spidey_controls)poolObjects[x].GetComponent(typeof(mini_spidey_controls))).recycle = true;
-            clone = (poolObjects[x] as GameObject);
+            clone = poolObjects[x];
         }
         else if (poolObjects[currentAvailableClone].activeSelf)
         {

@@ -24,7 +24,7 @@ public class nine_default_key_scr : MonoBehaviour
 		// Needs an active object named exactly "keyboard" that carries keyboard_scr. If none
 		// exists, Find returns null and this line throws, leaving keyboardControls unset for
 		// Update.
-		keyboardControls = (keyboard_scr)((GameObject)GameObject.Find("keyboard")).GetComponent(typeof(keyboard_scr));
+		keyboardControls = (keyboard_scr)GameObject.Find("keyboard").GetComponent(typeof(keyboard_scr));
 	}
 	
 	public void Update()
@@ -33,53 +33,53 @@ public class nine_default_key_scr : MonoBehaviour
 		// the hover that set the flag and make the key flicker.
 		if (disableOtherHighlightKeys)
 		{
-			((GUITexture)keyboardControls.cancelHighlightedKey.guiTexture).enabled = false;
-			((GUITexture)keyboardControls.oneHighlightedKey.guiTexture).enabled = false;
-			((GUITexture)keyboardControls.twoHighlightedKey.guiTexture).enabled = false;
-			((GUITexture)keyboardControls.threeHighlightedKey.guiTexture).enabled = false;
-			((GUITexture)keyboardControls.fourHighlightedKey.guiTexture).enabled = false;
-			((GUITexture)keyboardControls.fiveHighlightedKey.guiTexture).enabled = false;
-			((GUITexture)keyboardControls.sixHighlightedKey.guiTexture).enabled = false;
-			((GUITexture)keyboardControls.sevenHighlightedKey.guiTexture).enabled = false;
-			((GUITexture)keyboardControls.eightHighlightedKey.guiTexture).enabled = false;
-			((GUITexture)keyboardControls.zeroHighlightedKey.guiTexture).enabled = false;
-			((GUITexture)keyboardControls.underscoreHighlightedKey.guiTexture).enabled = false;
-			((GUITexture)keyboardControls.tabHighlightedKey.guiTexture).enabled = false;
-			((GUITexture)keyboardControls.qHighlightedKey.guiTexture).enabled = false;
-			((GUITexture)keyboardControls.wHighlightedKey.guiTexture).enabled = false;
-			((GUITexture)keyboardControls.eHighlightedKey.guiTexture).enabled = false;
-			((GUITexture)keyboardControls.rHighlightedKey.guiTexture).enabled = false;
-			((GUITexture)keyboardControls.tHighlightedKey.guiTexture).enabled = false;
-			((GUITexture)keyboardControls.yHighlightedKey.guiTexture).enabled = false;
-			((GUITexture)keyboardControls.uHighlightedKey.guiTexture).enabled = false;
-			((GUITexture)keyboardControls.iHighlightedKey.guiTexture).enabled = false;
-			((GUITexture)keyboardControls.oHighlightedKey.guiTexture).enabled = false;
-			((GUITexture)keyboardControls.pHighlightedKey.guiTexture).enabled = false;
-			((GUITexture)keyboardControls.backspaceHighlightedKey.guiTexture).enabled = false;
-			((GUITexture)keyboardControls.uppercaseHighlightedKey.guiTexture).enabled = false;
-			((GUITexture)keyboardControls.aHighlightedKey.guiTexture).enabled = false;
-			((GUITexture)keyboardControls.sHighlightedKey.guiTexture).enabled = false;
-			((GUITexture)keyboardControls.dHighlightedKey.guiTexture).enabled = false;
-			((GUITexture)keyboardControls.fHighlightedKey.guiTexture).enabled = false;
-			((GUITexture)keyboardControls.gHighlightedKey.guiTexture).enabled = false;
-			((GUITexture)keyboardControls.hHighlightedKey.guiTexture).enabled = false;
-			((GUITexture)keyboardControls.jHighlightedKey.guiTexture).enabled = false;
-			((GUITexture)keyboardControls.kHighlightedKey.guiTexture).enabled = false;
-			((GUITexture)keyboardControls.lHighlightedKey.guiTexture).enabled = false;
-			((GUITexture)keyboardControls.enterHighlightedKey.guiTexture).enabled = false;
-			((GUITexture)keyboardControls.deleteHighlightedKey.guiTexture).enabled = false;
-			((GUITexture)keyboardControls.zHighlightedKey.guiTexture).enabled = false;
-			((GUITexture)keyboardControls.xHighlightedKey.guiTexture).enabled = false;
-			((GUITexture)keyboardControls.cHighlightedKey.guiTexture).enabled = false;
-			((GUITexture)keyboardControls.vHighlightedKey.guiTexture).enabled = false;
-			((GUITexture)keyboardControls.bHighlightedKey.guiTexture).enabled = false;
-			((GUITexture)keyboardControls.nHighlightedKey.guiTexture).enabled = false;
-			((GUITexture)keyboardControls.mHighlightedKey.guiTexture).enabled = false;
-			((GUITexture)keyboardControls.exclamationHighlightedKey.guiTexture).enabled = false;
-			((GUITexture)keyboardControls.periodHighlightedKey.guiTexture).enabled = false;
-			((GUITexture)keyboardControls.forwardSlashHighlightedKey.guiTexture).enabled = false;
-			((GUITexture)keyboardControls.hyphenHighlightedKey.guiTexture).enabled = false;
-			((GUITexture)keyboardControls.spacebarHighlightedKey.guiTexture).enabled = false;
+            keyboardControls.cancelHighlightedKey.guiTexture.enabled = false;
+            keyboardControls.oneHighlightedKey.guiTexture.enabled = false;
+            keyboardControls.twoHighlightedKey.guiTexture.enabled = false;
+            keyboardControls.threeHighlightedKey.guiTexture.enabled = false;
+            keyboardControls.fourHighlightedKey.guiTexture.enabled = false;
+            keyboardControls.fiveHighlightedKey.guiTexture.enabled = false;
+            keyboardControls.sixHighlightedKey.guiTexture.enabled = false;
+            keyboardControls.sevenHighlightedKey.guiTexture.enabled = false;
+            keyboardControls.eightHighlightedKey.guiTexture.enabled = false;
+            keyboardControls.zeroHighlightedKey.guiTexture.enabled = false;
+            keyboardControls.underscoreHighlightedKey.guiTexture.enabled = false;
+            keyboardControls.tabHighlightedKey.guiTexture.enabled = false;
+            keyboardControls.qHighlightedKey.guiTexture.enabled = false;
+            keyboardControls.wHighlightedKey.guiTexture.enabled = false;
+            keyboardControls.eHighlightedKey.guiTexture.enabled = false;
+            keyboardControls.rHighlightedKey.guiTexture.enabled = false;
+            keyboardControls.tHighlightedKey.guiTexture.enabled = false;
+            keyboardControls.yHighlightedKey.guiTexture.enabled = false;
+            keyboardControls.uHighlightedKey.guiTexture.enabled = false;
+            keyboardControls.iHighlightedKey.guiTexture.enabled = false;
+            keyboardControls.oHighlightedKey.guiTexture.enabled = false;
+            keyboardControls.pHighlightedKey.guiTexture.enabled = false;
+            keyboardControls.backspaceHighlightedKey.guiTexture.enabled = false;
+            keyboardControls.uppercaseHighlightedKey.guiTexture.enabled = false;
+            keyboardControls.aHighlightedKey.guiTexture.enabled = false;
+            keyboardControls.sHighlightedKey.guiTexture.enabled = false;
+            keyboardControls.dHighlightedKey.guiTexture.enabled = false;
+            keyboardControls.fHighlightedKey.guiTexture.enabled = false;
+            keyboardControls.gHighlightedKey.guiTexture.enabled = false;
+            keyboardControls.hHighlightedKey.guiTexture.enabled = false;
+            keyboardControls.jHighlightedKey.guiTexture.enabled = false;
+            keyboardControls.kHighlightedKey.guiTexture.enabled = false;
+            keyboardControls.lHighlightedKey.guiTexture.enabled = false;
+            keyboardControls.enterHighlightedKey.guiTexture.enabled = false;
+            keyboardControls.deleteHighlightedKey.guiTexture.enabled = false;
+            keyboardControls.zHighlightedKey.guiTexture.enabled = false;
+            keyboardControls.xHighlightedKey.guiTexture.enabled = false;
+            keyboardControls.cHighlightedKey.guiTexture.enabled = false;
+            keyboardControls.vHighlightedKey.guiTexture.enabled = false;
+            keyboardControls.bHighlightedKey.guiTexture.enabled = false;
+            keyboardControls.nHighlightedKey.guiTexture.enabled = false;
+            keyboardControls.mHighlightedKey.guiTexture.enabled = false;
+            keyboardControls.exclamationHighlightedKey.guiTexture.enabled = false;
+            keyboardControls.periodHighlightedKey.guiTexture.enabled = false;
+            keyboardControls.forwardSlashHighlightedKey.guiTexture.enabled = false;
+            keyboardControls.hyphenHighlightedKey.guiTexture.enabled = false;
+            keyboardControls.spacebarHighlightedKey.guiTexture.enabled = false;
 			// If this reset is removed, the sweep repeats every frame. It would then also switch
 			// off a key the pointer has since moved to.
 			disableOtherHighlightKeys = false;
@@ -92,7 +92,7 @@ public class nine_default_key_scr : MonoBehaviour
 	/// </summary>
 	public void OnMouseOver()
 	{
-		((GUITexture)keyboardControls.nineHighlightedKey.guiTexture).enabled = true;
+        keyboardControls.nineHighlightedKey.guiTexture.enabled = true;
 		disableOtherHighlightKeys = true;
 	}
 	

@@ -29,8 +29,8 @@ public class nine_highlighted_key_scr : MonoBehaviour
 			// Only line 1 wraps, raising the line count from 1 to 2.
 			if (((virtual_screen_scr)GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))).numOfInputLines == 1)
 			{
-				if (((GUIElement)((virtual_screen_scr)GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))).
-						virtualScreenInputText.guiText).GetScreenRect().width >= ((virtual_screen_scr)GameObject.Find("virtual_screen").
+				if (((virtual_screen_scr)GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))).
+                        virtualScreenInputText.guiText.GetScreenRect().width >= ((virtual_screen_scr)GameObject.Find("virtual_screen").
 						GetComponent(typeof(virtual_screen_scr))).maxTextWidth)
 				{
 					((virtual_screen_scr)GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))).
@@ -59,8 +59,8 @@ public class nine_highlighted_key_scr : MonoBehaviour
 			{
 				// This key allows 3% over the limit rather than the letters' 5%. For example, a
 				// maxTextWidth of 400 gives 412.
-				if (((GUIElement)((virtual_screen_scr)GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))).
-						virtualScreenInputText.guiText).GetScreenRect().width <= Mathf.Round(((virtual_screen_scr)GameObject.Find("virtual_screen").
+				if (((virtual_screen_scr)GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))).
+                        virtualScreenInputText.guiText.GetScreenRect().width <= Mathf.Round(((virtual_screen_scr)GameObject.Find("virtual_screen").
 						GetComponent(typeof(virtual_screen_scr))).maxTextWidth * 1.03f))
 					{
 						((virtual_screen_scr)GameObject.Find("virtual_screen").GetComponent(typeof(virtual_screen_scr))).
@@ -76,8 +76,8 @@ public class nine_highlighted_key_scr : MonoBehaviour
 	
 	public virtual void OnMouseExit()
 	{
-		((GUITexture)((keyboard_scr)GameObject.Find("keyboard").GetComponent(typeof(keyboard_scr))).
-			nineHighlightedKey.guiTexture).enabled = false;
+        ((keyboard_scr)GameObject.Find("keyboard").GetComponent(typeof(keyboard_scr))).
+            nineHighlightedKey.guiTexture.enabled = false;
 	}
 	
 	public virtual void OnMouseDown()

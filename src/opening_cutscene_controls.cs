@@ -326,7 +326,7 @@ public class opening_cutscene_controls : UnityEngine.MonoBehaviour
 		interval = 0.1f;
 		spriteRenderer = renderer as UnityEngine.SpriteRenderer;
 		anim = ((UnityEngine.Animator)GetComponent("Animator"));
-		((UnityEngine.Behaviour)anim).enabled = false;
+        anim.enabled = false;
 		animate = false;
 		// A scene object named "cutscene_master" with a cutscene_setup_controls component must be
 		// present. Completion is reported only through its sceneCompleted flag.
@@ -413,7 +413,7 @@ if (cutsceneStarted == false) {
 	// All of the start flags are raised in the same frame. step1 must be true at the same time
 	// playCutscene is, or the step chain below never starts.
 	if (timeSinceStart > timeToStartCutscene) {
-		((UnityEngine.Behaviour)anim).enabled = true;
+                anim.enabled = true;
 		animate = true;
 		trackAnimationTime = true;
 		playCutscene = true;

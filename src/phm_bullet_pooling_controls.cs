@@ -68,7 +68,7 @@ public class phm_bullet_pooling_controls : MonoBehaviour
             else currentAvailableClone++;
             poolObjects[x].SetActive(true);
             ((bullet_num01_scr)poolObjects[x].GetComponent(typeof(bullet_num01_scr))).recycle = true;
-            clone = (poolObjects[x] as GameObject);
+            clone = poolObjects[x];
         }
         else if (poolObjects[currentAvailableClone].activeSelf)
         {

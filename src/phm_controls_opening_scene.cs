@@ -223,47 +223,47 @@ public class phm_controls_opening_scene : MonoBehaviour
         this.gameMaster = (master_scr_opening_scene_main_menu)_GM.GetComponent(typeof(master_scr_opening_scene_main_menu));
         this.masterTime = GameObject.Find("master_time");
         this.phm_bullet_pool = GameObject.Find("phm_bullet_pool");
-        this.GM_TimeSinceLevelLoad = (float)0;
+        this.GM_TimeSinceLevelLoad = 0;
         this.boxColl = (BoxCollider2D)this.GetComponent(typeof(BoxCollider2D));
         this.coll = (Collider2D)this.GetComponent(typeof(Collider2D));
         this.circleColls = this.GetComponentsInChildren<CircleCollider2D>();
         this.rbody = (Rigidbody2D)this.GetComponent(typeof(Rigidbody2D));
-        this.fractionalUpdateTimer = (float)0;
+        this.fractionalUpdateTimer = 0;
         this.rewardCounter = 0;
         this.enemyValue = 25;
-        this.walkingSpeed = (float)2.8F;
+        this.walkingSpeed = 2.8F;
         this.defaultWalkingSpeed = this.walkingSpeed;
-        this.maxWalkingSpeed = (float)5.5F;
+        this.maxWalkingSpeed = 5.5F;
         this.ramEnabled = true;
-        this.ramTimer = (float)0;
-        this.timeToRam = (float)1.75F;
-        this.rammingCollisionTimer = (float)0;
-        this.stuckTimer = (float)0;
-        this.timeSinceStuck = (float)0;
-        this.posXCache1 = (float)100;
-        this.posXCache2 = (float)500;
+        this.ramTimer = 0;
+        this.timeToRam = 1.75F;
+        this.rammingCollisionTimer = 0;
+        this.stuckTimer = 0;
+        this.timeSinceStuck = 0;
+        this.posXCache1 = 100;
+        this.posXCache2 = 500;
         this.directionCache1 = "right";
         this.directionCache2 = "left";
-        this.timeInterval = (float)1.25F;
-        this.movementDifference = (float)10;
-        this.tempRamTimer = (float)0;
-        this.randomIncreaseFraction = (float)0.12F;
+        this.timeInterval = 1.25F;
+        this.movementDifference = 10;
+        this.tempRamTimer = 0;
+        this.randomIncreaseFraction = 0.12F;
         this.groundDetected = true;
         this.damage = 30;
         this.health = 20;
-        this.timeSinceDeath = (float)0;
+        this.timeSinceDeath = 0;
         this.enemyStatus = string.Empty;
         this.enemyDied = false;
-        this.shortRayDistance = (float)0.05F;
-        this.rayTravelingLeftDistance = (float)0.1F;
-        this.rayTravelingRightDistance = (float)0.1F;
-        this.maxTurningTime = (float)0.2F;
+        this.shortRayDistance = 0.05F;
+        this.rayTravelingLeftDistance = 0.1F;
+        this.rayTravelingRightDistance = 0.1F;
+        this.maxTurningTime = 0.2F;
         this.movementEnabled = true;
-        this.forceFactor = (float)5;
+        this.forceFactor = 5;
         this.forceDirection = string.Empty;
         this.bulletStatus = "bulletReady";
-        this.bulletReloadTime = (float)2;
-        this.bulletTimer = (float)0;
+        this.bulletReloadTime = 2;
+        this.bulletTimer = 0;
         this.enemyDirection = "left";
         if (this.enemyDirection == "left")
         {
@@ -286,8 +286,8 @@ public class phm_controls_opening_scene : MonoBehaviour
         // up to 0.5 s.
         if (fractionalUpdateTimer >= 0.5F)
         {
-            fractionalUpdateTimer = (float)0;
-            GM_TimeSinceLevelLoad = ((float)Time.timeSinceLevelLoad);
+            fractionalUpdateTimer = 0;
+            GM_TimeSinceLevelLoad = Time.timeSinceLevelLoad;
             GM_HeroDied = gameMaster.GM_HeroDied;
         }
         else
@@ -310,12 +310,12 @@ public class phm_controls_opening_scene : MonoBehaviour
             // Mathf.Round(0.05) is 0, so this ledge probe is cast with zero length and can only
             // hit a collider overlapping the origin itself; raising shortRayDistance to 0.5 or
             // more changes the result.
-            shortRayHit = Physics2D.Raycast(shortRayOrigin, new Vector2((float)2, (float)-1), (float)Mathf.Round(shortRayDistance));
+            shortRayHit = Physics2D.Raycast(shortRayOrigin, new Vector2(2, -1), (float)Mathf.Round(shortRayDistance));
         }
         else
         {
             shortRayOrigin.x = shortRayOrigin.x - 0.8F;
-            shortRayHit = Physics2D.Raycast(shortRayOrigin, new Vector2((float)-2, (float)-1), (float)Mathf.Round(shortRayDistance));
+            shortRayHit = Physics2D.Raycast(shortRayOrigin, new Vector2(-2, -1), (float)Mathf.Round(shortRayDistance));
         }
         // The probe starts 0.8 ahead of and 0.8 below the centre, so groundDetected going false
         // means nothing is under the leading edge, which forces a turn further down.
@@ -349,7 +349,7 @@ public class phm_controls_opening_scene : MonoBehaviour
                         facingLeft = true;
                         facingRight = false;
                         isTurningLeft = true;
-                        turningTimer = (float)0;
+                        turningTimer = 0;
                     }
                 }
                 else
@@ -361,7 +361,7 @@ public class phm_controls_opening_scene : MonoBehaviour
                         facingLeft = true;
                         facingRight = false;
                         isTurningLeft = true;
-                        turningTimer = (float)0;
+                        turningTimer = 0;
                     }
                 }
             }
@@ -390,7 +390,7 @@ public class phm_controls_opening_scene : MonoBehaviour
                             facingRight = true;
                             facingLeft = false;
                             isTurningRight = true;
-                            turningTimer = (float)0;
+                            turningTimer = 0;
                         }
                     }
                     else
@@ -402,7 +402,7 @@ public class phm_controls_opening_scene : MonoBehaviour
                             facingRight = true;
                             facingLeft = false;
                             isTurningRight = true;
-                            turningTimer = (float)0;
+                            turningTimer = 0;
                         }
                     }
                 }
@@ -420,7 +420,7 @@ public class phm_controls_opening_scene : MonoBehaviour
             mediumRayTravelingRightOrigin.x = mediumRayTravelingRightOrigin.x + 0.8F;
             // A 4-unit look-ahead. Another enemy in the line holds fire, and the hero within the
             // first half of it (fraction < 0.5, about 2 units) starts a ram.
-            mediumRayTravelingRightHit = Physics2D.Raycast(mediumRayTravelingRightOrigin, new Vector3(1, 0, 0), (float)4);
+            mediumRayTravelingRightHit = Physics2D.Raycast(mediumRayTravelingRightOrigin, new Vector3(1, 0, 0), 4);
             if ((bool)mediumRayTravelingRightHit.collider && mediumRayTravelingRightHit.collider.CompareTag("enemy"))
             {
                 holdFire = true;
@@ -441,7 +441,7 @@ public class phm_controls_opening_scene : MonoBehaviour
         {
             mediumRayTravelingLeftOrigin = this.transform.position;
             mediumRayTravelingLeftOrigin.x = mediumRayTravelingLeftOrigin.x - 0.8F;
-            mediumRayTravelingLeftHit = Physics2D.Raycast(mediumRayTravelingLeftOrigin, new Vector3(-1, 0, 0), (float)4);
+            mediumRayTravelingLeftHit = Physics2D.Raycast(mediumRayTravelingLeftOrigin, new Vector3(-1, 0, 0), 4);
             if ((bool)mediumRayTravelingLeftHit.collider && mediumRayTravelingLeftHit.collider.CompareTag("enemy"))
             {
                 holdFire = true;
@@ -509,14 +509,14 @@ public class phm_controls_opening_scene : MonoBehaviour
             if (facingLeft == true && isTurningLeft == false)
             {
                 isTurningRight = true;
-                turningTimer = (float)0;
+                turningTimer = 0;
                 facingRight = true;
                 facingLeft = false;
             }
             if (facingRight == true && isTurningRight == false)
             {
                 isTurningLeft = true;
-                turningTimer = (float)0;
+                turningTimer = 0;
                 facingLeft = true;
                 facingRight = false;
             }
@@ -541,7 +541,7 @@ public class phm_controls_opening_scene : MonoBehaviour
                 {
                     isTurningLeft = false;
                 }
-                turningTimer = (float)0;
+                turningTimer = 0;
             }
         }
         // Bumping the hero reverses the enemy only the first time. x2 is never reset, so later
@@ -559,14 +559,14 @@ public class phm_controls_opening_scene : MonoBehaviour
                     facingLeft = true;
                     facingRight = false;
                     isTurningLeft = true;
-                    turningTimer = (float)0;
+                    turningTimer = 0;
                 }
                 else if (facingLeft == true)
                 {
                     facingRight = true;
                     facingLeft = false;
                     isTurningRight = true;
-                    turningTimer = (float)0;
+                    turningTimer = 0;
                 }
                 x2++;
             }
@@ -577,24 +577,24 @@ public class phm_controls_opening_scene : MonoBehaviour
         // off screen.
         if (enemyShotRight == true && enemyDied == true)
         {
-            rbody.mass = (float)0.75F;
-            rbody.gravityScale = (float)20;
+            rbody.mass = 0.75F;
+            rbody.gravityScale = 20;
             movementEnabled = false;
             enemyFireEnabled = false;
-            this.transform.Rotate(new Vector3((float)0, (float)0, (float)-10) * (float)90 * Time.deltaTime);
-            this.transform.Translate(new Vector3((float)-1, (float)0, (float)0) * Time.deltaTime * (float)walkingSpeed);
+            this.transform.Rotate(new Vector3(0, 0, -10) * 90 * Time.deltaTime);
+            this.transform.Translate(new Vector3(-1, 0, 0) * Time.deltaTime * walkingSpeed);
             coll.enabled = false;
             boxColl.enabled = false;
             destroyedByHero = true;
         }
         if (enemyShotLeft == true && enemyDied == true)
         {
-            rbody.mass = (float)0.75F;
-            rbody.gravityScale = (float)20;
+            rbody.mass = 0.75F;
+            rbody.gravityScale = 20;
             movementEnabled = false;
             enemyFireEnabled = false;
-            this.transform.Rotate(new Vector3((float)0, (float)0, (float)10) * (float)90 * Time.deltaTime);
-            this.transform.Translate(new Vector3((float)1, (float)0, (float)0) * Time.deltaTime * (float)walkingSpeed);
+            this.transform.Rotate(new Vector3(0, 0, 10) * 90 * Time.deltaTime);
+            this.transform.Translate(new Vector3(1, 0, 0) * Time.deltaTime * walkingSpeed);
             coll.enabled = false;
             boxColl.enabled = false;
             destroyedByHero = true;
@@ -604,7 +604,7 @@ public class phm_controls_opening_scene : MonoBehaviour
         if (enemyShotRight == true && facingLeft == true && isTurningLeft == false && enemyDied == false)
         {
             isTurningRight = true;
-            turningTimer = (float)0;
+            turningTimer = 0;
             facingRight = true;
             facingLeft = false;
             enemyShotRight = false;
@@ -612,7 +612,7 @@ public class phm_controls_opening_scene : MonoBehaviour
         if (enemyShotLeft == true && facingRight == true && isTurningRight == false && enemyDied == false)
         {
             isTurningLeft = true;
-            turningTimer = (float)0;
+            turningTimer = 0;
             facingLeft = true;
             facingRight = false;
             enemyShotLeft = false;
@@ -634,13 +634,13 @@ public class phm_controls_opening_scene : MonoBehaviour
             {
                 if (forceDirection == "right")
                 {
-                    hero.GetComponent<Rigidbody2D>().AddForce(new Vector2((float)forceFactor * (float)70, (float)forceFactor * (float)200));
+                    hero.GetComponent<Rigidbody2D>().AddForce(new Vector2(forceFactor * 70, forceFactor * 200));
                 }
                 else
                 {
                     if (forceDirection == "left")
                     {
-                        hero.GetComponent<Rigidbody2D>().AddForce(new Vector2((float)-forceFactor * (float)70, (float)forceFactor * (float)200));
+                        hero.GetComponent<Rigidbody2D>().AddForce(new Vector2((float)-forceFactor * 70, forceFactor * 200));
                     }
                 }
                 forceFactor -= 0.15F;
@@ -683,14 +683,14 @@ public class phm_controls_opening_scene : MonoBehaviour
             {
                 ramTheHero = false;
                 slowBackDown = true;
-                ramTimer = (float)0;
+                ramTimer = 0;
                 x = 0;
             }
             if (ramTheHero == true && GM_HeroDied == false)
             {
                 if (x < 1)
                 {
-                    randomIncreaseFraction = (float)UnityEngine.Random.Range(0.10F, 0.20F);
+                    randomIncreaseFraction = UnityEngine.Random.Range(0.10F, 0.20F);
                     x++;
                 }
                 ramTimer += Time.deltaTime;
@@ -785,8 +785,8 @@ public class phm_controls_opening_scene : MonoBehaviour
             bulletOrigin_right.y = bulletOrigin_right.y + 0.02F;
             if (bulletStatus != "bulletFiredRight")
             {
-                bulletTimer = (float)0;
-                bulletClone = (GameObject)((phm_bullet_pooling_controls)phm_bullet_pool.GetComponent(typeof(phm_bullet_pooling_controls))).GetNextClone();
+                bulletTimer = 0;
+                bulletClone = ((phm_bullet_pooling_controls)phm_bullet_pool.GetComponent(typeof(phm_bullet_pooling_controls))).GetNextClone();
                 if ((bool)bulletClone)
                 {
                     bulletClone.transform.position = bulletOrigin_right;
@@ -825,7 +825,7 @@ public class phm_controls_opening_scene : MonoBehaviour
                 if ((bool)bulletClone)
                 {
                     bulletControls = (bullet_num01_scr)bulletClone.GetComponent(typeof(bullet_num01_scr));
-                    bulletControls.cloneOrigin = ((UnityEngine.Object)this.gameObject).name;
+                    bulletControls.cloneOrigin = gameObject.name;
                     if (facingLeft == true)
                     {
                         bulletControls.originObjFacingLeft = true;
@@ -852,8 +852,8 @@ public class phm_controls_opening_scene : MonoBehaviour
             bulletOrigin_left.y = bulletOrigin_left.y + 0.04F;
             if (bulletStatus != "bulletFiredLeft")
             {
-                bulletTimer = (float)0;
-                bulletClone = (GameObject)((phm_bullet_pooling_controls)phm_bullet_pool.GetComponent(typeof(phm_bullet_pooling_controls))).GetNextClone();
+                bulletTimer = 0;
+                bulletClone = ((phm_bullet_pooling_controls)phm_bullet_pool.GetComponent(typeof(phm_bullet_pooling_controls))).GetNextClone();
                 if ((bool)bulletClone)
                 {
                     bulletClone.transform.position = bulletOrigin_left;
@@ -890,7 +890,7 @@ public class phm_controls_opening_scene : MonoBehaviour
                 if ((bool)bulletClone)
                 {
                     bulletControls = (bullet_num01_scr)bulletClone.GetComponent(typeof(bullet_num01_scr));
-                    bulletControls.cloneOrigin = ((UnityEngine.Object)this.gameObject).name;
+                    bulletControls.cloneOrigin = gameObject.name;
                     if (facingLeft == true)
                     {
                         bulletControls.originObjFacingLeft = true;
@@ -983,9 +983,9 @@ public class phm_controls_opening_scene : MonoBehaviour
             else
             {
                 {
-                    stuckTimer = (float)0;
+                    stuckTimer = 0;
                     y = 0;
-                    posXCache1 = (float)this.transform.position.x;
+                    posXCache1 = transform.position.x;
                     if (facingLeft == true)
                     {
                         directionCache1 = "left";
@@ -998,7 +998,7 @@ public class phm_controls_opening_scene : MonoBehaviour
             }
             if (stuckTimer > timeInterval * 0.5F && y < 1)
             {
-                posXCache2 = (float)this.transform.position.x;
+                posXCache2 = transform.position.x;
                 if (facingLeft == true)
                 {
                     directionCache2 = "left";
@@ -1009,19 +1009,19 @@ public class phm_controls_opening_scene : MonoBehaviour
                 }
                 if (posXCache1 > posXCache2 && directionCache1 == directionCache2)
                 {
-                    movementDifference = (float)posXCache1 - (float)posXCache2;
+                    movementDifference = posXCache1 - posXCache2;
                 }
                 else
                 {
                     if (posXCache2 > posXCache1 && directionCache1 == directionCache2)
                     {
-                        movementDifference = (float)posXCache2 - (float)posXCache1;
+                        movementDifference = posXCache2 - posXCache1;
                     }
                     else
                     {
                         if (posXCache1 == posXCache2 && directionCache1 == directionCache2)
                         {
-                            movementDifference = (float)0;
+                            movementDifference = 0;
                         }
                     }
                 }
@@ -1044,11 +1044,11 @@ public class phm_controls_opening_scene : MonoBehaviour
                     ramTheHero = true;
                     if (facingRight == true)
                     {
-                        rbody.AddForce(new Vector2((float)1, 0.5F));
+                        rbody.AddForce(new Vector2(1, 0.5F));
                     }
                     else
                     {
-                        rbody.AddForce(new Vector2((float)-1, 0.5F));
+                        rbody.AddForce(new Vector2(-1, 0.5F));
                     }
                     enemyStuck = false;
                 }
@@ -1065,14 +1065,14 @@ public class phm_controls_opening_scene : MonoBehaviour
                         facingLeft = true;
                         facingRight = false;
                         isTurningLeft = true;
-                        turningTimer = (float)0;
+                        turningTimer = 0;
                     }
                     else
                     {
                         facingRight = true;
                         facingLeft = false;
                         isTurningRight = true;
-                        turningTimer = (float)0;
+                        turningTimer = 0;
                     }
                 }
             }
@@ -1087,7 +1087,7 @@ public class phm_controls_opening_scene : MonoBehaviour
                     {
                         ramEnabled = false;
                         ramTemporarilyEnabled = false;
-                        tempRamTimer = (float)0;
+                        tempRamTimer = 0;
                     }
                 }
                 tempRamTimer += Time.deltaTime;

@@ -112,9 +112,9 @@ public class pollen_projectile_controls : MonoBehaviour
 	
 		if (recycle == true)
 		{
-			(collider1 as CircleCollider2D).enabled = true;
-			(collider2 as CircleCollider2D).enabled = true;
-			(collider3 as CircleCollider2D).enabled = true;
+			collider1.enabled = true;
+			collider2.enabled = true;
+			collider3.enabled = true;
 			
 			int zRot = 0;
 			Quaternion r = thisTransform.rotation;
@@ -194,9 +194,9 @@ public class pollen_projectile_controls : MonoBehaviour
 		{
 			if (impactStatus == 1 || impactStatus == 2)
 			{
-				(collider1 as CircleCollider2D).enabled = false;
-				(collider2 as CircleCollider2D).enabled = false;
-				(collider3 as CircleCollider2D).enabled = false;
+				collider1.enabled = false;
+				collider2.enabled = false;
+				collider3.enabled = false;
 				
 				collidersDisabled = true;
 			}

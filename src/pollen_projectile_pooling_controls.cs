@@ -68,7 +68,7 @@ public class pollen_projectile_pooling_controls : MonoBehaviour
             else currentAvailableClone++;
             poolObjects[x].SetActive(true);
             ((pollen_projectile_controls)poolObjects[x].GetComponent(typeof(pollen_projectile_controls))).recycle = true;
-            clone = (poolObjects[x] as GameObject);
+            clone = poolObjects[x];
         }
         else if (poolObjects[currentAvailableClone].activeSelf)
         {

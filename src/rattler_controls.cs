@@ -495,11 +495,11 @@ public class rattler_controls : MonoBehaviour
         // Walking vectors point left because the sprite faces left at normal scale; facing right
         // negates them. slowWalk is a quarter of the normal pace and is used while no ground is
         // under the leading edge.
-        defaultWalk = new Vector3(-1, (float)0, (float)0);
-        slowWalk = new Vector3((float)-0.25f, (float)0, (float)0);
+        defaultWalk = new Vector3(-1, 0, 0);
+        slowWalk = new Vector3((float)-0.25f, 0, 0);
         // Rotation axis for the death spin; only its z component matters for a 2D sprite, scaled
         // by rateOfRotation each frame.
-        backwards = new Vector3((float)0, (float)0, -10);
+        backwards = new Vector3(0, 0, -10);
         rateOfRotation = 40f;
         ramEnabled = false;
         ramTimer = 0;
@@ -527,10 +527,10 @@ public class rattler_controls : MonoBehaviour
         shortRayDistance = 0;
         originAdjustmentA = 0.8f;
         wallDetectYOriginOffset = 0.7f;
-        rightGroundCheck = new Vector2((float)2, (float)-1);
-        leftGroundCheck = new Vector2((float)-2, (float)-1);
-        rightSideCheck = new Vector3((float)1, (float)0, (float)0);
-        leftSideCheck = new Vector3((float)-1, (float)0, (float)0);
+        rightGroundCheck = new Vector2(2, -1);
+        leftGroundCheck = new Vector2(-2, -1);
+        rightSideCheck = new Vector3(1, 0, 0);
+        leftSideCheck = new Vector3(-1, 0, 0);
         rayTravelingLeftDistance = 0.1f;
         rayTravelingRightDistance = 0.1f;
         medRayDistance = 4f;
@@ -628,7 +628,7 @@ public class rattler_controls : MonoBehaviour
                 if (fractionalUpdateTimer >= updateInterval)
                 {
                     fractionalUpdateTimer = 0;
-                    GM_TimeSinceLevelLoad = (float)Time.timeSinceLevelLoad;
+                    GM_TimeSinceLevelLoad = Time.timeSinceLevelLoad;
                     GM_HeroDied = gameSetupControls.GM_HeroDied;
                     // Enemies that are being stomped, are flashing the hero, or are marked to stay
                     // active off-screen are never culled for distance, so a running stomp bounce

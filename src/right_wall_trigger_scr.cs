@@ -13,9 +13,9 @@ public class right_wall_trigger_scr : MonoBehaviour
 	public virtual void OnTriggerEnter2D (Collider2D other)
 	{
 		// Only the first enemy to enter switches the wall on; later entries do nothing.
-		if(((Component)other).CompareTag("enemy") && rightWallEnabled == false)
+		if(other.CompareTag("enemy") && rightWallEnabled == false)
 		{
-			((Behaviour)((master_scr_opening_scene_main_menu)GameObject.Find("_GM_opening_scene_main_menu").GetComponent(typeof(master_scr_opening_scene_main_menu))).rightWall).enabled = true;
+            ((master_scr_opening_scene_main_menu)GameObject.Find("_GM_opening_scene_main_menu").GetComponent(typeof(master_scr_opening_scene_main_menu))).rightWall.enabled = true;
 			rightWallEnabled = true;
 		}
 	}

@@ -66,7 +66,7 @@ public class sb_proj_pool_controls : MonoBehaviour
             else currentAvailableClone++;
             poolObjects[x].SetActive(true);
             ((sb_projectile_controls)poolObjects[x].GetComponent(typeof(sb_projectile_controls))).recycle = true;
-            clone = (poolObjects[x] as GameObject);
+            clone = poolObjects[x];
             matchFound = true;
         }
         else if (poolObjects[currentAvailableClone].activeSelf)
@@ -84,7 +84,7 @@ public class sb_proj_pool_controls : MonoBehaviour
                     else currentAvailableClone = x + 1;
                     poolObjects[x].SetActive(true);
                     ((sb_projectile_controls)poolObjects[x].GetComponent(typeof(sb_projectile_controls))).recycle = true;
-                    clone = (poolObjects[x] as GameObject);
+                    clone = poolObjects[x];
                 }
                 x++;
             }

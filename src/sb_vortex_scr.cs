@@ -39,7 +39,7 @@ public class sb_vortex_scr : UnityEngine.MonoBehaviour
 	public virtual void Start ()
 	{
 		this.cachedDeltaTime = 0.02f;
-		this.spriteRenderer = ((UnityEngine.SpriteRenderer)(((UnityEngine.Component)this).gameObject.GetComponent(typeof(UnityEngine.SpriteRenderer))));
+		this.spriteRenderer = ((UnityEngine.SpriteRenderer)(this.gameObject.GetComponent(typeof(UnityEngine.SpriteRenderer))));
 		// Find matches by exact name. Start fails if either object is absent.
 		this.skullBoss = UnityEngine.GameObject.Find("skull_boss_default");
 		this.skullBossControls = ((skull_boss_controls)(this.skullBoss.GetComponent(typeof(skull_boss_controls))));
@@ -93,7 +93,7 @@ public class sb_vortex_scr : UnityEngine.MonoBehaviour
 				this.spriteRenderer.color = fadeColorTemp = fadeColor;
 				// currentOpacity was read before this frame's subtraction, so the object hides one
 				// frame after alpha drops below zero, and only once level time exceeds timeToEnd.
-				if (!(this.timeSinceStart <= this.timeToEnd) && !(this.currentOpacity >= 0))((UnityEngine.Component)this).gameObject.SetActive(false);
+				if (!(this.timeSinceStart <= this.timeToEnd) && !(this.currentOpacity >= 0)) this.gameObject.SetActive(false);
 			}
 		}
 	}

@@ -90,21 +90,21 @@ public class score_submission_scr : MonoBehaviour
 					// Server replies are matched on exact text; any other reply, including an
 					// empty one, shows the unable-to-submit message.
 					if(www.text == "Error: That player name is already taken")
-						((Component)virtualScreenControls.virtualScreenInstructionText).guiText.text = virtualScreenControls.playerNameTakenMsg;
+                        virtualScreenControls.virtualScreenInstructionText.guiText.text = virtualScreenControls.playerNameTakenMsg;
 					else if(www.text == "Error: Player not found")
-						((Component)virtualScreenControls.virtualScreenInstructionText).guiText.text = virtualScreenControls.playerNotFoundMsg;
+                        virtualScreenControls.virtualScreenInstructionText.guiText.text = virtualScreenControls.playerNotFoundMsg;
 					else if(www.text == "Error: Incorrect password")
-						((Component)virtualScreenControls.virtualScreenInstructionText).guiText.text = virtualScreenControls.incorrectPwdMsg;
+                        virtualScreenControls.virtualScreenInstructionText.guiText.text = virtualScreenControls.incorrectPwdMsg;
 					else if(www.text == "Error: Unable to submit. Try again later.")
-						((Component)virtualScreenControls.virtualScreenInstructionText).guiText.text = virtualScreenControls.unableToSubmitMsg;
+                        virtualScreenControls.virtualScreenInstructionText.guiText.text = virtualScreenControls.unableToSubmitMsg;
 					else if(www.text == "player added to the highscores table...")
-						((Component)virtualScreenControls.virtualScreenInstructionText).guiText.text = virtualScreenControls.scoreSubmittedMsg;
+                        virtualScreenControls.virtualScreenInstructionText.guiText.text = virtualScreenControls.scoreSubmittedMsg;
 					else if(www.text == "score recently updated...")
-						((Component)virtualScreenControls.virtualScreenInstructionText).guiText.text = virtualScreenControls.recentScoreSubmissionMsg;
+                        virtualScreenControls.virtualScreenInstructionText.guiText.text = virtualScreenControls.recentScoreSubmissionMsg;
 					else if(www.text == "Score successfully updated!")
-						((Component)virtualScreenControls.virtualScreenInstructionText).guiText.text = virtualScreenControls.scoreUpdatedMsg;
+                        virtualScreenControls.virtualScreenInstructionText.guiText.text = virtualScreenControls.scoreUpdatedMsg;
 					else
-						((Component)virtualScreenControls.virtualScreenInstructionText).guiText.text = virtualScreenControls.unableToSubmitMsg;
+                        virtualScreenControls.virtualScreenInstructionText.guiText.text = virtualScreenControls.unableToSubmitMsg;
 
 					formSent = true;
 				}

@@ -26,12 +26,12 @@ public class stop_dot_scr : MonoBehaviour
 
 	public virtual void Start () 
 	{
-		thisRenderer = ((Component)this).renderer;
-		spriteRenderer = ((Component)this).renderer as SpriteRenderer;
+		thisRenderer = this.renderer;
+		spriteRenderer = this.renderer as SpriteRenderer;
 		cam = GameObject.Find("MainCamera");
 		camControls = (main_camera_controls)cam.GetComponent(typeof(main_camera_controls));
 		// Alpha zero hides the dot from the player while its renderer still reports visibility.
-		spriteRenderer.color = new Color((float)1, (float)1, (float)1, (float)0);
+		spriteRenderer.color = new Color(1, 1, 1, 0);
 	}
 
 	public virtual void Update ()

@@ -342,7 +342,7 @@ public AudioSource enemyStompedSound;
 		anim.enabled = false;//to freeze animations until hero is ready to play
 		if(GameObject.Find("hero_lucas"))
 		{
-			hero = GameObject.Find("hero_lucas") as GameObject;
+			hero = GameObject.Find("hero_lucas");
 			if(hero.activeInHierarchy)
 			{
 				heroTransform = hero.GetComponent(typeof(Transform)) as Transform;
@@ -351,7 +351,7 @@ public AudioSource enemyStompedSound;
 			}
 		}
 
-		_GM = GameObject.Find("_GM") as GameObject;
+		_GM = GameObject.Find("_GM");
 		gameSetupControls = _GM.GetComponent(typeof(GameSetup)) as GameSetup;
 		
 		GM_TimeSinceLevelLoad = 0;

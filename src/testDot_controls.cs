@@ -11,7 +11,7 @@ public class testDot_controls : MonoBehaviour
 	{
 		// Blocks leftward camera panning while this object is drawn by any camera, and allows it
 		// again once it is not.
-		if(((Component)this).renderer.isVisible)
+		if(this.renderer.isVisible)
 		{
 			((main_camera_controls)GameObject.Find("MainCamera").GetComponent(typeof(main_camera_controls))).leftWallVisible = true;
 		}

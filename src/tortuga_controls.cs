@@ -347,7 +347,7 @@ public class tortuga_controls : MonoBehaviour
 		
 		this._GM = GameObject.Find("_GM");	
 		this.gameSetupControls = (GameSetup)_GM.GetComponent( typeof(GameSetup) );
-		GM_TimeSinceLevelLoad = (float) 0;
+		GM_TimeSinceLevelLoad = 0;
 
 		// The body and stomp colliders are taken by position in this array, so the
 		// PolygonCollider2D must come first and the BoxCollider2D second among this object's and
@@ -361,35 +361,35 @@ public class tortuga_controls : MonoBehaviour
 		defaultGravityScale = rbody.gravityScale;
 		this.gravityChangeRate = 0.6f;
 		this.angularVelChangeRate = 5.0f;
-		this.fractionalUpdateTimer = (float) 0;
-		this.updateInterval = (float) 0.2f;
+		this.fractionalUpdateTimer = 0;
+		this.updateInterval = 0.2f;
 		this.rewardCounter = 0;
 		this.enemyValue = 135;
 		this.movementSpeed = 1.4f;
 		this.defaultMovementSpeed = movementSpeed;
 		this.maxMovementSpeed = 2.6f;
-		this.speedChangeRate = (float) .2f;
-		this.defaultMove = new Vector3( (float) -1, (float) 0, (float) 0);
-		this.slowMove = new Vector3( (float) -.25f, (float) 0, (float) 0);
-		this.backwards = new Vector3( (float) 0, (float) 0, (float) -10);
+		this.speedChangeRate = .2f;
+		this.defaultMove = new Vector3(-1, 0, 0);
+		this.slowMove = new Vector3( (float) -.25f, 0, 0);
+		this.backwards = new Vector3(0, 0, -10);
 		this.rateOfRotation = 85.0f;
 		this.ramEnabled = true;
-		this.ramTimer = (float) 0;
+		this.ramTimer = 0;
 		this.timeToRam = 1.75f;
-		this.rammingCollisionTimer = (float) 0;
-		this.stuckTimer = (float) 0;
-		this.timeSinceStuck = (float) 0;
+		this.rammingCollisionTimer = 0;
+		this.stuckTimer = 0;
+		this.timeSinceStuck = 0;
 		// The two position caches start different so no movement difference of zero is read before
 		// real samples exist.
-		this.posXCache1 = (float) 100;
-		this.posXCache2 = (float) 500;
+		this.posXCache1 = 100;
+		this.posXCache2 = 500;
 		this.directionCache1 = 2;
 		this.directionCache2 = 1;
-		this.timeInterval = (float) 1.25f;
+		this.timeInterval = 1.25f;
 		// Starts well above the 0.1 stuck threshold so the enemy is not judged stuck before the
 		// first position sample.
-		this.movementDifference = (float)10;
-		this.tempRamTimer = (float) 0;
+		this.movementDifference = 10;
+		this.tempRamTimer = 0;
 		this.randomIncreaseFraction = 0.12f;
 		
 		this.groundDetected = true;
@@ -398,20 +398,20 @@ public class tortuga_controls : MonoBehaviour
 		this.health = 20;
 		this.timeSinceDeath = 0;
 		this.enemyDied = false;
-		this.shortRayDistance = (float) 0;
+		this.shortRayDistance = 0;
 		this.shortRayOriginOffset = 0.4f;
 		this.originAdjustmentA = 0.8f;
 		this.originAdjustmentB = 1.5f;
 		this.originAdjustmentC = 0.2f;
-		this.rightGroundCheck = new Vector2( (float) 2, (float) -1);
-		this.leftGroundCheck = new Vector2( (float) -2, (float) -1);
-		this.rightSideCheck = new Vector3( (float) 1, (float) 0, (float) 0);
-		this.leftSideCheck = new Vector3( (float) -1, (float) 0, (float) 0);
+		this.rightGroundCheck = new Vector2(2, -1);
+		this.leftGroundCheck = new Vector2(-2, -1);
+		this.rightSideCheck = new Vector3(1, 0, 0);
+		this.leftSideCheck = new Vector3(-1, 0, 0);
 		this.horizOriginOffset = 0.6f;
-		this.rayTravelingLeftDistance = (float) .1f;
-		this.rayTravelingRightDistance = (float) .1f;
-		this.medRayDistance = (float)4.0f;
-		this.maxTurningTime = (float) 0.25f;
+		this.rayTravelingLeftDistance = .1f;
+		this.rayTravelingRightDistance = .1f;
+		this.medRayDistance = 4.0f;
+		this.maxTurningTime = 0.25f;
 		
 		this.movementEnabled = true;
 		this.gravScaleUponDeath = 45.0f; // you can also use the new gravity scale on instantiation, as part of the force values (in the if statement)
@@ -431,31 +431,31 @@ public class tortuga_controls : MonoBehaviour
 		this.madColor1 = new Color(.35f, .2f, 0, 1f);
 		this.madColor2 = new Color(.5f, .2f, 0, .9f);
 		this.madColor3 = new Color(.15f, .2f, 0, .8f);		
-		this.madTimer = (float) 0;
-		this.timeToBeMad = (float)4.0f;
+		this.madTimer = 0;
+		this.timeToBeMad = 4.0f;
 		
 		this.enemyStartingPos = enemy.position;
 		this.startingYPos = enemy.position.y;  
 		// The enemy switches off once it falls 25 units below where it started, e.g. starting at y
 		// = 3 it deactivates below y = -22.
 		this.pointOfOblivion = startingYPos - (float)25.0f;
-		this.heroPosX = (float) 0.1f;
-		this.enemyPosX = (float) 0.2f;
-		this.heroPosY = (float) 0.1f;
-		this.enemyPosY = (float) 0.2f;
-		this.vertDistFromImpactPoint = (float) .1f;
+		this.heroPosX = 0.1f;
+		this.enemyPosX = 0.2f;
+		this.heroPosY = 0.1f;
+		this.enemyPosY = 0.2f;
+		this.vertDistFromImpactPoint = .1f;
 		this.maxDistanceAway = 25.0f;
 		this.fullRate = 58.0f;
-		this.tenth = (float) 0.1f;
-		this.quarter = (float) 0.25f;
-		this.half = (float) 0.5f;
-		this.one = (float) 1.0f;
+		this.tenth = 0.1f;
+		this.quarter = 0.25f;
+		this.half = 0.5f;
+		this.one = 1.0f;
 		
 		// Keeps the body upright while alive; a stomp clears this so the corpse can spin under the
 		// angular velocity added in FixedUpdate.
 		rbody.fixedAngle = true;
 		this.enemyScale = enemy.localScale.x;
-		this.timeSinceHiding = (float)0;
+		this.timeSinceHiding = 0;
 		// Hide time is a random 3 to 8 seconds rounded to hundredths, e.g. 5.3614 becomes 536.14,
 		// rounds to 536, then 5.36; it is drawn once per enemy, so every hide lasts the same time.
 		this.timeToHide = (float) Mathf.Round( Random.Range(3f,8f)*100 )/100; // generates a random range and rounds to a hundredths place (i.e., only takes 2 decimal places). E.g., 5.36
@@ -495,11 +495,11 @@ public class tortuga_controls : MonoBehaviour
 			if (activated) {
 				// The distance and fall checks run every 0.2 seconds instead of every frame.
 				if (fractionalUpdateTimer < updateInterval) {
-					fractionalUpdateTimer = fractionalUpdateTimer + (float) cachedDeltaTime; 
+					fractionalUpdateTimer = fractionalUpdateTimer + cachedDeltaTime; 
 
 				} else {
-					fractionalUpdateTimer = (float) 0; // variables only update at intervals to save processing power.
-					GM_TimeSinceLevelLoad = (float) Time.timeSinceLevelLoad;
+					fractionalUpdateTimer = 0; // variables only update at intervals to save processing power.
+					GM_TimeSinceLevelLoad = Time.timeSinceLevelLoad;
 					GM_HeroDied = gameSetupControls.GM_HeroDied;
 
 					// DEACTIVATING WHEN HERO IS FAR AWAY & FALLS TOO FAR (offscreen)
@@ -562,7 +562,7 @@ public class tortuga_controls : MonoBehaviour
 						facingLeft = true;
 						facingRight = false;
 						isTurningLeft = true;
-						turningTimer = (float)  0; // start timer
+						turningTimer = 0; // start timer
 					}
 					}
 					} else if (!collHit.CompareTag("hero") && !collHit.CompareTag("projectile") && !collHit.CompareTag("trigger")) { // turn around (not HERO, PROJECTILE, or TRAP (trigger))
@@ -572,7 +572,7 @@ public class tortuga_controls : MonoBehaviour
 							facingLeft = true;
 							facingRight = false;
 							isTurningLeft = true;
-							turningTimer = (float)  0; // start timer
+							turningTimer = 0; // start timer
 						}
 					}
 				} else {
@@ -594,7 +594,7 @@ public class tortuga_controls : MonoBehaviour
 						facingRight = true;
 						facingLeft = false;
 						isTurningRight = true;
-						turningTimer = (float) 0; // start timer
+						turningTimer = 0; // start timer
 					}
 					}
 					} else if (!collHit.CompareTag("hero") && !collHit.CompareTag("projectile") && !collHit.CompareTag("trigger")) { // turn around (not HERO, PROJECTILE, or TRAP (trigger))
@@ -604,7 +604,7 @@ public class tortuga_controls : MonoBehaviour
 							facingRight = true;
 							facingLeft = false;
 							isTurningRight = true;
-							turningTimer = (float) 0; // start timer
+							turningTimer = 0; // start timer
 						}
 					}			
 				} else {
@@ -662,26 +662,26 @@ public class tortuga_controls : MonoBehaviour
 				if (groundDetected == false  &&  movementEnabled  &&  !isHidingInShell) {
 					if (facingLeft  &&  !isTurningLeft) {
 						isTurningRight = true;
-						turningTimer = (float) 0; // start timer
+						turningTimer = 0; // start timer
 						facingRight = true;
 						facingLeft = false;
 					} // OK!
 					if (facingRight  &&  !isTurningRight) {
 						isTurningLeft = true;
-						turningTimer = (float) 0; // start timer
+						turningTimer = 0; // start timer
 						facingLeft = true;
 						facingRight = false;
 					} // OK!
 				}
 		
 				// KEEP ENEMY FROM TURNING FOREVER
-				if (isTurningRight || isTurningLeft) { turningTimer = turningTimer + (float) cachedDeltaTime; }
+				if (isTurningRight || isTurningLeft) { turningTimer = turningTimer + cachedDeltaTime; }
 				// Each turn locks further turns for 0.25 seconds, which stops a ledge or wall from
 				// flipping the enemy every frame.
 				if (isTurningRight || isTurningLeft) if (turningTimer > maxTurningTime) {
 					isTurningRight = false; 
 					isTurningLeft = false;
-					turningTimer = (float) 0;
+					turningTimer = 0;
 				}
 						
 				if (collisionDetected  &&  !isTurningRight  &&  !isTurningLeft) {
@@ -696,7 +696,7 @@ public class tortuga_controls : MonoBehaviour
 							facingLeft = true;
 							facingRight = false;
 							isTurningLeft = true;
-							turningTimer = (float) 0; // start timer
+							turningTimer = 0; // start timer
 						} // OK!
 						// Runs only when the block above did not turn the enemy, so a turn started
 						// there is not undone.
@@ -705,7 +705,7 @@ public class tortuga_controls : MonoBehaviour
 							facingRight = true;
 							facingLeft = false;
 							isTurningRight = true;
-							turningTimer = (float) 0; // start timer
+							turningTimer = 0; // start timer
 						} // OK!
 						x2 = 1;
 					}		
@@ -717,13 +717,13 @@ public class tortuga_controls : MonoBehaviour
 
 			// TURTLE HIDING IN SHELL
 				if (isHidingInShell) {
-				timeSinceHiding = timeSinceHiding + (float) cachedDeltaTime;
+				timeSinceHiding = timeSinceHiding + cachedDeltaTime;
 					if (timeSinceHiding > timeToHide) {
 
 						if (animate)  anim.SetBool("hideInShell", false); // stops hiding (takes out of its shell)
 						// A dead turtle stays still when its hide time ends.
 						if (!enemyDied) { movementEnabled = true; } // so it doesn't walk out while dead.  (maybe that's the perfect chance to kick it to death)
-						timeSinceHiding = (float) 0;
+						timeSinceHiding = 0;
 						isHidingInShell = false;
 					}
 				}
@@ -739,7 +739,7 @@ public class tortuga_controls : MonoBehaviour
 				}
 				
 				if (enemyMad) {
-					madTimer = madTimer + (float) cachedDeltaTime;				
+					madTimer = madTimer + cachedDeltaTime;				
 					if (madTimer < timeToBeMad) {
 						if (currentColor == madColor1) 		spriteRenderer.color = madColor2; 
 						else if (currentColor == madColor2) spriteRenderer.color = madColor3;
@@ -763,7 +763,7 @@ public class tortuga_controls : MonoBehaviour
 				enemyHurt = true;
 			}
 			if (enemyHurt) {
-				hurtTimer = hurtTimer + (float) cachedDeltaTime;
+				hurtTimer = hurtTimer + cachedDeltaTime;
 					// The hurt flash lasts 0.35 seconds, cycling the three faded colours each
 					// frame, and leaves the mad tint in place if that is still running.
 					if (hurtTimer < timeToHurt) {
@@ -833,7 +833,7 @@ public class tortuga_controls : MonoBehaviour
 			if (enemyShotRight && facingLeft && !isTurningLeft && !enemyDied) { 
 				if (!isHidingInShell) {
 					isTurningRight = true;					
-					turningTimer = (float) 0; // start timer
+					turningTimer = 0; // start timer
 					facingRight = true;
 					facingLeft = false;
 				}
@@ -845,7 +845,7 @@ public class tortuga_controls : MonoBehaviour
 			if (enemyShotLeft && facingRight && !isTurningRight && !enemyDied) { 
 				if (!isHidingInShell) {
 					isTurningLeft = true;
-					turningTimer = (float) 0; // start timer
+					turningTimer = 0; // start timer
 					facingLeft = true;
 					facingRight = false;
 				}
@@ -906,7 +906,7 @@ public class tortuga_controls : MonoBehaviour
 				if (ramTimer > timeToRam) {
 					ramTheHero = false;
 					slowBackDown = true;
-					ramTimer = (float) 0;
+					ramTimer = 0;
 					x = 0;
 				}
 				if (ramTheHero && !GM_HeroDied) {
@@ -917,7 +917,7 @@ public class tortuga_controls : MonoBehaviour
 					randomIncreaseFraction = Random.Range(tenth, quarter);
 					x = 1;
 					}
-					ramTimer = ramTimer + (float) cachedDeltaTime;
+					ramTimer = ramTimer + cachedDeltaTime;
 					// The cap is checked before adding, so speed can pass 2.6 by one frame's step.
 					if (ramTimer < timeToRam && movementSpeed < maxMovementSpeed) {
 						movementSpeed = movementSpeed + randomIncreaseFraction * fullRate * cachedDeltaTime;
@@ -943,7 +943,7 @@ public class tortuga_controls : MonoBehaviour
 				}
 			}
 			
-			if (rammingCollision) { rammingCollisionTimer = rammingCollisionTimer + (float) cachedDeltaTime; } // test for rammingCollision with the hero
+			if (rammingCollision) { rammingCollisionTimer = rammingCollisionTimer + cachedDeltaTime; } // test for rammingCollision with the hero
 		// END OF ENEMY RAM   ``````     ``````     ``````     ``````     
 
 			
@@ -990,9 +990,9 @@ public class tortuga_controls : MonoBehaviour
 				// Every 1.25 seconds the position and facing are sampled; halfway through, about
 				// 0.625 seconds in, a second sample is taken once, gated by y.
 				if (stuckTimer < timeInterval) {
-					stuckTimer = stuckTimer + (float) cachedDeltaTime; 
+					stuckTimer = stuckTimer + cachedDeltaTime; 
 				} else { // update values
-					stuckTimer = (float) 0;
+					stuckTimer = 0;
 					y = 0;
 					posXCache1 = enemy.position.x;
 					if (facingLeft) { directionCache1 = 1; } else { directionCache1 = 2; } // directionCache variables are there in case the enemy is like prisoner_robot_destroyed, constantly triggering the up-key (we therefore want to perform a test that involves time-interval...anyway, the enemy will always be facing one direction + posXCache variables)
@@ -1009,7 +1009,7 @@ public class tortuga_controls : MonoBehaviour
 					} else if (posXCache2 > posXCache1  &&  directionCache1 == directionCache2) {
 						movementDifference = posXCache2 - posXCache1;	
 					} else if (posXCache1 == posXCache2  &&  directionCache1 == directionCache2) {
-						movementDifference = (float) 0;
+						movementDifference = 0;
 					}
 				
 					y++;
@@ -1020,7 +1020,7 @@ public class tortuga_controls : MonoBehaviour
 				// as stuck.
 				if (movementDifference < tenth) { enemyStuck = true; } // if enemy can't move for whatever reason (unless it is turning)
 				if (enemyStuck) { 
-					timeSinceStuck = timeSinceStuck + (float) cachedDeltaTime;
+					timeSinceStuck = timeSinceStuck + cachedDeltaTime;
 					// A stuck enemy tries a charge to push free; if charging is off it is switched
 					// on for up to 10 seconds.
 					if (ramEnabled && !isHidingInShell) {
@@ -1031,19 +1031,19 @@ public class tortuga_controls : MonoBehaviour
 					if (timeSinceStuck > 4.0f  &&  !isHidingInShell) 
 					if (facingRight) {
 						// TURN AROUND, as it might have run into a wall
-						timeSinceStuck = (float) 0;
+						timeSinceStuck = 0;
 						facingLeft = true;
 						facingRight = false;
 						isTurningLeft = true;
-						turningTimer = (float) 0; // start timer
+						turningTimer = 0; // start timer
 					
 					} else {
 						// TURN AROUND, as it might have run into a wall
-						timeSinceStuck = (float) 0;
+						timeSinceStuck = 0;
 						facingRight = true;
 						facingLeft = false;
 						isTurningRight = true;
-						turningTimer = (float) 0; // start timer
+						turningTimer = 0; // start timer
 					}
 				}
 
@@ -1051,9 +1051,9 @@ public class tortuga_controls : MonoBehaviour
 					if (tempRamTimer < 10.0f) ramEnabled = true; else {
 						ramEnabled = false;
 						ramTemporarilyEnabled = false;
-						tempRamTimer = (float) 0;
+						tempRamTimer = 0;
 					}
-					tempRamTimer = tempRamTimer + (float) cachedDeltaTime;
+					tempRamTimer = tempRamTimer + cachedDeltaTime;
 				}
 			}
 		// MOVEMENT TEST

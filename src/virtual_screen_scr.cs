@@ -101,7 +101,7 @@ public class virtual_screen_scr : MonoBehaviour {
 	/// picked up.
 	/// </summary>
 	public void Start(){
-		scoreSubmission = GameObject.Find ( "score_submission" ) as GameObject;
+		scoreSubmission = GameObject.Find ( "score_submission" );
 		scoreSubmissionControls = scoreSubmission.GetComponent ( typeof(score_submission_scr) ) as score_submission_scr;
 		savedScoreSelected = false;
 

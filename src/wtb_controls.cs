@@ -313,7 +313,7 @@ public class wtb_controls : MonoBehaviour
 		this.cachedDeltaTime = 0.02f;
 		// The cast gives null if the Renderer is not a SpriteRenderer, and the visibility checks
 		// in Update then fail.
-		this.spriteRenderer = (object)((Component)this).GetComponent<Renderer>() as SpriteRenderer;
+		this.spriteRenderer = (object)this.GetComponent<Renderer>() as SpriteRenderer;
 		this._GM = GameObject.Find("_GM");
 		this.gameSetupControls = (GameSetup)this._GM.GetComponent(typeof(GameSetup));
 		this.hero = GameObject.Find("hero_lucas");
@@ -333,21 +333,21 @@ public class wtb_controls : MonoBehaviour
 		{
 			this.distanceToAwaken = UnityEngine.Random.Range(3f, 9.5f);
 		}
-		this.GM_TimeSinceLevelLoad = (float)0;
+		this.GM_TimeSinceLevelLoad = 0;
 		this.GM_HeroDied = false;
-		this.colls = ((Component)this).GetComponentsInChildren<Collider2D>();
+		this.colls = this.GetComponentsInChildren<Collider2D>();
 		// These four casts rely on the order GetComponentsInChildren returns. The object needs
 		// exactly this polygon collider followed by three circle colliders, or a cast gives null.
 		this.awakeBodyColl = (object)this.colls[0] as PolygonCollider2D;
 		this.awakeStompColl = (object)this.colls[1] as CircleCollider2D;
 		this.idleBodyColl = (object)this.colls[2] as CircleCollider2D;
 		this.idleStompColl = (object)this.colls[3] as CircleCollider2D;
-		this.enemy = (Transform)((Component)this).GetComponent(typeof(Transform));
+		this.enemy = (Transform)this.GetComponent(typeof(Transform));
 		// Child 0 must be the smoke burst object, which stays inactive until the blast.
-		this.smokeBurst = ((Component)this.enemy.GetChild(0)).gameObject;
-		this.rbody = (Rigidbody2D)((Component)this).GetComponent(typeof(Rigidbody2D));
+		this.smokeBurst = this.enemy.GetChild(0).gameObject;
+		this.rbody = (Rigidbody2D)this.GetComponent(typeof(Rigidbody2D));
 		this.defaultGravityScale = this.rbody.gravityScale;
-		this.fractionalUpdateTimer = (float)0;
+		this.fractionalUpdateTimer = 0;
 		this.updateInterval = 0.4f;
 		this.rewardCounter = 0;
 		this.enemyValue = 90;
@@ -359,27 +359,27 @@ public class wtb_controls : MonoBehaviour
 		this.gravityChangeRate = 11f;
 		this.reduction = 0.02f;
 		this.groundDetected = true;
-		this.groundCheck = new Vector2((float)0, -0.1f);
+		this.groundCheck = new Vector2(0, -0.1f);
 		this.damage = 30;
 		this.health = 20;
-		this.timeSinceDeath = (float)0;
+		this.timeSinceDeath = 0;
 		this.shortRayOrigin = this.enemy.position;
 		this.shortRayDistance = 0.1f;
 		this.originOffset = 0.64f;
 		this.wallCheckOriginOffset = 0.35f;
-		this.rightGroundCheck = new Vector2((float)0, -0.1f);
-		this.leftGroundCheck = new Vector2((float)0, -0.1f);
-		this.toTheRight = new Vector3((float)1, (float)0, (float)0);
-		this.toTheLeft = new Vector3((float)-1, (float)0, (float)0);
-		this.pushLeft = new Vector3(-0.25f, (float)0, (float)0);
-		this.pushRight = new Vector3(0.25f, (float)0, (float)0);
+		this.rightGroundCheck = new Vector2(0, -0.1f);
+		this.leftGroundCheck = new Vector2(0, -0.1f);
+		this.toTheRight = new Vector3(1, 0, 0);
+		this.toTheLeft = new Vector3(-1, 0, 0);
+		this.pushLeft = new Vector3(-0.25f, 0, 0);
+		this.pushRight = new Vector3(0.25f, 0, 0);
 		this.speedReduction = 0.7f;
 		this.maxTurningTime = 0.5f;
 		this.movementEnabled = false;
-		this.timeSinceAwake = (float)0;
+		this.timeSinceAwake = 0;
 		this.timeToAwake = 1.5f;
 		this.idle = true;
-		this.exploTimer = (float)0;
+		this.exploTimer = 0;
 		this.blastTime = 0.6f;
 		this.impactRange = 2.1f;
 		this.origin = new Vector2(this.enemyPos.x, this.enemyPos.y);
@@ -390,7 +390,7 @@ public class wtb_controls : MonoBehaviour
 		this.minDepth = float.NegativeInfinity;
 		// 2.1 * 2.5 = 5.25.
 		this.stompRange = this.impactRange * 2.5f;
-		this.actionTimer = (float)0;
+		this.actionTimer = 0;
 		this.numOfActionTimes = 6;
 		for (this.actionTimesIndex = 0; this.actionTimesIndex < this.numOfActionTimes; this.actionTimesIndex++)
 		{
@@ -402,20 +402,20 @@ public class wtb_controls : MonoBehaviour
 		// The first walk uses the last entry. The walk phase waits twice timeToAct, so this first
 		// walk lasts 6 to 13 seconds.
 		this.timeToAct = this.actionTimes[this.numOfActionTimes - 1];
-		this.collisionTimer = (float)0;
+		this.collisionTimer = 0;
 		this.forceFactor = 5f;
 		this.increasedForceFactor = 6.5f;
 		this.horizontalForceRate = 3500;
 		this.verticalForceRate = 9990;
-		this.collisionDelayTimer = (float)0;
+		this.collisionDelayTimer = 0;
 		this.timeToHurt = 1.5f;
-		this.hurtTimer = (float)0;
+		this.hurtTimer = 0;
 		this.x = 0;
-		this.anim = (Animator)((Component)this).GetComponent(typeof(Animator));
-		((Behaviour)this.anim).enabled = false;
+		this.anim = (Animator)this.GetComponent(typeof(Animator));
+        anim.enabled = false;
 		this.boost = 60f;
 		this.defaultBoost = this.boost;
-		this.jumpTimer = (float)0;
+		this.jumpTimer = 0;
 		this.randomJumpTime = UnityEngine.Random.Range(1.5f, 5.5f);
 		this.camControls = (main_camera_controls)GameObject.Find("MainCamera").GetComponent(typeof(main_camera_controls));
 		this.startingYPos = this.enemy.position.y;
@@ -442,7 +442,7 @@ public class wtb_controls : MonoBehaviour
 		// or before the enemy first becomes visible.
 		if (!this.heroReadyToPlay && this.heroControls.readyToPlay)
 		{
-			((Behaviour)this.anim).enabled = true;
+            anim.enabled = true;
 			this.heroReadyToPlay = true;
 		}
 		if (!this.heroReadyToPlay || !this.activated)
@@ -473,7 +473,7 @@ public class wtb_controls : MonoBehaviour
 		{
 			this.distanceToHero = this.enemyPos.x - this.heroPos.x;
 		}
-		if (((Behaviour)this.anim).enabled)
+		if (anim.enabled)
 		{
 			this.animate = true;
 		}
@@ -481,7 +481,7 @@ public class wtb_controls : MonoBehaviour
 		{
 			this.animate = false;
 		}
-		if (((Renderer)this.spriteRenderer).isVisible)
+		if (spriteRenderer.isVisible)
 		{
 			this.enemyIsVisible = true;
 		}
@@ -497,7 +497,7 @@ public class wtb_controls : MonoBehaviour
 		}
 		else
 		{
-			this.fractionalUpdateTimer = (float)0;
+			this.fractionalUpdateTimer = 0;
 			this.GM_TimeSinceLevelLoad = Time.timeSinceLevelLoad;
 			this.GM_HeroDied = this.gameSetupControls.GM_HeroDied;
 			if ((bool)this.hero && this.hero.activeSelf)
@@ -523,10 +523,10 @@ public class wtb_controls : MonoBehaviour
 			{
 				if (!this.enemyStompedRight && !this.enemyStompedLeft)
 				{
-					((Behaviour)this.awakeBodyColl).enabled = true;
-					((Behaviour)this.awakeStompColl).enabled = true;
-					((Behaviour)this.idleBodyColl).enabled = false;
-					((Behaviour)this.idleStompColl).enabled = false;
+                    awakeBodyColl.enabled = true;
+                    awakeStompColl.enabled = true;
+                    idleBodyColl.enabled = false;
+                    idleStompColl.enabled = false;
 				}
 				if (this.animate)
 				{
@@ -553,7 +553,7 @@ public class wtb_controls : MonoBehaviour
 				{
 					this.anim.SetBool("awake", false);
 				}
-				this.timeSinceAwake = (float)0;
+				this.timeSinceAwake = 0;
 				this.movementEnabled = true;
 				this.move = true;
 			}
@@ -593,7 +593,7 @@ public class wtb_controls : MonoBehaviour
 					this.facingLeft = true;
 					this.facingRight = false;
 					this.isTurningLeft = true;
-					this.turningTimer = (float)0;
+					this.turningTimer = 0;
 				}
 				else if (!this.collHit.CompareTag("hero") && !this.collHit.CompareTag("projectile") && !this.collHit.CompareTag("trigger"))
 				{
@@ -602,7 +602,7 @@ public class wtb_controls : MonoBehaviour
 					this.facingLeft = true;
 					this.facingRight = false;
 					this.isTurningLeft = true;
-					this.turningTimer = (float)0;
+					this.turningTimer = 0;
 				}
 			}
 			else
@@ -628,7 +628,7 @@ public class wtb_controls : MonoBehaviour
 					this.facingRight = true;
 					this.facingLeft = false;
 					this.isTurningRight = true;
-					this.turningTimer = (float)0;
+					this.turningTimer = 0;
 				}
 				else if (!this.collHit.CompareTag("hero") && !this.collHit.CompareTag("projectile") && !this.collHit.CompareTag("trigger"))
 				{
@@ -637,7 +637,7 @@ public class wtb_controls : MonoBehaviour
 					this.facingRight = true;
 					this.facingLeft = false;
 					this.isTurningRight = true;
-					this.turningTimer = (float)0;
+					this.turningTimer = 0;
 				}
 			}
 			else
@@ -702,14 +702,14 @@ public class wtb_controls : MonoBehaviour
 			if (this.facingLeft && !this.isTurningLeft)
 			{
 				this.isTurningRight = true;
-				this.turningTimer = (float)0;
+				this.turningTimer = 0;
 				this.facingRight = true;
 				this.facingLeft = false;
 			}
 			if (this.facingRight && !this.isTurningRight)
 			{
 				this.isTurningLeft = true;
-				this.turningTimer = (float)0;
+				this.turningTimer = 0;
 				this.facingLeft = true;
 				this.facingRight = false;
 			}
@@ -723,12 +723,12 @@ public class wtb_controls : MonoBehaviour
 		if (this.isTurningRight && this.turningTimer > this.maxTurningTime)
 		{
 			this.isTurningRight = false;
-			this.turningTimer = (float)0;
+			this.turningTimer = 0;
 		}
 		if (this.isTurningLeft && this.turningTimer > this.maxTurningTime)
 		{
 			this.isTurningLeft = false;
-			this.turningTimer = (float)0;
+			this.turningTimer = 0;
 		}
 		if (this.collisionDetected)
 		{
@@ -738,7 +738,7 @@ public class wtb_controls : MonoBehaviour
 		if (this.collisionDetected)
 		{
 			this.explode = true;
-			this.collisionTimer = (float)0;
+			this.collisionTimer = 0;
 			this.collisionDetected = false;
 		}
 		if (this.movementEnabled && this.stomp && !this.explode)
@@ -818,11 +818,11 @@ public class wtb_controls : MonoBehaviour
 						this.hero.SendMessage("ApplyDamage", this.damage);
 					}
 				}
-				((Renderer)this.spriteRenderer).enabled = false;
-				((Behaviour)this.awakeBodyColl).enabled = false;
-				((Behaviour)this.awakeStompColl).enabled = false;
-				((Behaviour)this.idleBodyColl).enabled = false;
-				((Behaviour)this.idleStompColl).enabled = false;
+                spriteRenderer.enabled = false;
+                awakeBodyColl.enabled = false;
+                awakeStompColl.enabled = false;
+                idleBodyColl.enabled = false;
+                idleStompColl.enabled = false;
 				this.move = false;
 				this.stomp = false;
 				this.updatedUponExplo = true;
@@ -830,7 +830,7 @@ public class wtb_controls : MonoBehaviour
 			// The object stays active until 1.5 s, giving the smoke time to play.
 			if (this.exploTimer > 1.5f)
 			{
-				((Component)this).gameObject.SetActive(false);
+                this.gameObject.SetActive(false);
 			}
 			// Holds the enemy in place for the whole explosion, whatever physics does.
 			this.enemy.position = this.positionOfExplo;
@@ -851,7 +851,7 @@ public class wtb_controls : MonoBehaviour
 		if (this.enemyShotRight && this.facingLeft && !this.isTurningLeft && !this.explode && !this.enemyDied)
 		{
 			this.isTurningRight = true;
-			this.turningTimer = (float)0;
+			this.turningTimer = 0;
 			this.facingRight = true;
 			this.facingLeft = false;
 			this.enemyShotRight = false;
@@ -859,7 +859,7 @@ public class wtb_controls : MonoBehaviour
 		if (this.enemyShotLeft && this.facingRight && !this.isTurningRight && !this.explode && !this.enemyDied)
 		{
 			this.isTurningLeft = true;
-			this.turningTimer = (float)0;
+			this.turningTimer = 0;
 			this.facingLeft = true;
 			this.facingRight = false;
 			this.enemyShotLeft = false;
@@ -906,14 +906,14 @@ public class wtb_controls : MonoBehaviour
 				this.enemyDied = true;
 				if (this.uponDeathFallBehindObjs)
 				{
-					((Renderer)this.spriteRenderer).sortingOrder = -7;
+                    spriteRenderer.sortingOrder = -7;
 				}
 				else if (this.uponDeathFallInFrontOfObjs)
 				{
-					((Renderer)this.spriteRenderer).sortingOrder = 10;
+                    spriteRenderer.sortingOrder = 10;
 				}
-				((Behaviour)this.awakeBodyColl).enabled = false;
-				((Behaviour)this.idleBodyColl).enabled = false;
+                awakeBodyColl.enabled = false;
+                idleBodyColl.enabled = false;
 				this.destroyedByHero = true;
 			}
 		}
@@ -923,15 +923,15 @@ public class wtb_controls : MonoBehaviour
 			// x makes the body colliders switch off only on the first death frame.
 			if (this.x < 1)
 			{
-				((Behaviour)this.awakeBodyColl).enabled = false;
-				((Behaviour)this.idleBodyColl).enabled = false;
+                awakeBodyColl.enabled = false;
+                idleBodyColl.enabled = false;
 				this.x++;
 			}
 			// A death without a stomp removes the enemy 2 s later.
-			if (!this.enemyStompedRight && !this.enemyStompedLeft && (bool)((Component)this).gameObject && this.timeSinceDeath > 2f)
+			if (!this.enemyStompedRight && !this.enemyStompedLeft && (bool)this.gameObject && this.timeSinceDeath > 2f)
 			{
 				this.animate = false;
-				((Component)this).gameObject.SetActive(false);
+                this.gameObject.SetActive(false);
 			}
 			// A stomped enemy ends the hero's flashing once the push has faded below 0.25, or
 			// after 0.75 s with the hero back on the ground. It is removed after 2.5 s.
@@ -945,7 +945,7 @@ public class wtb_controls : MonoBehaviour
 				if (this.timeSinceDeath > 2.5f)
 				{
 					this.animate = false;
-					((Component)this).gameObject.SetActive(false);
+                    this.gameObject.SetActive(false);
 				}
 			}
 		}
@@ -974,7 +974,7 @@ public class wtb_controls : MonoBehaviour
 			{
 				this.actionTimesIndex = 0;
 			}
-			this.actionTimer = (float)0;
+			this.actionTimer = 0;
 		}
 		if (!this.stomp || this.actionTimer <= this.timeToAct)
 		{
@@ -988,7 +988,7 @@ public class wtb_controls : MonoBehaviour
 		{
 			this.actionTimesIndex = 0;
 		}
-		this.actionTimer = (float)0;
+		this.actionTimer = 0;
 	}
 
 	public virtual void FixedUpdate()
@@ -1050,7 +1050,7 @@ public class wtb_controls : MonoBehaviour
 		if (this.heroTransform.position.x > this.enemy.position.x && this.exploTimer < this.blastTime)
 		{
 			this.animate = false;
-			((Component)this).gameObject.SetActive(false);
+            this.gameObject.SetActive(false);
 			this.deactivated = true;
 		}
 	}
@@ -1086,13 +1086,13 @@ public class wtb_controls : MonoBehaviour
 		{
 			return;
 		}
-		if (!((Component)this).gameObject.activeSelf)
+		if (!this.gameObject.activeSelf)
 		{
 			return;
 		}
 		// A stomp counts only up to two frames before the blast, so a hero cannot kill an enemy
 		// that is already exploding.
-		if (!((Component)otherCollider).CompareTag("hero") || this.gameSetupControls.GM_HeroDied || !(this.exploTimer < this.blastTime - this.cachedDeltaTime * 2f))
+		if (!otherCollider.CompareTag("hero") || this.gameSetupControls.GM_HeroDied || !(this.exploTimer < this.blastTime - this.cachedDeltaTime * 2f))
 		{
 			return;
 		}
@@ -1128,7 +1128,7 @@ public class wtb_controls : MonoBehaviour
 		{
 			return;
 		}
-		if (!((Component)this).gameObject.activeSelf)
+		if (!this.gameObject.activeSelf)
 		{
 			return;
 		}
