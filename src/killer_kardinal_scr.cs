@@ -500,12 +500,11 @@ public class killer_kardinal_scr : MonoBehaviour
 				rbody.gravityScale = 0;
 				rbody.velocity = Vector2.zero;
 				rbody.angularVelocity = 0;
-				int zero = 0;
 				Quaternion quar = enemy.rotation;
 				// Zeroing only the z component of the quaternion does not produce a normalized
 				// identity rotation unless the other components are already suitable; the intent
 				// shown is to undo the tilt from dying.
-				quar.z = zero;
+				quar.z = 0;
 				enemy.rotation = quar;
 				rbody.fixedAngle = true;
 				

@@ -23,9 +23,8 @@ public class left_wall_w_ladder_scr : MonoBehaviour
         this.offset = 0f;
         // Half width = aspect × orthographicSize; e.g. 16:9 with size 5 gives −(1.778 × 5 + 0) ≈
         // −8.89.
-        float num = (this.cam.aspect * this.cam.orthographicSize + this.offset) * -1f;
         Vector3 position = this.leftWall.position;
-        position.x = num;
+        position.x = (this.cam.aspect * this.cam.orthographicSize + this.offset) * -1f;
         this.leftWall.position = position;
     }
 }

@@ -336,8 +336,7 @@ public class mini_spidey_controls : MonoBehaviour
 		this._GM = GameObject.Find("_GM");
 		this.gameSetupControls = (GameSetup)this._GM.GetComponent(typeof(GameSetup));
 		this.hero = GameObject.Find("hero_lucas");
-		bool flag = this.hero != null && this.hero.activeSelf;
-		if (flag)
+		if (this.hero != null && this.hero.activeSelf)
 		{
 			this.heroTransform = (Transform)this.hero.GetComponent(typeof(Transform));
 			this.heroRbody = (Rigidbody2D)this.hero.GetComponent(typeof(Rigidbody2D));
@@ -428,15 +427,13 @@ public class mini_spidey_controls : MonoBehaviour
 		this.cachedDeltaTime = Time.deltaTime;
 		// Setting recycle restores the spawn state so a pooled instance can be reused. Rotation
 		// and colliders are reset along with the gameplay flags.
-		bool flag = this.recycle;
-		if (flag)
+		if (this.recycle)
 		{
             this.rigidbody2D.fixedAngle = true;
             stompCollider.enabled = true;
             bodyCollider.enabled = true;
-			int num = 0;
 			Quaternion rotation = this.enemy.rotation;
-			rotation.z = num;
+			rotation.z = 0;
 			this.enemy.rotation = rotation;
 			this.fractionalUpdateTimer = 0f;
 			this.rewardCounter = 0;
@@ -478,29 +475,24 @@ public class mini_spidey_controls : MonoBehaviour
 		}
 		// Enemy logic and animation wait until either the hero reports ready or the hero has died.
 		// After that, heroReadyToPlay stays true for the life of the instance.
-		bool flag2 = !this.heroReadyToPlay && this.gameSetupControls.GM_HeroDied;
-		if (flag2)
+		if (!this.heroReadyToPlay && this.gameSetupControls.GM_HeroDied)
 		{
             anim.enabled = true;
 			this.heroReadyToPlay = true;
 		}
-		bool flag3 = !this.heroReadyToPlay && this.heroControls.readyToPlay;
-		if (flag3)
+		if (!this.heroReadyToPlay && this.heroControls.readyToPlay)
 		{
             anim.enabled = true;
 			this.heroReadyToPlay = true;
 		}
-		bool flag4 = this.heroReadyToPlay;
-		if (flag4)
+		if (this.heroReadyToPlay)
 		{
-			bool flag5 = this.allowRotation;
-			if (flag5)
+			if (this.allowRotation)
 			{
                 this.rigidbody2D.fixedAngle = false;
 				this.allowRotation = false;
 			}
-			bool flag6 = anim.enabled;
-			if (flag6)
+			if (anim.enabled)
 			{
 				this.animate = true;
 			}
@@ -510,14 +502,12 @@ public class mini_spidey_controls : MonoBehaviour
 			}
 			// Level time, hero death state and the fall check refresh only every 0.5 seconds, to
 			// limit work per frame. Between refreshes, GM_HeroDied may be stale.
-			bool flag7 = this.fractionalUpdateTimer >= this.timeToUpdate;
-			if (flag7)
+			if (this.fractionalUpdateTimer >= this.timeToUpdate)
 			{
 				this.fractionalUpdateTimer = 0f;
 				this.GM_TimeSinceLevelLoad = Time.timeSinceLevelLoad;
 				this.GM_HeroDied = this.gameSetupControls.GM_HeroDied;
-				bool flag8 = this.enemy.position.y >= this.pointOfOblivion;
-				if (!flag8)
+				if (!(this.enemy.position.y >= this.pointOfOblivion))
 				{
 					this.animate = false;
                     this.gameObject.SetActive(false);
@@ -528,8 +518,7 @@ public class mini_spidey_controls : MonoBehaviour
 				this.fractionalUpdateTimer += this.cachedDeltaTime;
 			}
 			// The place of death is recorded once, on the first frame after death.
-			bool flag9 = this.enemyDied && !this.updateUponDeath;
-			if (flag9)
+			if (this.enemyDied && !this.updateUponDeath)
 			{
 				this.positionOfDeath = this.enemy.position;
 				this.movementEnabled = false;
@@ -540,8 +529,7 @@ public class mini_spidey_controls : MonoBehaviour
 			this.shortRayHit = Physics2D.Raycast(this.shortRayOrigin, this.downward, this.shortRayDistance);
 			// Another enemy's collider does not count as ground. Standing on an enemy therefore
 			// reads as an edge and triggers a turn.
-			bool flag10 = this.shortRayHit.collider && !this.shortRayHit.collider.CompareTag("enemy");
-			if (flag10)
+			if (this.shortRayHit.collider && !this.shortRayHit.collider.CompareTag("enemy"))
 			{
 				this.groundDetected = true;
 			}
@@ -549,56 +537,47 @@ public class mini_spidey_controls : MonoBehaviour
 			{
 				this.groundDetected = false;
 			}
-			bool flag11 = !this.jump;
-			if (flag11)
+			if (!this.jump)
 			{
 				this.jumpTimer += this.cachedDeltaTime;
-				bool flag12 = this.jumpTimer > this.randomJumpTime;
-				if (flag12)
+				if (this.jumpTimer > this.randomJumpTime)
 				{
 					this.jump = true;
 					this.jumpTimer = 0f;
 					this.randomJumpTime = this.jumpTimes[this.jumpTimesIndex];
 					this.jumpTimesIndex++;
-					bool flag13 = this.jumpTimesIndex == this.numOfJumpTimes;
-					if (flag13)
+					if (this.jumpTimesIndex == this.numOfJumpTimes)
 					{
 						this.jumpTimesIndex = 0;
 					}
 				}
 			}
-			bool flag14 = this.jump;
-			if (flag14)
+			if (this.jump)
 			{
 				// The jump lasts until the boost decays below 0.1. With 60 and 130 per second this
 				// is about 0.46 seconds, or about 23 frames at 0.02 seconds each. During that time
 				// FixedUpdate keeps pushing the body upward.
 				this.boost -= this.decreaseRate * this.cachedDeltaTime;
-				bool flag15 = this.boost < this.tenth;
-				if (flag15)
+				if (this.boost < this.tenth)
 				{
 					this.jump = false;
 					this.boost = this.defaultBoost;
 				}
 			}
-			bool flag16 = this.facingRight;
-			if (flag16)
+			if (this.facingRight)
 			{
 				this.rayTravelingRightOrigin = this.enemy.position;
 				this.rayTravelingRightOrigin.x = this.rayTravelingRightOrigin.x + this.wallDetRayOriginOffset;
 				this.rayTravelingRightHit = Physics2D.Raycast(this.rayTravelingRightOrigin, this.toTheRight, this.quarter);
-				bool flag17 = this.rayTravelingRightHit.collider;
-				if (flag17)
+				if (this.rayTravelingRightHit.collider)
 				{
 					this.collHit = this.rayTravelingRightHit.collider;
-					bool flag18 = this.GM_HeroDied;
-					if (flag18)
+					if (this.GM_HeroDied)
 					{
 						// Once the hero has died, the hero's body also blocks like a wall. Before
 						// that, the hero is ignored here and is handled by the collision callbacks
 						// instead.
-						bool flag19 = !this.collHit.CompareTag("projectile") && !this.collHit.CompareTag("trigger");
-						if (flag19)
+						if (!this.collHit.CompareTag("projectile") && !this.collHit.CompareTag("trigger"))
 						{
 							this.wallDetectedRight = true;
 							this.wallDetectedLeft = false;
@@ -610,8 +589,7 @@ public class mini_spidey_controls : MonoBehaviour
 					}
 					else
 					{
-						bool flag20 = !this.collHit.CompareTag("hero") && !this.collHit.CompareTag("projectile") && !this.collHit.CompareTag("trigger");
-						if (flag20)
+						if (!this.collHit.CompareTag("hero") && !this.collHit.CompareTag("projectile") && !this.collHit.CompareTag("trigger"))
 						{
 							this.wallDetectedRight = true;
 							this.wallDetectedLeft = false;
@@ -629,21 +607,17 @@ public class mini_spidey_controls : MonoBehaviour
 			}
 			else
 			{
-				bool flag21 = this.facingLeft;
-				if (flag21)
+				if (this.facingLeft)
 				{
 					this.rayTravelingLeftOrigin = this.enemy.position;
 					this.rayTravelingLeftOrigin.x = this.rayTravelingLeftOrigin.x - this.wallDetRayOriginOffset;
 					this.rayTravelingLeftHit = Physics2D.Raycast(this.rayTravelingLeftOrigin, this.toTheLeft, this.quarter);
-					bool flag22 = this.rayTravelingLeftHit.collider;
-					if (flag22)
+					if (this.rayTravelingLeftHit.collider)
 					{
 						this.collHit = this.rayTravelingLeftHit.collider;
-						bool flag23 = this.GM_HeroDied;
-						if (flag23)
+						if (this.GM_HeroDied)
 						{
-							bool flag24 = !this.collHit.CompareTag("projectile") && !this.collHit.CompareTag("trigger");
-							if (flag24)
+							if (!this.collHit.CompareTag("projectile") && !this.collHit.CompareTag("trigger"))
 							{
 								this.wallDetectedLeft = true;
 								this.wallDetectedRight = false;
@@ -655,8 +629,7 @@ public class mini_spidey_controls : MonoBehaviour
 						}
 						else
 						{
-							bool flag25 = !this.collHit.CompareTag("hero") && !this.collHit.CompareTag("projectile") && !this.collHit.CompareTag("trigger");
-							if (flag25)
+							if (!this.collHit.CompareTag("hero") && !this.collHit.CompareTag("projectile") && !this.collHit.CompareTag("trigger"))
 							{
 								this.wallDetectedLeft = true;
 								this.wallDetectedRight = false;
@@ -673,32 +646,26 @@ public class mini_spidey_controls : MonoBehaviour
 					}
 				}
 			}
-			bool flag26 = this.facingLeft && this.movementEnabled && this.groundDetected;
-			if (flag26)
+			if (this.facingLeft && this.movementEnabled && this.groundDetected)
 			{
 				this.enemy.Translate(this.toTheLeft * this.walkingSpeed * this.cachedDeltaTime, Space.World);
 			}
-			bool flag27 = this.facingLeft && this.movementEnabled && !this.groundDetected;
-			if (flag27)
+			if (this.facingLeft && this.movementEnabled && !this.groundDetected)
 			{
 				// While airborne, the enemy moves at 70% of its walking speed.
 				this.enemy.Translate(this.toTheLeft * this.speedReduction * this.walkingSpeed * this.cachedDeltaTime, Space.World);
 			}
-			bool flag28 = this.facingRight && this.movementEnabled && this.groundDetected;
-			if (flag28)
+			if (this.facingRight && this.movementEnabled && this.groundDetected)
 			{
 				this.enemy.Translate(this.toTheRight * this.walkingSpeed * this.cachedDeltaTime, Space.World);
 			}
-			bool flag29 = this.facingRight && this.movementEnabled && !this.groundDetected;
-			if (flag29)
+			if (this.facingRight && this.movementEnabled && !this.groundDetected)
 			{
 				this.enemy.Translate(this.toTheRight * this.speedReduction * this.walkingSpeed * this.cachedDeltaTime, Space.World);
 			}
-			bool flag30 = this.walkingSpeed < this.maxWalkingSpeed;
-			if (flag30)
+			if (this.walkingSpeed < this.maxWalkingSpeed)
 			{
-				bool flag31 = this.isTurningRight || this.isTurningLeft || !this.groundDetected;
-				if (flag31)
+				if (this.isTurningRight || this.isTurningLeft || !this.groundDetected)
 				{
 					this.walkingSpeed = this.defaultWalkingSpeed;
 				}
@@ -713,19 +680,16 @@ public class mini_spidey_controls : MonoBehaviour
 			}
 			// Losing the ground ahead reverses the direction. This is skipped during a turn
 			// already in progress, so the enemy does not flip back and forth every frame.
-			bool flag32 = !this.groundDetected && this.movementEnabled && !this.enemyDied;
-			if (flag32)
+			if (!this.groundDetected && this.movementEnabled && !this.enemyDied)
 			{
-				bool flag33 = this.facingLeft && !this.isTurningLeft;
-				if (flag33)
+				if (this.facingLeft && !this.isTurningLeft)
 				{
 					this.isTurningRight = true;
 					this.turningTimer = 0f;
 					this.facingRight = true;
 					this.facingLeft = false;
 				}
-				bool flag34 = this.facingRight && !this.isTurningRight;
-				if (flag34)
+				if (this.facingRight && !this.isTurningRight)
 				{
 					this.isTurningLeft = true;
 					this.turningTimer = 0f;
@@ -733,40 +697,33 @@ public class mini_spidey_controls : MonoBehaviour
 					this.facingRight = false;
 				}
 			}
-			bool flag35 = this.isTurningRight || this.isTurningLeft;
-			if (flag35)
+			if (this.isTurningRight || this.isTurningLeft)
 			{
-				bool flag36 = this.movementEnabled;
-				if (flag36)
+				if (this.movementEnabled)
 				{
 					// The turn timer freezes while movement is disabled, so a turn in progress
 					// does not expire while the enemy is stopped.
 					this.turningTimer += this.cachedDeltaTime;
 				}
 			}
-			bool flag37 = this.isTurningRight && this.turningTimer > this.maxTurningTime;
-			if (flag37)
+			if (this.isTurningRight && this.turningTimer > this.maxTurningTime)
 			{
 				this.isTurningRight = false;
 				this.turningTimer = 0f;
 			}
-			bool flag38 = this.isTurningLeft && this.turningTimer > this.maxTurningTime;
-			if (flag38)
+			if (this.isTurningLeft && this.turningTimer > this.maxTurningTime)
 			{
 				this.isTurningLeft = false;
 				this.turningTimer = 0f;
 			}
-			bool flag39 = this.collisionDetected;
-			if (flag39)
+			if (this.collisionDetected)
 			{
 				// The direction flips only on the first frame of a hero contact. The contact then
 				// stays latched for 1.1 seconds, so it cannot repeat damage through
 				// OnCollisionEnter2D.
-				bool flag40 = this.collisionDelayTimer == 0f;
-				if (flag40)
+				if (this.collisionDelayTimer == 0f)
 				{
-					bool flag41 = this.facingRight;
-					if (flag41)
+					if (this.facingRight)
 					{
 						this.facingLeft = true;
 						this.facingRight = false;
@@ -782,45 +739,37 @@ public class mini_spidey_controls : MonoBehaviour
 					}
 				}
 				this.collisionDelayTimer += this.cachedDeltaTime;
-				bool flag43 = this.collisionDelayTimer > this.collisionDelay;
-				if (flag43)
+				if (this.collisionDelayTimer > this.collisionDelay)
 				{
 					this.collisionTimer = 0f;
 					this.collisionDelayTimer = 0f;
 					this.collisionDetected = false;
 				}
 			}
-			bool flag44 = this.enemyShotLeft || this.enemyShotRight;
-			if (flag44)
+			if (this.enemyShotLeft || this.enemyShotRight)
 			{
-				bool flag45 = this.enemyDied && !this.deathAnimPlayed && this.animate;
-				if (flag45)
+				if (this.enemyDied && !this.deathAnimPlayed && this.animate)
 				{
 					this.anim.SetBool("hurt", true);
 					this.deathAnimPlayed = true;
 				}
 			}
-			bool flag46 = this.enemyShotLeft || this.enemyShotRight;
-			if (flag46)
+			if (this.enemyShotLeft || this.enemyShotRight)
 			{
-				bool flag47 = !this.enemyDied;
-				if (flag47)
+				if (!this.enemyDied)
 				{
 					this.enemyHurt = true;
 				}
 			}
-			bool flag48 = (this.enemyShotLeft || this.enemyShotRight) && this.enemyDied && !this.destroyedByHero;
-			if (flag48)
+			if ((this.enemyShotLeft || this.enemyShotRight) && this.enemyDied && !this.destroyedByHero)
 			{
 				this.movementEnabled = false;
                 bodyCollider.enabled = false;
 				this.destroyedByHero = true;
 			}
-			bool flag49 = this.enemyDied;
-			if (flag49)
+			if (this.enemyDied)
 			{
-				bool flag50 = this.enemyShotRight;
-				if (flag50)
+				if (this.enemyShotRight)
 				{
 					// A dying enemy that was shot drifts slowly away from the hit side, at a
 					// quarter of its walking speed.
@@ -828,8 +777,7 @@ public class mini_spidey_controls : MonoBehaviour
 				}
 				else
 				{
-					bool flag51 = this.enemyShotLeft;
-					if (flag51)
+					if (this.enemyShotLeft)
 					{
 						this.enemy.Translate(this.pushRight * this.walkingSpeed * this.cachedDeltaTime, Space.World);
 					}
@@ -837,8 +785,7 @@ public class mini_spidey_controls : MonoBehaviour
 			}
 			// A shot from the side the enemy is facing away from turns it toward the shooter.
 			// Shots from the front only clear the flag.
-			bool flag52 = this.enemyShotRight && this.facingLeft && !this.isTurningLeft && !this.enemyDied;
-			if (flag52)
+			if (this.enemyShotRight && this.facingLeft && !this.isTurningLeft && !this.enemyDied)
 			{
 				this.isTurningRight = true;
 				this.turningTimer = 0f;
@@ -846,8 +793,7 @@ public class mini_spidey_controls : MonoBehaviour
 				this.facingLeft = false;
 				this.enemyShotRight = false;
 			}
-			bool flag53 = this.enemyShotLeft && this.facingRight && !this.isTurningRight && !this.enemyDied;
-			if (flag53)
+			if (this.enemyShotLeft && this.facingRight && !this.isTurningRight && !this.enemyDied)
 			{
 				this.isTurningLeft = true;
 				this.turningTimer = 0f;
@@ -855,52 +801,42 @@ public class mini_spidey_controls : MonoBehaviour
 				this.facingRight = false;
 				this.enemyShotLeft = false;
 			}
-			bool flag54 = this.enemyShotRight && this.facingRight && !this.enemyDied;
-			if (flag54)
+			if (this.enemyShotRight && this.facingRight && !this.enemyDied)
 			{
 				this.enemyShotRight = false;
 			}
-			bool flag55 = this.enemyShotLeft && this.facingLeft && !this.enemyDied;
-			if (flag55)
+			if (this.enemyShotLeft && this.facingLeft && !this.enemyDied)
 			{
 				this.enemyShotLeft = false;
 			}
-			bool flag57 = this.enemyHurt && this.hurtTimer == 0f && this.animate;
-			if (flag57)
+			if (this.enemyHurt && this.hurtTimer == 0f && this.animate)
 			{
 				this.anim.SetBool("hurt", true);
 			}
-			bool flag56 = this.enemyHurt;
-			if (flag56)
+			if (this.enemyHurt)
 			{
 				this.hurtTimer += this.cachedDeltaTime;
 			}
-			bool flag58 = this.enemyHurt && this.hurtTimer > this.timeToHurt;
-			if (flag58)
+			if (this.enemyHurt && this.hurtTimer > this.timeToHurt)
 			{
-				bool flag59 = this.animate;
-				if (flag59)
+				if (this.animate)
 				{
 					this.anim.SetBool("hurt", false);
 				}
 				this.hurtTimer = 0f;
 				this.enemyHurt = false;
 			}
-			bool flag60 = this.enemyStompedRight || this.enemyStompedLeft;
-			if (flag60)
+			if (this.enemyStompedRight || this.enemyStompedLeft)
 			{
-				bool flag61 = !this.gameSetupControls.GM_HeroDied && this.forceFactor > 0f;
-				if (flag61)
+				if (!this.gameSetupControls.GM_HeroDied && this.forceFactor > 0f)
 				{
-					bool flag62 = !this.heroFlashed;
-					if (flag62)
+					if (!this.heroFlashed)
 					{
 						this.heroControls.flashColors = true;
 						this.heroFlashed = true;
 						this.heroIsFlashing = true;
 					}
-					bool flag63 = this.enemyStompedRight;
-					if (flag63)
+					if (this.enemyStompedRight)
 					{
 						Vector3 position = this.enemy.position;
 						position.x -= this.rateOfTranslation * this.cachedDeltaTime;
@@ -908,17 +844,16 @@ public class mini_spidey_controls : MonoBehaviour
 					}
 					else
 					{
-						Vector3 position2 = this.enemy.position;
-						position2.x += this.rateOfTranslation * this.cachedDeltaTime;
-						this.enemy.position = position2;
+						Vector3 position = this.enemy.position;
+						position.x += this.rateOfTranslation * this.cachedDeltaTime;
+						this.enemy.position = position;
 					}
 					// The bounce weakens over time. With a factor of 5 falling by 11.6 per second,
 					// it drops below 0.25 after about 0.41 seconds, which ends the flashing at the
 					// check further down.
 					this.forceFactor -= this.smallDecreaseRate * this.cachedDeltaTime;
 				}
-				bool flag64 = !this.destroyedByHero;
-				if (flag64)
+				if (!this.destroyedByHero)
 				{
 					this.allowRotation = true;
 					this.enemyDied = true;
@@ -926,40 +861,33 @@ public class mini_spidey_controls : MonoBehaviour
 					this.destroyedByHero = true;
 				}
 			}
-			bool flag65 = this.enemyDied;
-			if (flag65)
+			if (this.enemyDied)
 			{
 				this.timeSinceDeath += this.cachedDeltaTime;
-				bool flag66 = this.x < 1;
-				if (flag66)
+				if (this.x < 1)
 				{
                     bodyCollider.enabled = false;
 					this.x++;
 				}
 				// The enemy switches itself off 2 seconds after a shot death. A stomp death keeps
 				// it active until the bounce is over, and at least 2.5 seconds have passed.
-				bool flag67 = !this.enemyStompedRight && !this.enemyStompedLeft && this.gameObject && this.timeSinceDeath > 2f;
-				if (flag67)
+				if (!this.enemyStompedRight && !this.enemyStompedLeft && this.gameObject && this.timeSinceDeath > 2f)
 				{
 					this.animate = false;
                     this.gameObject.SetActive(false);
 				}
-				bool flag68 = this.enemyStompedRight || this.enemyStompedLeft;
-				if (flag68)
+				if (this.enemyStompedRight || this.enemyStompedLeft)
 				{
 					// Flashing on the hero stops when either the bounce has faded, or 0.75 seconds
 					// have passed and the hero has landed.
-					bool flag69 = this.forceFactor < this.quarter || (this.timeSinceDeath > 0.75f && this.hero && this.heroControls.grounded);
-					if (flag69)
+					if (this.forceFactor < this.quarter || (this.timeSinceDeath > 0.75f && this.hero && this.heroControls.grounded))
 					{
-						bool flag70 = this.hero && this.heroIsFlashing;
-						if (flag70)
+						if (this.hero && this.heroIsFlashing)
 						{
 							this.heroControls.stopFlashingColors = true;
 							this.heroIsFlashing = false;
 						}
-						bool flag71 = this.timeSinceDeath > 2.5f;
-						if (flag71)
+						if (this.timeSinceDeath > 2.5f)
 						{
 							this.animate = false;
                             this.gameObject.SetActive(false);
@@ -969,8 +897,7 @@ public class mini_spidey_controls : MonoBehaviour
 			}
 			// The score is counted only once per life. rewardCounter is cleared when the enemy is
 			// recycled.
-			bool flag72 = this.destroyedByHero && this.rewardCounter < 1;
-			if (flag72)
+			if (this.destroyedByHero && this.rewardCounter < 1)
 			{
 				this.gameSetupControls.GM_EnemiesDetroyedCount++;
 				GameSetup.GM_HeroScore += this.enemyValue;
@@ -984,19 +911,15 @@ public class mini_spidey_controls : MonoBehaviour
 	/// </summary>
 	public virtual void FixedUpdate()
 	{
-		bool flag = this.heroReadyToPlay && !this.deactivated;
-		if (flag)
+		if (this.heroReadyToPlay && !this.deactivated)
 		{
-			bool flag2 = this.jump && this.boost > this.tenth;
-			if (flag2)
+			if (this.jump && this.boost > this.tenth)
 			{
 				this.rbody.AddForce(new Vector2(0f, this.boost));
 			}
-			bool flag3 = !this.GM_HeroDied && this.heroRbody && this.forceFactor > 0f;
-			if (flag3)
+			if (!this.GM_HeroDied && this.heroRbody && this.forceFactor > 0f)
 			{
-				bool flag4 = this.forceRight;
-				if (flag4)
+				if (this.forceRight)
 				{
 					// The push on the hero scales with forceFactor. At the start it is 5 × 50 =
 					// 250 sideways and 5 × 220 = 1100 upward, and it shrinks as forceFactor decays
@@ -1005,15 +928,13 @@ public class mini_spidey_controls : MonoBehaviour
 				}
 				else
 				{
-					bool flag5 = this.forceLeft;
-					if (flag5)
+					if (this.forceLeft)
 					{
 						this.heroRbody.AddForce(new Vector2(-this.forceFactor * this.horizForceBoost, this.forceFactor * this.vertForceBoost));
 					}
 				}
 			}
-			bool flag6 = this.enemyStompedRight;
-			if (flag6)
+			if (this.enemyStompedRight)
 			{
 				// This is applied on every physics step while stomped, so gravity and spin keep
 				// growing. The body falls faster and faster and tumbles in the direction away from
@@ -1023,8 +944,7 @@ public class mini_spidey_controls : MonoBehaviour
 			}
 			else
 			{
-				bool flag7 = this.enemyStompedLeft;
-				if (flag7)
+				if (this.enemyStompedLeft)
 				{
 					this.rbody.gravityScale += this.gravityChangeRate;
 					this.rbody.angularVelocity += this.angVelChangeRate;
@@ -1038,11 +958,9 @@ public class mini_spidey_controls : MonoBehaviour
 		// Leaving the screen deactivates the enemy only when the hero is to its right, meaning the
 		// enemy has been left behind. Enemies that are dying or that flashed the hero are left
 		// alone.
-		bool flag = !this.deactivated && !this.enemyStompedRight && !this.enemyStompedLeft && !this.heroFlashed && this.hero;
-		if (flag)
+		if (!this.deactivated && !this.enemyStompedRight && !this.enemyStompedLeft && !this.heroFlashed && this.hero)
 		{
-			bool flag2 = this.heroTransform.position.x > this.enemy.position.x;
-			if (flag2)
+			if (this.heroTransform.position.x > this.enemy.position.x)
 			{
 				this.animate = false;
                 this.gameObject.SetActive(false);
@@ -1061,8 +979,7 @@ public class mini_spidey_controls : MonoBehaviour
 			// The first element is the damage amount. The second picks the direction: 1 sets
 			// enemyShotLeft, and any other value sets enemyShotRight. The array must hold at least
 			// two elements.
-			bool flag = msgParameters[1] == 1;
-			if (flag)
+			if (msgParameters[1] == 1)
 			{
 				this.enemyShotLeft = true;
 			}
@@ -1071,8 +988,7 @@ public class mini_spidey_controls : MonoBehaviour
 				this.enemyShotRight = true;
 			}
 			this.health -= msgParameters[0];
-			bool flag2 = this.health <= 0;
-			if (flag2)
+			if (this.health <= 0)
 			{
 				this.enemyDied = true;
 			}
@@ -1083,11 +999,9 @@ public class mini_spidey_controls : MonoBehaviour
 	{
 		// This trigger is the stomp. It records which way the hero was facing, so FixedUpdate
 		// bounces the hero that way, and it stops the enemy at its current position.
-		bool flag = this.heroReadyToPlay && this.gameObject.activeSelf && otherCollider.CompareTag("hero") && !this.gameSetupControls.GM_HeroDied;
-		if (flag)
+		if (this.heroReadyToPlay && this.gameObject.activeSelf && otherCollider.CompareTag("hero") && !this.gameSetupControls.GM_HeroDied)
 		{
-			bool flag2 = this.heroControls.facingRight;
-			if (flag2)
+			if (this.heroControls.facingRight)
 			{
 				this.forceRight = true;
 				this.forceLeft = false;
@@ -1100,8 +1014,7 @@ public class mini_spidey_controls : MonoBehaviour
 			this.stompedTriggered = true;
 			this.movementEnabled = false;
 			this.enemyStompedSound.Play();
-			bool flag3 = this.facingRight;
-			if (flag3)
+			if (this.facingRight)
 			{
 				this.positionOfDeath = this.enemy.position;
 				this.enemyStompedRight = true;
@@ -1118,11 +1031,9 @@ public class mini_spidey_controls : MonoBehaviour
 	{
 		// Touching the body deals damage unless a stomp already registered. This keeps a stomp
 		// from also hurting the hero. Each contact is latched until collisionDelay has passed.
-		bool flag = this.heroReadyToPlay && !this.collisionDetected && !this.stompedTriggered && coll.gameObject.CompareTag("hero");
-		if (flag)
+		if (this.heroReadyToPlay && !this.collisionDetected && !this.stompedTriggered && coll.gameObject.CompareTag("hero"))
 		{
-			bool flag2 = !this.gameSetupControls.GM_HeroDied;
-			if (flag2)
+			if (!this.gameSetupControls.GM_HeroDied)
 			{
 				coll.gameObject.SendMessage("ApplyDamage", this.damage);
 			}

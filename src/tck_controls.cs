@@ -505,9 +505,8 @@ public AudioSource enemyStompedSound;
 				spearTip.enabled = true;
 				fractionalUpdateTimer = 0;
 				rbody.gravityScale = 0;
-				int zero = 0;
 				Quaternion rot = enemy.rotation; //caches the rotation of the enemy
-				rot.z = zero;
+				rot.z = 0;
 				enemy.rotation = rot; //applies the rotation
 				rbody.fixedAngle = true; //Make sure rbody.fixedAngle is always set to true unless a special case, such as a baby knight portraying a dead body or similar.
 				ramEnabled = true;
