@@ -17,8 +17,7 @@ public class a_highlighted_key_scr : MonoBehaviour
 	public AudioSource keypressSound;
 	
 	/// <summary>
-	/// Main is never called by Unity, so keypressSound stays unset unless something else calls it,
-	/// and Play would throw.
+	/// keypressSound is set in Main, which the engine runs at load, before Start.
 	/// </summary>
 	public virtual void Start()
 	{

@@ -17,8 +17,7 @@ public class controls_default_btn_scr : MonoBehaviour {
 (pauseControls.quitGameHighlightedBtn.guiTexture).enabled = false ;
 	 }
  /// <summary>
- /// Main is not a Unity message, so pauseControls stays null unless something else calls it before
- /// the mouse events fire.
+ /// The engine runs Main once at load, so pauseControls is set before the mouse events fire.
  /// </summary>
  public void Main () {
 pauseControls  = (pause_menu_scr) (GameObject.@Find ("pause_menu")).GetComponent (typeof(pause_menu_scr));

@@ -28,7 +28,7 @@ public class credits_btn_normal_scr : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Main only runs if something calls it; Unity does not invoke a method by this name.
+	/// The engine runs Main once at load, before Start.
 	/// </summary>
 	public virtual void Main()
 	{

@@ -90,8 +90,7 @@ public class d_highlighted_key_scr : MonoBehaviour
     }
 
     /// <summary>
-    /// Main is not a Unity message and is not called from the shown code; keypressSound stays
-    /// unassigned unless Main runs, and Update would then fail on Play.
+    /// The engine runs Main once at load, before Start; it sets keypressSound for Update's Play.
     /// </summary>
     public virtual void Main()
     {

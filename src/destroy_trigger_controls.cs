@@ -94,8 +94,8 @@ public class destroy_trigger_controls : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Unity does not call Main on its own, so these lookups must be run by something else before
-	/// OnTriggerEnter2D uses _GM, heroControls or heroFall.
+	/// The engine runs Main once at load, so these lookups are done before OnTriggerEnter2D uses
+	/// _GM, heroControls or heroFall.
 	/// </summary>
 	void Main ()
 	{

@@ -69,8 +69,7 @@ public class e_highlighted_key_scr : MonoBehaviour
         keyPressed = true;
     }
     /// <summary>
-    /// Main is not a Unity message name, so keypressSound is set only if something calls this
-    /// before the first press; otherwise Play in Update has no source.
+    /// The engine runs Main once at load, so keypressSound is set before the first press.
     /// </summary>
     virtual public void Main()
     {

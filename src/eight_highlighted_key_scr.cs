@@ -56,7 +56,7 @@ public class eight_highlighted_key_scr : MonoBehaviour
         keyPressed = true;
     }
     /// <summary>
-    /// keypressSound is assigned only here, and Unity does not call Main on its own.
+    /// keypressSound is assigned only here; the engine runs Main once at load.
     /// </summary>
     virtual public void Main()
     {

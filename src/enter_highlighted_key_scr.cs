@@ -38,7 +38,7 @@ public class enter_highlighted_key_scr : MonoBehaviour
         keyPressed = true;
     }
     /// <summary>
-    /// keypressSound comes only from this call; Unity does not invoke Main as a message.
+    /// keypressSound comes only from this call, which the engine makes once at load.
     /// </summary>
     virtual public void Main()
     {

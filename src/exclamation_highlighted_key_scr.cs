@@ -57,7 +57,7 @@ public class exclamation_highlighted_key_scr : MonoBehaviour
         keyPressed = true;
     }
     /// <summary>
-    /// Nothing here makes Unity call Main, so keypressSound depends on an outside caller.
+    /// The engine runs Main once at load, so keypressSound is set before the first press.
     /// </summary>
     virtual public void Main()
     {

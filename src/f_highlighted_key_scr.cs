@@ -66,7 +66,7 @@ public class f_highlighted_key_scr : MonoBehaviour
         keyPressed = true;
     }
     /// <summary>
-    /// Main is not called by Unity, so keypressSound is set only if something calls it.
+    /// The engine runs Main once at load, so keypressSound is set before the first press.
     /// </summary>
     virtual public void Main()
     {

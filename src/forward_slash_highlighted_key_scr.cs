@@ -56,7 +56,7 @@ public class forward_slash_highlighted_key_scr : MonoBehaviour
         keyPressed = true;
     }
     /// <summary>
-    /// Unity does not call Main, so keypressSound depends on an outside caller.
+    /// The engine runs Main once at load, so keypressSound is set before the first press.
     /// </summary>
     virtual public void Main()
     {

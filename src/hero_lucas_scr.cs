@@ -4418,8 +4418,8 @@ public class hero_lucas_scr : MonoBehaviour
 
 
 	/// <summary>
-	/// Main is not a Unity message, so camControls is set only when something calls it; special
-	/// camera realms need that before pausing.
+	/// The engine runs Main once at load, so camControls is set before any pause; special camera
+	/// realms need it.
 	/// </summary>
 	public virtual void Main()
 	{

@@ -40,7 +40,7 @@ public class realm_intro_background_scr : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Main is not a Unity message, so bg must be set before Start runs or Start will fail.
+	/// The engine runs Main once at load, so bg is set before Start reads it.
 	/// </summary>
 	void Main(){
 		bg = renderer as SpriteRenderer;

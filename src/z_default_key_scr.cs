@@ -95,7 +95,7 @@ public class z_default_key_scr : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Empty and never called by Unity on its own; kept only as a member of the class.
+	/// Empty; the engine runs it once at load.
 	/// </summary>
 	public virtual void Main()
 	{

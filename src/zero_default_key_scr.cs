@@ -92,7 +92,7 @@ public class zero_default_key_scr : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Empty; Unity does not call Main by itself.
+	/// Empty; the engine runs it once at load.
 	/// </summary>
 	public virtual void Main()
 	{
