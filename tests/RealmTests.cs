@@ -158,6 +158,19 @@ public class RealmTests
     }
 
     [Fact]
+    public void TheCameraFollowsTheHeroAtItsRestingHeight()
+    {
+        using (var run = Start())
+        {
+            Transform cam = run.Get<Transform>("MainCamera");
+            cam.position = new Vector3(cam.position.x, 2f, cam.position.z);
+            run.Do("seconds 1.2", "hold RightArrow", "seconds 2");
+            Assert.True(cam.position.x > 1f);
+            Assert.Equal(2f, cam.position.y, 1);
+        }
+    }
+
+    [Fact]
     public void TheKeyCarriedToTheLockedDoorFinishesTheRealm()
     {
         using (var run = Start())
