@@ -20,7 +20,7 @@ public class back_bumper_controls : MonoBehaviour
         this.bloodSplatter = transform.GetChild(0).gameObject;
         // Requires this bumper to be a direct child of the object carrying pope_boss_controls;
         // otherwise enemyControls stays null and the collision handler throws.
-        this.enemyControls = (pope_boss_controls)(object)transform.transform.parent.gameObject.GetComponent(typeof(pope_boss_controls));
+        this.enemyControls = (pope_boss_controls)transform.parent.gameObject.GetComponent(typeof(pope_boss_controls));
     }
 
     public virtual void OnCollisionEnter2D(Collision2D coll)

@@ -313,7 +313,7 @@ public class wtb_controls : MonoBehaviour
 		this.cachedDeltaTime = 0.02f;
 		// The cast gives null if the Renderer is not a SpriteRenderer, and the visibility checks
 		// in Update then fail.
-		this.spriteRenderer = (object)this.GetComponent<Renderer>() as SpriteRenderer;
+		this.spriteRenderer = this.GetComponent<Renderer>() as SpriteRenderer;
 		this._GM = GameObject.Find("_GM");
 		this.gameSetupControls = (GameSetup)this._GM.GetComponent(typeof(GameSetup));
 		this.hero = GameObject.Find("hero_lucas");
@@ -338,10 +338,10 @@ public class wtb_controls : MonoBehaviour
 		this.colls = this.GetComponentsInChildren<Collider2D>();
 		// These four casts rely on the order GetComponentsInChildren returns. The object needs
 		// exactly this polygon collider followed by three circle colliders, or a cast gives null.
-		this.awakeBodyColl = (object)this.colls[0] as PolygonCollider2D;
-		this.awakeStompColl = (object)this.colls[1] as CircleCollider2D;
-		this.idleBodyColl = (object)this.colls[2] as CircleCollider2D;
-		this.idleStompColl = (object)this.colls[3] as CircleCollider2D;
+		this.awakeBodyColl = this.colls[0] as PolygonCollider2D;
+		this.awakeStompColl = this.colls[1] as CircleCollider2D;
+		this.idleBodyColl = this.colls[2] as CircleCollider2D;
+		this.idleStompColl = this.colls[3] as CircleCollider2D;
 		this.enemy = (Transform)this.GetComponent(typeof(Transform));
 		// Child 0 must be the smoke burst object, which stays inactive until the blast.
 		this.smokeBurst = this.enemy.GetChild(0).gameObject;
