@@ -70,6 +70,7 @@ public class evil_proj_pooling_controls : MonoBehaviour
             poolObjects[x].SetActive(true);
             ((evil_proj_controls)poolObjects[x].GetComponent(typeof(evil_proj_controls))).recycle = true;
             clone = poolObjects[x];
+            matchFound = true;
         }
         else if (poolObjects[currentAvailableClone].activeSelf)
         {
@@ -90,13 +91,8 @@ public class evil_proj_pooling_controls : MonoBehaviour
                 }
                 x++;
             }
-            if (!matchFound)
-            {
-                clone = (GameObject)UnityEngine.Object.Instantiate(prefabToPool, cacheArea, Quaternion.identity);
-                ((evil_proj_controls)clone.GetComponent(typeof(evil_proj_controls))).recycle = true;
-            }
         }
-        else
+        if (!matchFound)
         {
             clone = (GameObject)UnityEngine.Object.Instantiate(prefabToPool, cacheArea, Quaternion.identity);
             ((evil_proj_controls)clone.GetComponent(typeof(evil_proj_controls))).recycle = true;

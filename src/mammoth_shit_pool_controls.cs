@@ -68,6 +68,7 @@ public class mammoth_shit_pool_controls : MonoBehaviour
             else currentAvailableClone++;
             poolObjects[x].SetActive(true);
             clone = poolObjects[x];
+            matchFound = true;
         }
         else if (poolObjects[currentAvailableClone].activeSelf)
         {
@@ -87,9 +88,8 @@ public class mammoth_shit_pool_controls : MonoBehaviour
                 }
                 x++;
             }
-            if (!matchFound) clone = (GameObject)UnityEngine.Object.Instantiate(prefabToPool, cacheArea, Quaternion.identity);
         }
-        else clone = (GameObject)UnityEngine.Object.Instantiate(prefabToPool, cacheArea, Quaternion.identity);
+        if (!matchFound) clone = (GameObject)UnityEngine.Object.Instantiate(prefabToPool, cacheArea, Quaternion.identity);
         return clone;
     }
 

@@ -79,8 +79,9 @@ public class miniglob_pooling_controls : MonoBehaviour
             poolObjects[x].SetActive(true);
             ((mini_glob_controls)poolObjects[x].GetComponent(typeof(mini_glob_controls))).recycle = true;
             clone = poolObjects[x];
+            matchFound = true;
         }
-        else if (System.Array.Exists(poolObjects, p => !p.activeSelf))
+        else if (poolObjects[currentAvailableClone].activeSelf)
         {
             // Scan from 0 that takes only the first free copy.
             matchFound = false;
@@ -100,7 +101,7 @@ public class miniglob_pooling_controls : MonoBehaviour
                 x++;
             }
         }
-        else
+        if (!matchFound)
         {
             clone = (GameObject)UnityEngine.Object.Instantiate(prefabToPool, cacheArea, Quaternion.identity);
             ((mini_glob_controls)clone.GetComponent(typeof(mini_glob_controls))).recycle = true;

@@ -69,6 +69,7 @@ public class phm_bullet_pooling_controls : MonoBehaviour
             poolObjects[x].SetActive(true);
             ((bullet_num01_scr)poolObjects[x].GetComponent(typeof(bullet_num01_scr))).recycle = true;
             clone = poolObjects[x];
+            matchFound = true;
         }
         else if (poolObjects[currentAvailableClone].activeSelf)
         {
@@ -89,13 +90,8 @@ public class phm_bullet_pooling_controls : MonoBehaviour
                 }
                 x++;
             }
-            if (!matchFound)
-            {
-                clone = (GameObject)UnityEngine.Object.Instantiate(prefabToPool, cacheArea, Quaternion.identity);
-                ((bullet_num01_scr)clone.GetComponent(typeof(bullet_num01_scr))).recycle = true;
-            }
         }
-        else
+        if (!matchFound)
         {
             clone = (GameObject)UnityEngine.Object.Instantiate(prefabToPool, cacheArea, Quaternion.identity);
             ((bullet_num01_scr)clone.GetComponent(typeof(bullet_num01_scr))).recycle = true;

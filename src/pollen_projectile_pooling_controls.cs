@@ -69,6 +69,7 @@ public class pollen_projectile_pooling_controls : MonoBehaviour
             poolObjects[x].SetActive(true);
             ((pollen_projectile_controls)poolObjects[x].GetComponent(typeof(pollen_projectile_controls))).recycle = true;
             clone = poolObjects[x];
+            matchFound = true;
         }
         else if (poolObjects[currentAvailableClone].activeSelf)
         {
@@ -89,13 +90,8 @@ public class pollen_projectile_pooling_controls : MonoBehaviour
                 }
                 x++;
             }
-            if (!matchFound)
-            {
-                clone = (GameObject)UnityEngine.Object.Instantiate(prefabToPool, cacheArea, Quaternion.identity);
-                ((pollen_projectile_controls)clone.GetComponent(typeof(pollen_projectile_controls))).recycle = true;
-            }
         }
-        else
+        if (!matchFound)
         {
             clone = (GameObject)UnityEngine.Object.Instantiate(prefabToPool, cacheArea, Quaternion.identity);
             ((pollen_projectile_controls)clone.GetComponent(typeof(pollen_projectile_controls))).recycle = true;
