@@ -121,7 +121,7 @@ public class cutscene_cam_controls : MonoBehaviour {
 		durationsIndex = 0;//21.02.2013
 		// Fills all 25 slots with random step lengths rounded to two decimals, e.g. 0.1372 becomes
 		// 13.72, then 14, then 0.14. Shakes later read these instead of calling Random each step.
-		for(;durationsIndex < numOfDurations;durationsIndex++) shortTimeDurations[durationsIndex] = Mathf.Round(Random.Range(.5f, .15f) * 100) / 100;//21.02.2013
+		for(;durationsIndex < numOfDurations;durationsIndex++) shortTimeDurations[durationsIndex] = Mathf.Round(Random.Range(.05f, .15f) * 100) / 100;//21.02.2013
 		durationsIndex = 0;//21.02.2013
 		shortDuration = 0.05f;//21.02.2013
 		selectedOrthoSize = 5f;

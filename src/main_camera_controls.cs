@@ -89,7 +89,7 @@ public class main_camera_controls : MonoBehaviour
 		durationsIndex = 0;
 		//Put random short durations in array
 		for (; durationsIndex < numOfDurations; durationsIndex++)
-			shortTimeDurations[durationsIndex] = Mathf.Round(Random.Range(0.5f,0.15f) * 100)/100;
+			shortTimeDurations[durationsIndex] = Mathf.Round(Random.Range(0.05f,0.15f) * 100)/100;
 		durationsIndex = 0;
 		shortDuration = 0.05f;
 		selectedOrthoSize = 5.0f;

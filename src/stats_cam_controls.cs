@@ -179,12 +179,11 @@ public class stats_cam_controls : MonoBehaviour
 		numOfDurations = 25;
 		durationsIndex = 0;
 		
-		// Fills the table with 25 values rounded to two decimals. Random.Range returns a value
-		// between its two bounds in either order, so each entry is in 0.15..0.50. For example,
-		// 0.3172 becomes 31.72, rounds to 32, and ends as 0.32. Shake durations and shake amounts
+		// Fills the table with 25 values rounded to two decimals, each in 0.05..0.15. For example,
+		// 0.1372 becomes 13.72, rounds to 14, and ends as 0.14. Shake durations and shake amounts
 		// both read from this table.
 		for ( ; durationsIndex < numOfDurations; ++durationsIndex )
-			shortTimeDurations[durationsIndex] = Mathf.Round(Random.Range(0.50f, 0.15f) * 100) / 100;
+			shortTimeDurations[durationsIndex] = Mathf.Round(Random.Range(0.05f, 0.15f) * 100) / 100;
 		// The shake code uses durationsIndex as its read cursor into the table, so it must start
 		// again at 0 here.
 		durationsIndex = 0;
